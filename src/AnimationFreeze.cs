@@ -27,6 +27,7 @@ public class AnimationFreeze : MonoBehaviour {
 	
 	private void Unfreeze(EventRouter.Event evt)
 	{
+		timeFrozen = false;
 		GetComponent<Animator>().speed = originalAnimSpeed;
 	}
 }

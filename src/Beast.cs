@@ -23,10 +23,6 @@ public class Beast : MonoBehaviour
 	private List<int> attackTypeList;
 	private Vector3 weakArrowPos;
 	private Color telegraphColor, crazyColor = new Color(0.5f, 0, 1);
-	/// <summary>
-	/// Indexed by attackType-1 when an attack starts, but by attackType when the attack swing ends,
-	/// so both arrays need one entry past the highest attack type used.
-	/// </summary>
 	private float[] telegraphTiming = new float[] {0.97333336f, 0.97333336f, 0.97333336f, 1.5f, 1.8f, 1.0f, 1.0f};
 	private float[] attackTiming = new float[] {0.524f, 0.524f, 0.524f, 0.1f, 0.6f, 0.0f, 0.0f};
 	public GameObject crazyParticle, gleamParticle, gleamParticleMini;
@@ -288,10 +284,7 @@ public class Beast : MonoBehaviour
 				{
 					Invoke("RestoreColor", 0.1f);
 					animator.SetBool("Attack", true);
-					// Uses attackType, not attackType-1, so this reads the next type's telegraph
-					// entry; doubled, it becomes the wind-down before the second expiry clears
-					// Attack.
-					telegraphCounter = telegraphTiming[attackType]*2;
+					telegraphCounter = telegraphTiming[attackType-1]*2;
 					
 					// Only attack types below 5 count this down; types 5 to 7 have no melee
 					// collider, and type 5 zeroes it just below.

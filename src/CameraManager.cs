@@ -1021,9 +1021,8 @@ public class CameraManager : MonoBehaviour
 		transform.localEulerAngles = new Vector3(45, 250, 5);
 		
 		player.transform.localPosition = Vector3.zero;
-		// Steps back 25 degrees but sets 30 to walk forward. The player therefore ends 5 degrees
-		// past the starting spot, unless the position reset at the next shot cuts the orbit short.
-		player.transform.RotateAround(ground.transform.position, Vector3.right, -25);
+		// Steps back 30 degrees and sets 30 to walk forward, so the player ends at the starting spot.
+		player.transform.RotateAround(ground.transform.position, Vector3.right, -30);
 		playerRotateAround = 30;
 		// Layer 0 for the cinematic. It is switched to 8 once the fight starts.
 		player.GetComponent<PlayerMove>().ChangePlayerLayer(0);

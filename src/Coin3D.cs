@@ -111,6 +111,8 @@ public class Coin3D : MonoBehaviour
 	}
 	
 	void OnDisable() {
+		EventRouter.Unsubscribe(Globals.eventTypes.CLEARALLENEMIES, EventDisable);
+		EventRouter.Unsubscribe(Globals.eventTypes.CLEARALLENEMIESINSTANT, EventDisable);
 	}
 	
 	void EnableColliders() {

@@ -263,8 +263,8 @@ public class Crabbit : MonoBehaviour {
 	void GroundPound2(){
 		slamGroundParticles.transform.position = transform.position;
 		
-		slamChargeParticles.SetActive(false);
-		slamChargeParticles.SetActive(true);
+		slamGroundParticles.SetActive(false);
+		slamGroundParticles.SetActive(true);
 		
 		slamGroundParticles.particleSystem.Play();
 		shockwave.SetActive(true);
@@ -328,7 +328,7 @@ public class Crabbit : MonoBehaviour {
 
 		
 		iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", swoopOrientation, "time", 1/attackScalar, "onupdate", "SetLean", "easetype", iTween.EaseType.easeInSine));
-		iTween.MoveTo(gameObject, iTween.Hash("x", swoopOrientation*1f, "y", 1.25f/attackScalar, "z", 2,  "time", 2, "easetype", iTween.EaseType.easeInOutSine, "oncomplete", "Swoop"));
+		iTween.MoveTo(gameObject, iTween.Hash("x", swoopOrientation*1f, "y", 1.25f, "z", 2,  "time", 2/attackScalar, "easetype", iTween.EaseType.easeInOutSine, "oncomplete", "Swoop"));
 		iTween.RotateTo(buffVersion, iTween.Hash("y", swoopOrientation*90, "time", 2/attackScalar));
 	}
 	

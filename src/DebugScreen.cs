@@ -265,13 +265,16 @@ public class DebugScreen : MonoBehaviour
 				else if(hit.collider.name == "buttonMap3")
 				{					
 					Globals.unlockProgressNormal = 6;		
-					// This assigns the quota arrays themselves, so from here on the shard counts
-					// and quotas are one shared array.
-					Globals.timeShardsNormal = Globals.timeShardQuotaNormal;					
 					Globals.unlockProgressHard = 6;		
-					Globals.timeShardsHard = Globals.timeShardQuotaHard; 				
 					Globals.unlockProgressCrazy = 6;		
-					Globals.timeShardsCrazy = Globals.timeShardQuotaCrazy;					
+					// Shard quotas are copied element by element, so later changes to the counts
+					// leave the quotas unchanged.
+					for(int i = 0; i < Globals.timeShardsNormal.Length; i++)
+					{
+						Globals.timeShardsNormal[i] = Globals.timeShardQuotaNormal[i];
+						Globals.timeShardsHard[i] = Globals.timeShardQuotaHard[i];
+						Globals.timeShardsCrazy[i] = Globals.timeShardQuotaCrazy[i];
+					}
 					Application.LoadLevel("MapTest2");	
 				}		
 				

@@ -266,7 +266,7 @@ public class EnvironmentTransition : MonoBehaviour
 			
 			if(eventCounter <= 0)
 			{
-				if(Globals.gameMode == Globals.gameModes.QUEST)
+				if(Globals.gameMode == Globals.gameModes.SHOWDOWN)
 				{
 					// In quest mode, phases 0 and 1 end in weapon triggers and later phases end in
 					// the boss. questPhase is incremented in TransitionComplete.
@@ -538,7 +538,7 @@ public class EnvironmentTransition : MonoBehaviour
 			}
 		}
 
-		if(Globals.gameMode == Globals.gameModes.QUEST || Globals.gameMode == Globals.gameModes.DELIVER || Globals.gameMode == Globals.gameModes.HERO)
+		if(Globals.gameMode == Globals.gameModes.SHOWDOWN || Globals.gameMode == Globals.gameModes.DELIVER || Globals.gameMode == Globals.gameModes.HERO)
 		{
 			// The base countdown is 300 and becomes 400 at portal difficulty 2. At difficulty 2 a
 			// short quest overrides this with 10. The value reaches eventCounter through

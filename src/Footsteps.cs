@@ -22,7 +22,7 @@ public class Footsteps : MonoBehaviour {
 			else if(ranThing == 3)
 				stepType = SFXManager.SFX.walkDirt4;
 		}
-		else if(Globals.environment == Globals.environments.TREE){
+		else if(Globals.environment == Globals.environments.FOREST){
 			stepType = SFXManager.SFX.walkGrass;
 			if(ranThing == 1)
 				stepType = SFXManager.SFX.walkGrass2;

@@ -317,10 +317,9 @@ public class ForestWizard : MonoBehaviour
 						attackPool.Add(3);
 					}
 
-					// Random.Range(int,int) excludes the max, so with a full pool of 4 only
-					// indices 0..2 can be drawn; the last entry left in the pool can never be
-					// picked until the pool shrinks to one, where Range(0,0) returns 0.
-					int newPoolSelector = Random.Range(0, attackPool.Count - 1);
+					// Random.Range(int,int) excludes the max, so every entry left in the pool
+					// can be drawn.
+					int newPoolSelector = Random.Range(0, attackPool.Count);
 					int newAttackMove = attackPool[newPoolSelector];
 					attackPool.RemoveAt(newPoolSelector);
 					if(!onTheChase)
@@ -609,14 +608,14 @@ public class ForestWizard : MonoBehaviour
 				float heightTarget = groundcues[lastGroundAttack].transform.position.x;
 				float newXPos = 0f;
 				bool newPosSelected = true;
-				// Rerolls until the new X is more than 0.5 away from the mirrored cue X, so the
-				// boss doesn't hover over the hazard it just cued. The +5 on both sides cancels
-				// out, so the test is |-cueX - newX| > 0.5. This ends only if xRange is wide
-				// enough to leave room outside that band.
+				// Rerolls until the new X is more than 0.5 away from the cue X, so the boss
+				// doesn't hover over the hazard it just cued. The +5 on both sides cancels out,
+				// so the test is |cueX - newX| > 0.5. This ends only if xRange is wide enough to
+				// leave room outside that band.
 				while(newPosSelected)
 				{
 					newXPos = Random.Range(Globals.xRange * -1, Globals.xRange);
-					float distFromCue = Mathf.Abs((heightTarget * -1 + 5) - (newXPos + 5));
+					float distFromCue = Mathf.Abs((heightTarget + 5) - (newXPos + 5));
 					if(distFromCue > 0.5f)
 					{
 						newPosSelected = false;

@@ -42,7 +42,7 @@ public class FriendAttackManager : MonoBehaviour {
 					player.GetComponent< PlayerMove >().SwitchToJakesuit();
 				}
 				else if( Globals.gameMode == Globals.gameModes.HERO && Globals.questPhase == 2 ||
-				         Globals.gameMode == Globals.gameModes.NORMAL && Globals.questPhase == 3 ){
+				         Globals.gameMode == Globals.gameModes.SHOWDOWN && Globals.questPhase == 3 ){
 					jakeVariations[ 1 ].SetActive( true );
 				}
 				else {

@@ -1047,7 +1047,8 @@ public class GUIManager : MonoBehaviour {
 	}
 	
 	void SuspendSelected() {
-		
+		SetSuspendVariables();
+		Application.Quit();
 	}
 	
 	void InitMap() {

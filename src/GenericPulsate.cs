@@ -19,10 +19,9 @@ public class GenericPulsate : MonoBehaviour {
 	void OnEnable () {
 		iTween.Stop(gameObject);
 		transform.localScale = originalScale;
-		// The target is uniform, so a pulsateScale of 1.2 pulses to 1.2 on every axis whatever the
-		// original scale was.
+		// The pulse is relative, so a pulsateScale of 1.2 pulses to 1.2 times the original scale.
 		iTween.ScaleTo(gameObject, iTween.Hash(
-									"scale", Vector3.one * pulsateScale,
+									"scale", originalScale * pulsateScale,
 									"time", pulsateTiming,
 									"easetype", iTween.EaseType.easeInOutSine,
 									"looptype", iTween.LoopType.pingPong));

@@ -75,7 +75,7 @@ public class Globals {
 	public enum environments {FOREST, TOMB, CANDY, GUTS, DUNGEON, SWAMP, TEST};
 	public static environments environment = environments.DUNGEON;
 	
-	public enum gameModes {SHOWDOWN, HERO, COLLECT, CHASE, DELIVER, INTRO, NOTHING};
+	public enum gameModes {SHOWDOWN, HERO, COLLECT, CHASE, DELIVER, INTRO, NOTHING, CLASSIC};
 	public static gameModes gameMode = gameModes.NOTHING;
 	
 	public static float hitPointDamage = 1.0f;

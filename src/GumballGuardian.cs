@@ -175,8 +175,8 @@ public class GumballGuardian : MonoBehaviour {
 			)
 		);
 
-		// Health is counted in hits. TakeDamage staggers on every exact multiple of this value and
-		// weakens once damageCount reaches it.
+		// Health is counted in hits. TakeDamage staggers on every hit and weakens once damageCount
+		// reaches it.
 		amountOfHealth = 8;
 
 		bossMeter.GetComponent<BossHealthMeter>().FillMeter(amountOfHealth);
@@ -847,9 +847,7 @@ public class GumballGuardian : MonoBehaviour {
 		{
 			damageCount += Globals.hitPointDamage;
 
-			// Staggers only on an exact multiple of health. With health 8, damage that steps over
-			// 8 without landing on it gives no stagger.
-			if (damageCount % amountOfHealth == 0)
+			// Every hit staggers, so damage that steps past health still weakens.
 			{
 				animator.SetBool("Stagger", true);
 				attackColliderCounter = 0;

@@ -14,6 +14,8 @@ public class Init : MonoBehaviour {
 		// Taken before the Android resolution drop. Both sides shrink by the same factor, so the
 		// ratio stays close.
 		Globals.aspectRatio = (float)Screen.width/(float)Screen.height;
+		Globals.originalScreenWidth = Screen.width;
+		Globals.originalScreenHeight = Screen.height;
 		
 		if (Application.platform == RuntimePlatform.Android) {
 			//Scale down the resolution to improve load times

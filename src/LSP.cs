@@ -107,7 +107,7 @@ public class LSP : MonoBehaviour {
 	/// </summary>
 	void FillVoicePool(){
 		for( int i = 0; i < sassClips.Length; i++ ){
-			voicePool.Insert( Random.Range( 0, voicePool.Count ), i );
+			voicePool.Insert( Random.Range( 0, voicePool.Count + 1 ), i );
 		}
 	}
 	

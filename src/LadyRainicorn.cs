@@ -60,7 +60,7 @@ public class LadyRainicorn : MonoBehaviour
 
 		goAwayCounter = 0f;
 		// Boss phases get the side swoop and damage instead of carrying the player.
-		if((Globals.gameMode == Globals.gameModes.HERO && Globals.questPhase == 2) || (Globals.gameMode == Globals.gameModes.VERYCRABBIT && Globals.questPhase == 3))
+		if((Globals.gameMode == Globals.gameModes.HERO && Globals.questPhase == 2) || (Globals.gameMode == Globals.gameModes.SHOWDOWN && Globals.questPhase == 3))
 		{
 			fightBoss = true;
 			player.GetComponent<PlayerMove>().SetBlinky(1f);

@@ -348,10 +348,9 @@ public class Lemongrab : MonoBehaviour {
 						attackPool.Add (2);
 					}
 					
-					// Random.Range on ints excludes the upper bound, so this draws from indices 0
-					// to Count-2 and the last entry in the pool is never picked while more than
-					// one remains. With three entries, slot 2 stays until the pool shrinks to one.
-					int r = Random.Range (0, attackPool.Count - 1);
+					// Random.Range on ints excludes the upper bound, so this draws from every
+					// entry left in the pool.
+					int r = Random.Range (0, attackPool.Count);
 					int count = attackPool[r];
 					attackPool.RemoveAt(r);
 				

@@ -127,9 +127,9 @@ public class Mapscreen : MonoBehaviour
 		iTween.Stop();
 		Resources.UnloadUnusedAssets();
 		
-		// The branch order matters. The debug jump and a suspended quest return early. The
-		// milestone cinematic and intro branches do not return, so the dialog and unlock checks
-		// below still run after them.
+		// The branch order matters. The debug jump, a suspended quest and the milestone cinematic
+		// return early. The intro branch does not return, so the dialog and unlock checks below
+		// still run after it.
 		if( Globals.debugQuestType > 0 ){
 			gameRoot.SetActive(true);
 			this.gameObject.SetActive(false);
@@ -153,6 +153,7 @@ public class Mapscreen : MonoBehaviour
 			cutsceneManager.SetActive(true);
 			cutsceneManager.GetComponent<MilestoneCinematics>().PlayCinematic();
 			this.gameObject.SetActive(false);
+			return;
 		}else if( Globals.gameMode != Globals.gameModes.INTRO ){
 			quitButton.SetActive(true);
 			galleryButton.SetActive(true);

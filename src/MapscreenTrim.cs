@@ -180,7 +180,7 @@ public class MapscreenTrim : MonoBehaviour {
 			zoomed = false;
 			autoPlayAfterUnlock = false;
 			
-			music.audio.volume = Globals.musicVolume*0.5f;
+			music.audio.volume = Globals.musicVolume;
 			music.audio.Play();
 			
 			fadeManager.GetComponent<FadeManager>().FadeFromBlack(1);
@@ -482,15 +482,13 @@ public class MapscreenTrim : MonoBehaviour {
 			return;
 		}
         if (bname == "buttonQuit") {
-			Globals.menuSkipToGallery = false;
-			QuitToMenu();
+			EnableQuitPrompt();
 			return;
 		}
         if (bname == "buttonNo") {
 			CancelQuitPrompt();
 			return;
 		}
-        // "buttonYes" and "buttonQuit" both leave to the title without skipping to the gallery.
         if (bname == "buttonYes")
 		{
 			Globals.menuSkipToGallery = false;
@@ -957,12 +955,12 @@ public class MapscreenTrim : MonoBehaviour {
 			unlockList.Add(normalBossIcons[0]);
 			levelIndex = 1;
 			levelType = 2;
-			Invoke("AnimateUnlockItem",1.0f);
+			Invoke("AnimateUnlockItem",2.0f);
 			Globals.unlockProgressNormal = 2;
 			PlayerPrefs.SetInt("unlockProgressNormal",2);
 			selectedObj.gameObject.SetActive(false);
 			
-			StartCoroutine(DelayedMapMove(2f,0,2));
+			StartCoroutine(DelayedMapMove(1f,0,2));
 		}
 		else if (Globals.unlockNewBoss == 2) {
 			selectedObj = normalBossIcons[1].transform;

@@ -607,12 +607,11 @@ public class Obstacle : MonoBehaviour {
         if (juggleCount > 0) {
             iTween.Stop(gameObject);
             punchJuggled = false;
-            // The count is set to zero first, so the check below is always true and the obstacle
-            // always rises 3 units.
-            juggleCount = 0;
+            // Only an obstacle short of its breaking punch rises 3 units; the count is zeroed after.
             if (juggleCount < juggleBreak) {
                 iTween.MoveBy(gameObject, iTween.Hash("y", 3, "easetype", iTween.EaseType.linear, "time", 0.5f));
             }
+            juggleCount = 0;
 
             // Let the player jump through them on the way out
             DisableColliders();            

@@ -198,7 +198,7 @@ public class ObstaclePool : MonoBehaviour {
                     if (Globals.crazyEnemies) {
                         juggleObstacleCounter = 2;
                     }
-                } else if (Globals.portalDifficulty > 0 && Random.Range(0.25f, 0.99f) < 0.25f) {
+                } else if (Globals.portalDifficulty > 0 && Random.Range(0.00f, 0.99f) < 0.25f) {
                     juggleObstacleCounter = juggleDelay;
                     chaseCombo = 0;
                     ground.GetComponent<SpawnBaddies>().CreateAlternateEnemy(randomType);

@@ -9,7 +9,7 @@ public class PlayMusicEvent
     public float CrossFadeTime {get;set;}
     public bool Loop {get;set;}
     
-    public PlayMusicEvent(MusicManager.musics track, float duration, bool loop)
+    public PlayMusicEvent(MusicManager.musics track, float duration, bool loop = true)
     {
         Track = track;
         CrossFadeTime = duration;

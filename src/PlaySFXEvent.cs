@@ -8,7 +8,7 @@ public class PlaySFXEvent {
 	public Vector3 Position { get; set; }
 	public Transform Parent { get; set; }
 
-	public PlaySFXEvent(SFXManager.SFX clip, Vector3 position, Transform parent) {
+	public PlaySFXEvent(SFXManager.SFX clip, Vector3 position = default(Vector3), Transform parent = null) {
 		Clip = clip;
 		Position = position;
 		Parent = parent;

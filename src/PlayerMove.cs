@@ -1436,9 +1436,9 @@ public class PlayerMove : MonoBehaviour
 
 		if(trapped)
 		{
-			// While trapped, inputX becomes the offset from the cube, so the integration above
-			// pulls the player toward it rather than away.
-			inputX = transform.position.x - trapObj.transform.position.x;
+			// While trapped, inputX becomes the offset to the cube, so the integration above
+			// pulls the player toward it.
+			inputX = trapObj.transform.position.x - transform.position.x;
 		}
 		
 		bool canMove = true;

@@ -297,7 +297,7 @@ public class PowerupGet : MonoBehaviour {
 	
 	/// <summary>
 	/// Picks a random power-up the player has not collected, not already in an earlier slot, and,
-	/// in single-health mode, not 6, 7, 8 or 14. Each clash retries through recursion. If every
+	/// in single-health mode, not a health power-up (EnablePowerup 5, 6, 7 or 13). Each clash retries through recursion. If every
 	/// entry is collected, the while loop never ends.
 	/// </summary>
 	void SetPowerupData (int index) {
@@ -317,7 +317,7 @@ public class PowerupGet : MonoBehaviour {
 			}
 			
 			if(Globals.singleHealth) {
-				if(randomIndex == 6 || randomIndex == 7 || randomIndex == 8 || randomIndex == 14) {
+				if(randomIndex == 5 || randomIndex == 6 || randomIndex == 7 || randomIndex == 13) {
 					SetPowerupData(index);
 					return;
 				}

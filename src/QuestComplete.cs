@@ -73,7 +73,7 @@ public class QuestComplete : MonoBehaviour {
 		// are stopped before new ones start.
 		iTween.Stop(gameObject);
 		CancelInvoke();
-		if (Globals.gameMode != Globals.gameModes.BOSSBATTLE) {
+		if (Globals.gameMode != Globals.gameModes.SHOWDOWN) {
 			ground.GetComponent<GroundRotate>().RestoreRotation();
 		}
 		
@@ -147,7 +147,7 @@ public class QuestComplete : MonoBehaviour {
 			}
 		}
 		
-		else if (Globals.gameMode == Globals.gameModes.BOSSBATTLE) {
+		else if (Globals.gameMode == Globals.gameModes.SHOWDOWN) {
 			if (Globals.showdownBoss == 0) {
 				music = MusicManager.musics.VBOSS;
 			}

@@ -178,6 +178,7 @@ public class Results : MonoBehaviour
 
         //endless
         highScoreRoot.SetActive(false);
+        newBestTxt.transform.localPosition = newBestOriginalPos;
         newBestTxt.SetActive(false);
 
         // The viewport starts with x=1, entirely off the right edge, and CamSlamUpdate slides it

@@ -429,8 +429,7 @@ public class SFXManager : MonoBehaviour
 		// The volume is scaled rather than replaced, so the global setting still applies. For
 		// example, sfxVolume 0.8 with volume 0.5 gives 0.4.
 		channels[activeChannel].audio.volume = Globals.sfxVolume * volume;
-		// Pitch is not set here, so the channel plays at whatever pitch its previous use left on
-		// it.
+		ProcessPitch();
 		channels[activeChannel].audio.Play();
 
 		lastClip = channels[activeChannel];

@@ -46,9 +46,9 @@ public class SpeedUp : MonoBehaviour
         Globals.workingTimeScale = speed;
         Time.timeScale = Globals.workingTimeScale;
 
-        // After a tenth of a second this hands control back to the quest generator and hides
-        // itself.
-        Invoke("YouCompleteMe", .1f);
+        // After a tenth of a second the label moves off; its tween's end hands control back to
+        // the quest generator and hides this.
+        Invoke("TxtContinue", .1f);
     }
 
     void TxtContinue()

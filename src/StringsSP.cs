@@ -303,11 +303,9 @@ public class StringsSP {
 								"¡Cuidado, Finn!\nTodo lo que entró\npor ese portal\nsalió arruinado."
 						};
 	/// <summary>
-	/// Portal dialogue by index. The header allows about 48 characters per portal line and three
-	/// extra bottom lines, so entries are padded with "\n" to four lines. The empty strings and the
-	/// entry holding a single invisible character still take their slots, so keep them. The
-	/// comments mark some slots, such as the two "not affordable" ones, and removing them would
-	/// shift every later line.
+	/// Portal dialogue by index, one entry per entry of StringsEN.mapDialog. The header allows about
+	/// 48 characters per portal line and three extra bottom lines, so entries are padded with "\n"
+	/// to four lines.
 	/// </summary>
 	public static string[] mapDialog =   {  // 48 caracteres para los portales, 3 espacios extra inferiores
 								"¿Qué hiciste, amigo?\n\n\n",
@@ -326,7 +324,6 @@ public class StringsSP {
 								"",
 								"",
 								"", // hard not affordable
-								"", // madcap not affordable
 								"Has desenredado\nel segundo flujo de tiempo.\nPero espera...\n",
 								"¡Ah, ja! ¡Parece que\nel flujo temporal número tres\npor fin ha emergido!\n", 
 								"Tienes que estar completamente\nloco para enfrentarte...\n\n", // going for pie attack

@@ -27,16 +27,17 @@ public class Timer : MonoBehaviour {
 
 	void OnEnable(){
 		pauseTimer = false;
+		lost = false;
 		// The display begins at startSeconds itself, and the first tick takes it to the next lower
 		// whole second.
 		secondsTicker = (int)startSeconds;
 		timer = 0;
 		dangered = false;
 		iTween.Stop(secondObj);
-		// Stops any pulse still running and restores unit scale, so a re-enabled timer starts in
-		// its calm state.
+		// Stops any pulse still running and restores the original scale, so a re-enabled timer
+		// starts in its calm state.
 		secondObj.GetComponent<EasyFontTextMesh>().Text = startSeconds.ToString();
-		secondObj.transform.localScale = Vector3.one;
+		secondObj.transform.localScale = originalScale;
 	}
 
 	void LateUpdate () {
@@ -66,8 +67,7 @@ public class Timer : MonoBehaviour {
 			iTween.ScaleBy(secondObj, iTween.Hash("amount", Vector3.one*1.5f, "looptype", iTween.LoopType.pingPong, "easetype", iTween.EaseType.easeInOutSine, "time", 0.5f));
 		}
 
-		// lost is never cleared here, so the loser screen fires once for the life of this
-		// component.
+		// lost is cleared by OnEnable, so the loser screen fires once per countdown.
 		if(!lost && (startSeconds - timer) < 0){
 			lost = true;
 

@@ -164,6 +164,10 @@ public class Titlescreen : MonoBehaviour {
 					
 					selectedButton.GetComponent<Button>().SelectButton();
 					
+					if(menu == menus.MAIN) {
+						MoveMenuHands();
+					}
+					
 					EventRouter.Publish(Globals.eventTypes.PLAYSFX, this, new PlaySFXEvent(SFXManager.SFX.buttonPress, transform.position, transform));
 				}
 				

@@ -32,7 +32,7 @@ public class TrailAnimator : MonoBehaviour {
 				trailMaterial.mainTexture = trailFrames[dripFrame];
 
 				dripFrame += 1;
-				if(dripFrame > trailFrames.Length-1){
+				if(loop && dripFrame > trailFrames.Length-1){
 					dripFrame = 0;
 				}
 			}

@@ -844,7 +844,9 @@ public class TripleHelixMap : MonoBehaviour {
 		else
 			arrowLeft.SetActive(true);
 		
-		if(difficultySelection == 0 && mapPosition == Globals.unlockProgressNormal)
+		if(mapPosition == 6)
+			arrowRight.SetActive(false);
+		else if(difficultySelection == 0 && mapPosition == Globals.unlockProgressNormal)
 			arrowRight.SetActive(false);
 		else if(difficultySelection == 1 && mapPosition == Globals.unlockProgressHard)
 			arrowRight.SetActive(false);
