@@ -62,6 +62,7 @@ namespace UnityEngine {
 			Input.Reset();
 			Application.Reset();
 			PlayerPrefs.Reset();
+			Screen.SetResolution(1280, 720, true);
 		}
 
 		/// <summary>Runs one frame: Start, FixedUpdate and triggers, Update, coroutines and Invoke,
