@@ -46,10 +46,10 @@ public class TitleTests {
 		return go;
 	}
 
-	// The volume slider: a track on layer 10 turned so that its local z runs along the screen's x,
+	// The music slider: a track on layer 10 turned so that its local z runs along the screen's x,
 	// the knob root moved along it, and the "slider" collider (layer 0) on the knob.
-	static GameObject VolumeSlider(Title t, GameObject parent, Vector3 position, Slider.settings setting) {
-		GameObject rail = new GameObject("volume" + setting);
+	static GameObject MusicSlider(Title t, GameObject parent, Vector3 position) {
+		GameObject rail = new GameObject("musicVolume");
 		rail.transform.parent = parent.transform;
 		rail.transform.position = position;
 		rail.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
@@ -64,7 +64,7 @@ public class TitleTests {
 		slider.gameObject.AddComponent<BoxCollider>().size = new Vector3(0.3f, 0.4f, 0.3f);
 		slider.buttonImage = image;
 		slider.audioChannel = t.music;
-		slider.setting = setting;
+		slider.setting = Slider.settings.MUSIC;
 		Scene.Start(slider);
 		return slider.gameObject;
 	}
@@ -73,7 +73,7 @@ public class TitleTests {
 	// the language list) in front of optionsCam, the title camera starting above the menu.
 	static Title Lay() {
 		Title t = new Title();
-		Globals.loadAsync = false;
+		Globals.loadAsync = false; // as Init leaves it
 		GameObject ui = new GameObject("UI");
 		t.menuCam = Child("menuCam", null, new Vector3(0f, 0f, -10f));
 		t.optionsCam = Child("optionsCam", null, new Vector3(50f, 0f, -10f));
@@ -87,7 +87,7 @@ public class TitleTests {
 		t.back.SetActive(false);
 		Button(t, "buttonLanguage", ui, new Vector3(50f, 2f, 0f));
 		t.voiceToggle = Named("voiceCollider", ui, new Vector3(54f, 2f, 0f));
-		t.slider = VolumeSlider(t, ui, new Vector3(50f, 0f, 0f), Slider.settings.MUSIC);
+		t.slider = MusicSlider(t, ui, new Vector3(50f, 0f, 0f));
 		t.languages = new GameObject("languagesMenu");
 		t.languages.transform.parent = ui.transform;
 		Button(t, "buttonLanguageEN", t.languages, new Vector3(47f, -3f, 0f));
@@ -258,6 +258,8 @@ public class TitleTests {
 		Assert.Empty(Host.errors);
 	}
 
+	// The hands come in to the row of the button held (MoveMenuHands), follow the press to another
+	// button, and leave on release while the options move swings the right arm away.
 	[Fact]
 	public void TheHandsComeInOnThePressedMainMenuButtonAndLeaveOnRelease() {
 		Scene.Reset();
@@ -431,6 +433,7 @@ public class TitleTests {
 		Assert.Empty(Host.errors);
 	}
 
+	// One entry per English entry: from index 16 on each line is the one meant for its index.
 	[Fact]
 	public void SpanishMapDialogueFollowsTheEnglishIndices() {
 		Scene.Reset();
