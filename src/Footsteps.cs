@@ -12,7 +12,7 @@ public class Footsteps : MonoBehaviour {
 		int ranThing = Random.Range(0,5);
 		
 		SFXManager.SFX stepType = SFXManager.SFX.walkDirt;
-		// Candy and guts share dirt steps; tree is grass; every other environment is solid.
+		// Candy and guts share dirt steps; the forest is grass; every other environment is solid.
 		if(Globals.environment == Globals.environments.CANDY || Globals.environment == Globals.environments.GUTS){
 			stepType = SFXManager.SFX.walkDirt;
 			if(ranThing == 1)

@@ -146,4 +146,85 @@ public class CompileGapsTests {
 		Host.Frame();
 		Assert.Empty(Host.errors);
 	}
+
+	[Fact]
+	public void TheShowdownBossBreaksOutToItsOwnTrackLooping() {
+		Scene.Reset();
+		Globals.gameMode = Globals.gameModes.SHOWDOWN;
+		Globals.showdownBoss = 2;
+		Globals.deltaMove = 0.3f;
+		Obstacle foe;
+		EnvironmentTransition env = Ground(out foe);
+		Globals.questPhase = 2;
+		EventRouter.Publish(Globals.eventTypes.PREPARENEWEVENT, env, 10f);
+		Assert.True(Scene.RunUntil(() => env.bossTriggers.activeSelf));
+		List<PlayMusicEvent> played = new List<PlayMusicEvent>();
+		EventRouter.Subscribe(Globals.eventTypes.PLAYMUSIC, e => played.Add((PlayMusicEvent)e.Data[0]));
+
+		// As the camera's showdown intro does: the room cracks, then breaks.
+		env.BossRoomCrack();
+		env.BossRoomBreak();
+		Assert.True(env.bosses[2].activeSelf);
+		PlayMusicEvent music = Assert.Single(played);
+		Assert.Equal(MusicManager.musics.BOSS3, music.Track);
+		Assert.True(music.Loop);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void InTheShowdownBossFightJakeComesAsTheBossVariation() {
+		Scene.Reset();
+		FriendAttackManager friends = Scene.Add<FriendAttackManager>("friendsManager");
+		friends.guiJunk = GuiJunk();
+		friends.jakeVariations = new[] { Scene.Blank("jake"), Scene.Blank("jakeBoss") };
+		friends.jakeVariations[0].SetActive(false);
+		friends.jakeVariations[1].SetActive(false);
+		Scene.Start(friends);
+		Host.Frame();
+		Globals.gameMode = Globals.gameModes.SHOWDOWN;
+
+		Globals.questPhase = 2;
+		friends.AddFriend(0);
+		friends.UseAttack();
+		Assert.True(friends.jakeVariations[0].activeSelf);
+		Assert.False(friends.jakeVariations[1].activeSelf);
+
+		Globals.questPhase = 3;
+		friends.AddFriend(0);
+		friends.UseAttack();
+		Assert.True(friends.jakeVariations[1].activeSelf);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void FootstepsAreGrassInTheForestDirtInCandyAndGutsSolidElsewhere() {
+		Scene.Reset();
+		Footsteps feet = Scene.Start(Scene.Add<Footsteps>("finn"));
+		List<string> steps = new List<string>();
+		EventRouter.Subscribe(Globals.eventTypes.PLAYSFXATVOLUME, e => steps.Add(((PlaySFXEvent)e.Data[0]).Clip.ToString()));
+		Globals.environments[] where = { Globals.environments.FOREST, Globals.environments.CANDY, Globals.environments.GUTS, Globals.environments.TOMB };
+		foreach (Globals.environments environment in where) {
+			Globals.environment = environment;
+			feet.gameObject.SendMessage("Footstep");
+		}
+		Assert.Equal(4, steps.Count);
+		Assert.StartsWith("walkGrass", steps[0]);
+		Assert.StartsWith("walkDirt", steps[1]);
+		Assert.StartsWith("walkDirt", steps[2]);
+		Assert.StartsWith("walkSolid", steps[3]);
+	}
+
+	[Fact]
+	public void AWiggledJellyCubeSpringsBackToItsOwnScale() {
+		Scene.Reset();
+		JellyCube cube = Scene.Add<JellyCube>("jellycube");
+		cube.transform.localScale = new Vector3(1, 2, 1);
+		Scene.Start(cube);
+		cube.Wiggle();
+		Host.Frame();
+		Assert.True(cube.transform.localScale.x > 1.1f && cube.transform.localScale.y < 1.7f);
+		cube.Wiggle();
+		Host.Run(0.6f);
+		Assert.Equal(new Vector3(1, 2, 1), cube.transform.localScale);
+	}
 }
