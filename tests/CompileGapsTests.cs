@@ -27,8 +27,8 @@ public class CompileGapsTests {
 		return parts;
 	}
 
-	/// <summary>The ground: SpawnBaddies and EnvironmentTransition, every environment's pool holding
-	/// one foe that can turn crazy.</summary>
+	/// <summary>The ground: SpawnBaddies, then EnvironmentTransition (whose OnEnable sets the pool
+	/// spawning), every environment's pool holding one foe that can turn crazy.</summary>
 	static EnvironmentTransition Ground(out Obstacle foe) {
 		GameObject pool = Scene.Blank("pool");
 		pool.SetActive(false);
