@@ -403,7 +403,8 @@ public class SFXManager : MonoBehaviour
 		channels[activeChannel].transform.position = e.Position;
 		channels[activeChannel].transform.parent = e.Parent;
 		channels[activeChannel].audio.volume = Globals.sfxVolume;
-		// This pitch stays on the channel until PlaySFX resets it through ProcessPitch.
+		// This pitch stays on the channel until PlaySFX or PlaySFXAtVolume resets it through
+		// ProcessPitch.
 		channels[activeChannel].audio.pitch = pitch;
 		channels[activeChannel].audio.Play();
 

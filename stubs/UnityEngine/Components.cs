@@ -292,7 +292,9 @@ namespace UnityEngine {
 			}
 		}
 
+		/// <summary>As in Unity, a disabled source or one on an inactive object does not play.</summary>
 		public void Play() {
+			if (!enabled || !gameObject.activeInHierarchy) return;
 			playing = true;
 			startedAt = Time.realtimeSinceStartup;
 		}
