@@ -114,12 +114,15 @@ public class DebugTests {
 	}
 
 	[Fact]
-	public void TheOverlayTogglesCycleQualityFpsEffectsAndOverlay() {
+	public void TheOverlayTogglesCycleQualityShowTheFpsAndSwitchEffectsAndOverlay() {
 		Scene.Reset();
 		DebugManager debug = Scene.Add<DebugManager>("DebugManager");
 		debug.shadows = new[] { Scene.Blank("shadow") };
 		debug.overlayCam = Scene.Blank("overlayCam");
 		ScreenOverlay overlay = debug.overlayCam.AddComponent<ScreenOverlay>();
+		FPSCounter fps = Scene.Fill(Scene.Add<FPSCounter>("FPSCounter"));
+		fps.draw = true;
+		debug.fpsRoot = fps.gameObject;
 		Scene.Start(debug);
 		Globals.createParticles = true;
 
@@ -129,8 +132,9 @@ public class DebugTests {
 			Assert.Equal(quality, debug.qualityDetail.GetComponent<EasyFontTextMesh>().Text);
 		}
 		EventRouter.Publish(Globals.eventTypes.BUTTONPRESSED, null, "buttonFPSToggle");
-		Assert.True(debug.fpsRoot.activeSelf);
 		Assert.Equal("on", debug.fpsOn.GetComponent<EasyFontTextMesh>().Text);
+		Host.Frames(12);
+		Assert.Equal("60", fps.GetComponent<TextMesh>().text);
 		EventRouter.Publish(Globals.eventTypes.BUTTONPRESSED, null, "buttonEffectToggle");
 		Assert.False(debug.shadows[0].activeSelf);
 		Assert.False(Globals.createParticles);
