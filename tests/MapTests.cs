@@ -1,0 +1,296 @@
+using UnityEngine;
+using Xunit;
+
+// The map between runs: moving between portals, choosing a difficulty, Go and Quit (MapscreenTrim
+// with TripleHelixMap), and the older Mapscreen.
+public class MapTests {
+	static readonly float[] PortalPos = { 0f, 4f, 8f, 12f, 16f, 20f, 24f };
+	static readonly float[] Rot = { 0f, 30f, 60f, 90f, 120f, 150f, 180f };
+
+	static GameObject[] Row(string name, int n) {
+		GameObject[] row = new GameObject[n];
+		for (int i = 0; i < n; i++) row[i] = Scene.Blank(name + i);
+		return row;
+	}
+
+	static GameObject[] Portals(string name) {
+		GameObject[] row = Row(name, 7);
+		foreach (GameObject go in row) go.AddComponent<LookAt>();
+		return row;
+	}
+
+	// The camera the arrows and buttons are seen and tapped through.
+	static Camera GuiCam() {
+		Camera cam = new GameObject("GUICam").AddComponent<Camera>();
+		cam.orthographic = true;
+		return cam;
+	}
+
+	// A button as the scene holds one: the named object, and under it a collider tagged "Button".
+	static GameObject MakeButton(string name, Transform parent, float x, float y) {
+		GameObject button = new GameObject(name);
+		button.transform.parent = parent;
+		button.transform.position = new Vector3(x, y, 5f);
+		GameObject hit = new GameObject("hit");
+		hit.tag = "Button";
+		hit.transform.parent = button.transform;
+		hit.transform.localPosition = Vector3.zero;
+		hit.AddComponent<BoxCollider>();
+		hit.AddComponent<Button>();
+		return button;
+	}
+
+	static GameObject Arrow(string name, float x, float y) {
+		GameObject arrow = new GameObject(name);
+		arrow.transform.position = new Vector3(x, y, 5f);
+		arrow.AddComponent<BoxCollider>();
+		ArrowBob bob = arrow.AddComponent<ArrowBob>();
+		bob.bobAmount = 0.1f;
+		bob.time = 0.5f;
+		return arrow;
+	}
+
+	static GameObject Fader() {
+		GameObject go = Scene.Blank("FadeManager");
+		go.AddComponent<FadeManager>();
+		return go;
+	}
+
+	static GameObject Inactive(string name) {
+		GameObject go = Scene.Blank(name);
+		go.SetActive(false);
+		return go;
+	}
+
+	static GameObject Child(GameObject parent, string name) {
+		for (int i = 0; i < parent.transform.childCount; i++) {
+			if (parent.transform.GetChild(i).gameObject.name == name) return parent.transform.GetChild(i).gameObject;
+		}
+		return null;
+	}
+
+	static void Tap(Camera cam, GameObject target) {
+		Input.SetMousePosition(cam.WorldToScreenPoint(target.transform.position));
+		Input.SetMouseButton(0, true);
+		Host.Frame();
+		Input.SetMouseButton(0, false);
+		Host.Frame();
+	}
+
+	static void Press(KeyCode key) {
+		Input.SetKey(key, true);
+		Host.Frame();
+		Input.SetKey(key, false);
+		Host.Run(1f);
+	}
+
+	static string Text(GameObject go) {
+		return go.GetComponent<TextMesh>().text;
+	}
+
+	// The map scene: MapscreenTrim and its ButtonManager on the root, the map camera with
+	// TripleHelixMap under it, arrows and buttons seen through the GUI camera.
+	static MapscreenTrim LayOutMap(Camera gui) {
+		MapscreenTrim map = Scene.Add<MapscreenTrim>("MapRoot");
+		map.gameObject.AddComponent<ButtonManager>().buttonCam = gui.gameObject;
+
+		GameObject cam = Scene.Blank("MapCam");
+		cam.tag = "MainCamera";
+		cam.AddComponent<Camera>();
+		cam.transform.parent = map.transform;
+		TripleHelixMap helix = cam.AddComponent<TripleHelixMap>();
+		helix.mapRoot = map.gameObject;
+		helix.guiCam = gui.gameObject;
+		helix.portalPos = PortalPos;
+		helix.normalRot = helix.hardRot = helix.crazyRot = Rot;
+		helix.tubes = Row("tube", 3);
+		helix.normalShards = Row("normalShards", 3);
+		helix.hardShards = Row("hardShards", 3);
+		helix.crazyShards = Row("crazyShards", 3);
+		helix.normalPortals = Portals("normalPortal");
+		helix.hardPortals = Portals("hardPortal");
+		helix.crazyPortals = Portals("crazyPortal");
+		helix.levelText = Row("levelText", 9);
+		helix.bossIcons = Row("bossIcon", 9);
+		helix.environmentsOutside = Row("outside", 3);
+		helix.environmentsInside = Row("inside", 3);
+		helix.bossPreviews = Row("bossPreview", 3);
+		helix.mashupLockShards = Row("mashupLockShard", 3);
+		helix.mashupPadlocks = Row("mashupPadlock", 3);
+		helix.arrowLeft = Arrow("left", -6f, 0f);
+		helix.arrowRight = Arrow("right", 6f, 0f);
+		helix.arrowTop = Arrow("top", 0f, 4f);
+		helix.arrowBottom = Arrow("bottom", 0f, -1.5f);
+		helix.goButton = MakeButton("buttonGo", null, 0f, -3.5f);
+		helix.levelDescriptionShardIcon = Scene.Blank("shardIcon");
+		helix.levelDescriptionShardIcon.AddComponent<TimeShardOnMap>();
+		helix.fadeManager = map.fadeManager = Fader();
+		Scene.Fill(helix);
+
+		map.mapCam = cam;
+		map.music = Scene.Blank("Music");
+		map.music.audio.clip = (AudioClip)Resources.Load("music/map", typeof(AudioClip));
+		map.music.audio.loop = true;
+		map.normalBossIcons = Row("normalBossIcon", 3);
+		map.quitButton = MakeButton("buttonQuit", null, 7f, 4f);
+		map.quitPrompt = new GameObject("QuitPrompt");
+		map.quitPrompt.SetActive(false);
+		map.quitPromptButtons = new GameObject("QuitPromptButtons");
+		map.quitPromptButtons.transform.parent = map.quitPrompt.transform;
+		MakeButton("buttonYes", map.quitPromptButtons.transform, -1.5f, 0f);
+		MakeButton("buttonNo", map.quitPromptButtons.transform, 1.5f, 0f);
+		map.gameRoot = Inactive("GameRoot");
+		map.introRoot = Inactive("IntroRoot");
+		return map;
+	}
+
+	[Fact]
+	public void ThePlayerMovesToAPortalChoosesADifficultyAndGoStartsTheRun() {
+		Scene.Reset();
+		Globals.musicVolume = 0.8f;
+		Globals.unlockProgressNormal = 3;
+		Globals.unlockProgressHard = 1;
+		Globals.timeShardsNormal = new int[] { 5, 7, 0 };
+		Globals.timeShardsHard = new int[] { 4, 0, 0 };
+		bool reset = false;
+		EventRouter.Subscribe(Globals.eventTypes.RESET, e => reset = true);
+		Camera gui = GuiCam();
+		MapscreenTrim map = LayOutMap(gui);
+		TripleHelixMap helix = map.mapCam.GetComponent<TripleHelixMap>();
+		Scene.Start(map);
+		Host.Run(1f);
+
+		// The map opens on the furthest unlocked portal, with the music at the player's volume.
+		Assert.Equal(0.8f, map.music.audio.volume);
+		Assert.True(map.music.audio.isPlaying);
+		Assert.Equal(PortalPos[3], map.mapCam.transform.localPosition.x, 3);
+		Assert.Equal(Strings.GetMapDescriptions(3), Text(helix.levelDescriptionTxt));
+		Assert.Equal("7/15", Text(helix.levelShardCountTxt));
+		Assert.False(helix.arrowRight.activeSelf);
+
+		// Past the last unlocked portal nothing moves.
+		Press(KeyCode.RightArrow);
+		Assert.Equal(PortalPos[3], map.mapCam.transform.localPosition.x, 3);
+		Assert.Equal(Strings.GetMapDescriptions(3), Text(helix.levelDescriptionTxt));
+
+		// Left past boss 1 to portal 1: its description and shards show.
+		Tap(gui, helix.arrowLeft);
+		Host.Run(1f);
+		Press(KeyCode.LeftArrow);
+		Assert.Equal(PortalPos[1], map.mapCam.transform.localPosition.x, 3);
+		Assert.Equal(Strings.GetMapMenu(0) + " 1", Text(helix.levelHeaderTxt));
+		Assert.Equal(Strings.GetMapDescriptions(1), Text(helix.levelDescriptionTxt));
+		Assert.Equal("5/5", Text(helix.levelShardCountTxt));
+		Assert.True(helix.levelShardCountTxt.activeSelf);
+
+		// Down to the hard tier: its first portal.
+		Press(KeyCode.DownArrow);
+		Assert.Equal(Strings.GetMapMenu(2), helix.difficultyTxt.GetComponent<EasyFontTextMesh>().Text);
+		Assert.Equal(Strings.GetMapDescriptions(7), Text(helix.levelDescriptionTxt));
+		Assert.Equal("4/25", Text(helix.levelShardCountTxt));
+
+		// Quit asks first; No keeps the map.
+		Tap(gui, Child(map.quitButton, "hit"));
+		Assert.True(map.quitPrompt.activeSelf);
+		Assert.False(map.quitButton.activeSelf);
+		Tap(gui, Child(Child(map.quitPromptButtons, "buttonNo"), "hit"));
+		Host.Run(2f);
+		Assert.False(map.quitPrompt.activeSelf);
+		Assert.True(map.quitButton.activeSelf);
+		Assert.True(map.gameObject.activeSelf);
+		Assert.Equal(0, Application.loadedLevel);
+
+		Tap(gui, Child(helix.goButton, "hit"));
+		Host.Run(2f);
+		Assert.True(reset);
+		Assert.True(map.gameRoot.activeSelf);
+		Assert.False(map.gameObject.activeSelf);
+		Assert.Equal(4, Globals.playingPortal);
+		Assert.Equal(1, Globals.portalDifficulty);
+		Assert.Equal(Globals.gameModes.NOTHING, Globals.gameMode);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void YesOnTheQuitPromptLeavesForTheTitle() {
+		Scene.Reset();
+		Camera gui = GuiCam();
+		MapscreenTrim map = LayOutMap(gui);
+		Scene.Start(map);
+		Host.Run(1f);
+
+		Tap(gui, Child(map.quitButton, "hit"));
+		Tap(gui, Child(Child(map.quitPromptButtons, "buttonYes"), "hit"));
+		Host.Run(2f);
+		Assert.Equal("InstantLoad", Application.loadedLevelName);
+		Assert.Equal("Title", Globals.instantLoadLevelName);
+		Assert.False(Globals.menuSkipToGallery);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void ASuspendedRunResumesStraightFromTheMap() {
+		Scene.Reset();
+		PlayerPrefs.SetInt("suspendQuest", 1);
+		PlayerPrefs.SetInt("suspendQuestLevelType", 2);
+		PlayerPrefs.SetInt("suspendQuestLevelIndex", 5);
+		MapscreenTrim map = LayOutMap(GuiCam());
+		map.cheevos = Scene.Blank("Cheevos");
+		map.cheevos.AddComponent<CheevosManager>();
+		Scene.Start(map);
+
+		Assert.True(Globals.resumeSuspended);
+		Assert.True(map.gameRoot.activeSelf);
+		Assert.False(map.gameObject.activeSelf);
+		Assert.Equal(5, Globals.playingPortal);
+		Assert.Equal(1, Globals.portalDifficulty);
+		Assert.True(Globals.forceBossBattle);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void ABossRevealWaitsForTheCameraToArrive() {
+		Scene.Reset();
+		Globals.unlockProgressNormal = 1;
+		Globals.timeShardsNormal = new int[] { 5, 0, 0 };
+		MapscreenTrim map = LayOutMap(GuiCam());
+		TripleHelixMap helix = map.mapCam.GetComponent<TripleHelixMap>();
+		GameObject boss = map.normalBossIcons[0];
+		Scene.Start(map);
+		Assert.False(boss.activeSelf);
+		Assert.Equal(2, PlayerPrefs.GetInt("unlockProgressNormal"));
+
+		// The camera pans to boss 1 after 1 s; the icon pops in at 2 s, once it is there.
+		Host.Run(1.5f);
+		Assert.Equal(PortalPos[2], map.mapCam.transform.localPosition.x, 3);
+		Assert.False(boss.activeSelf);
+		Host.Run(0.6f);
+		Assert.True(boss.activeSelf);
+
+		// Then the map is the player's again, on boss 1.
+		Host.Run(2.5f);
+		Assert.True(map.quitButton.activeSelf);
+		Assert.True(helix.arrowLeft.activeSelf);
+		Assert.Equal(Strings.GetMapDescriptions(2), Text(helix.levelDescriptionTxt));
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void OnTheLastBossOfAFinishedTierTheRightArrowIsHidden() {
+		Scene.Reset();
+		Globals.unlockProgressNormal = 7;
+		Globals.unlockProgressHard = 1;
+		Globals.sawMashupUnlock = 1;
+		MapscreenTrim map = LayOutMap(GuiCam());
+		TripleHelixMap helix = map.mapCam.GetComponent<TripleHelixMap>();
+		Scene.Start(map);
+		Host.Run(1f);
+
+		// The map opens on hard portal 1; up goes to the finished normal tier's end, boss 3.
+		Press(KeyCode.UpArrow);
+		Assert.Equal(PortalPos[6], map.mapCam.transform.localPosition.x, 3);
+		Assert.True(helix.arrowLeft.activeSelf);
+		Assert.False(helix.arrowRight.activeSelf);
+		Assert.Empty(Host.errors);
+	}
+}
