@@ -19,10 +19,13 @@ public class MapTests {
 		return row;
 	}
 
-	// The camera the arrows and buttons are seen and tapped through.
+	// The camera the arrows and buttons are seen and tapped through, apart from the map's.
+	const float GuiY = 100f;
+
 	static Camera GuiCam() {
 		Camera cam = new GameObject("GUICam").AddComponent<Camera>();
 		cam.orthographic = true;
+		cam.transform.position = new Vector3(0f, GuiY, 0f);
 		return cam;
 	}
 
@@ -30,7 +33,7 @@ public class MapTests {
 	static GameObject MakeButton(string name, Transform parent, float x, float y) {
 		GameObject button = new GameObject(name);
 		button.transform.parent = parent;
-		button.transform.position = new Vector3(x, y, 5f);
+		button.transform.position = new Vector3(x, GuiY + y, 5f);
 		GameObject hit = new GameObject("hit");
 		hit.tag = "Button";
 		hit.transform.parent = button.transform;
@@ -42,7 +45,7 @@ public class MapTests {
 
 	static GameObject Arrow(string name, float x, float y) {
 		GameObject arrow = new GameObject(name);
-		arrow.transform.position = new Vector3(x, y, 5f);
+		arrow.transform.position = new Vector3(x, GuiY + y, 5f);
 		arrow.AddComponent<BoxCollider>();
 		ArrowBob bob = arrow.AddComponent<ArrowBob>();
 		bob.bobAmount = 0.1f;
@@ -292,5 +295,125 @@ public class MapTests {
 		Assert.True(helix.arrowLeft.activeSelf);
 		Assert.False(helix.arrowRight.activeSelf);
 		Assert.Empty(Host.errors);
+	}
+
+	static GameObject Parented(string name) {
+		GameObject go = Scene.Blank(name);
+		go.transform.parent = Scene.Blank(name + "Root").transform;
+		return go;
+	}
+
+	// The older map scene: Mapscreen and its ButtonManager on the root, an orthographic map camera
+	// over the tiers' sections, portals and bosses (off to the side of the GUI).
+	static Mapscreen LayOutOldMap(Camera gui) {
+		Mapscreen map = Scene.Add<Mapscreen>("MapRoot");
+		map.gameObject.AddComponent<ButtonManager>().buttonCam = gui.gameObject;
+		map.mapCam = Scene.Blank("MapCam");
+		map.mapCam.AddComponent<Camera>().orthographic = true;
+		map.mapCam.transform.position = new Vector3(0f, 0f, -10f);
+		map.normalPortals = Row("normalPortal", 1);
+		map.hardPortals = Row("hardPortal", 1);
+		map.crazyPortals = Row("crazyPortal", 1);
+		map.normalSections = Row("normalSection", 1);
+		map.hardSections = Row("hardSection", 1);
+		map.hardPortals[0].transform.position = new Vector3(1f, -0.5f, 0f);
+		GameObject trap = new GameObject("portal4");
+		trap.tag = "Trap";
+		trap.transform.parent = map.hardPortals[0].transform;
+		trap.transform.localPosition = Vector3.zero;
+		trap.AddComponent<BoxCollider>();
+		map.infoTexts = Row("infoText", 5);
+		map.levelText = Row("levelText", 9);
+		map.bossIcons = Row("bossIcon", 9);
+		map.environmentsOutside = Row("outside", 3);
+		map.environmentsInside = Row("inside", 3);
+		map.bossPreviews = Row("bossPreview", 3);
+		map.timeTotemPieces = Row("totemPiece", 3);
+		map.fadeManager = Fader();
+		map.buttonGo = MakeButton("buttonGo", null, 0f, -3.5f);
+		map.gameRoot = Inactive("GameRoot");
+		map.introRoot = Inactive("IntroRoot");
+		return map;
+	}
+
+	// The part of the game root a milestone cinematic reaches: the GUI manager under the root, the
+	// ground, and the cutscene manager.
+	static GameObject Cinematics(GameObject gameRoot) {
+		GameObject gui = Scene.Blank("GUIManager");
+		gui.transform.parent = gameRoot.transform;
+		GUIManager manager = gui.AddComponent<GUIManager>();
+		manager.pause = Parented("pause");
+		manager.distanceMeter = Parented("distanceMeter");
+		manager.tiltControlsRoot = Parented("tiltControls");
+		manager.hearts = new GameObject[] { Parented("heart") };
+		manager.friendFrames = new GameObject[] { Parented("friendFrame") };
+		GameObject collectable = Parented("collectable");
+		collectable.transform.parent.parent = Scene.Blank("collectables").transform;
+		manager.collectableTypes = new GameObject[] { collectable };
+		Scene.Fill(manager);
+		GameObject ground = Inactive("Ground");
+		ground.AddComponent<GroundRotate>();
+		ground.AddComponent<EnvironmentTransition>();
+		MilestoneCinematics cinematics = Scene.Add<MilestoneCinematics>("Cutscenes");
+		cinematics.guiManager = gui;
+		cinematics.ground = ground;
+		cinematics.gameRoot = gameRoot;
+		return Scene.Fill(cinematics).gameObject;
+	}
+
+	[Fact]
+	public void OnTheOlderMapATappedPortalZoomsInAndGoStartsIt() {
+		Scene.Reset();
+		Globals.unlockProgressHard = 1;
+		Camera gui = GuiCam();
+		Mapscreen map = LayOutOldMap(gui);
+		Scene.Start(map);
+		Host.Run(0.5f);
+		Assert.True(map.hardPortals[0].activeSelf);
+
+		Tap(map.mapCam.camera, map.hardPortals[0]);
+		Host.Run(1.5f);
+		Assert.Equal(0.5f, map.mapCam.camera.orthographicSize, 3);
+		Assert.Equal(1.4f, map.mapCam.transform.position.x, 3);
+		Assert.True(map.infoBubble.activeSelf);
+		Assert.Equal("--", Text(map.infoTexts[3]));
+		Assert.True(map.buttonGo.activeSelf);
+
+		Tap(gui, Child(map.buttonGo, "hit"));
+		Host.Run(2f);
+		Assert.True(map.gameRoot.activeSelf);
+		Assert.False(map.gameObject.activeSelf);
+		Assert.Equal(4, Globals.playingPortal);
+		Assert.Equal(1, Globals.portalDifficulty);
+		Assert.Equal(1, Globals.levelType);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void OnTheOlderMapAMilestoneCinematicKeepsTheDialogAndUnlockForTheMapsReturn() {
+		Scene.Reset();
+		Globals.showMilestoneCinematic = 1;
+		Globals.showMapscreenDialog = 2;
+		Globals.unlockNewPortal = 4;
+		Mapscreen map = LayOutOldMap(GuiCam());
+		map.cutsceneManager = Cinematics(map.gameRoot);
+		Scene.Start(map);
+
+		Assert.True(map.gameRoot.activeSelf);
+		Assert.True(map.cutsceneManager.activeSelf);
+		Assert.False(map.gameObject.activeSelf);
+		Assert.Equal(2, Globals.showMapscreenDialog);
+		Assert.Equal(4, Globals.unlockNewPortal);
+		Assert.Equal(0, Globals.unlockProgressHard);
+
+		// The cinematic's end brings the map back: now the dialog and the hard tier's unlock play.
+		map.gameObject.SetActive(true);
+		Assert.True(map.gameObject.activeSelf);
+		Assert.Equal(0, Globals.showMapscreenDialog);
+		Assert.True(map.hardRoot.activeSelf);
+		Assert.Equal(1, Globals.unlockProgressHard);
+		Assert.Equal(1, PlayerPrefs.GetInt("unlockProgressHard"));
+		// The cutscene's own stage (ground effects, music) is not laid out; the map throws nothing.
+		Assert.DoesNotContain(Host.errors, e => e.StackTrace.Contains("Mapscreen"));
 	}
 }
