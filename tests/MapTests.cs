@@ -65,6 +65,12 @@ public class MapTests {
 		return go;
 	}
 
+	static GameObject Parented(string name) {
+		GameObject go = Scene.Blank(name);
+		go.transform.parent = Scene.Blank(name + "Root").transform;
+		return go;
+	}
+
 	static GameObject Child(GameObject parent, string name) {
 		for (int i = 0; i < parent.transform.childCount; i++) {
 			if (parent.transform.GetChild(i).gameObject.name == name) return parent.transform.GetChild(i).gameObject;
@@ -74,6 +80,14 @@ public class MapTests {
 
 	static void Tap(Camera cam, GameObject target) {
 		Input.SetMousePosition(cam.WorldToScreenPoint(target.transform.position));
+		Input.SetMouseButton(0, true);
+		Host.Frame();
+		Input.SetMouseButton(0, false);
+		Host.Frame();
+	}
+
+	// A tap where the pointer already is (the dialog takes any tap).
+	static void Tap() {
 		Input.SetMouseButton(0, true);
 		Host.Frame();
 		Input.SetMouseButton(0, false);
@@ -128,6 +142,8 @@ public class MapTests {
 		helix.levelDescriptionShardIcon = Scene.Blank("shardIcon");
 		helix.levelDescriptionShardIcon.AddComponent<TimeShardOnMap>();
 		helix.fadeManager = map.fadeManager = Fader();
+		helix.cheevos = map.cheevos = Scene.Blank("Cheevos");
+		helix.cheevos.AddComponent<CheevosManager>();
 		Scene.Fill(helix);
 
 		map.mapCam = cam;
@@ -238,8 +254,6 @@ public class MapTests {
 		PlayerPrefs.SetInt("suspendQuestLevelType", 2);
 		PlayerPrefs.SetInt("suspendQuestLevelIndex", 5);
 		MapscreenTrim map = LayOutMap(GuiCam());
-		map.cheevos = Scene.Blank("Cheevos");
-		map.cheevos.AddComponent<CheevosManager>();
 		Scene.Start(map);
 
 		Assert.True(Globals.resumeSuspended);
@@ -295,12 +309,6 @@ public class MapTests {
 		Assert.True(helix.arrowLeft.activeSelf);
 		Assert.False(helix.arrowRight.activeSelf);
 		Assert.Empty(Host.errors);
-	}
-
-	static GameObject Parented(string name) {
-		GameObject go = Scene.Blank(name);
-		go.transform.parent = Scene.Blank(name + "Root").transform;
-		return go;
 	}
 
 	// The older map scene: Mapscreen and its ButtonManager on the root, an orthographic map camera
@@ -415,5 +423,115 @@ public class MapTests {
 		Assert.Equal(1, PlayerPrefs.GetInt("unlockProgressHard"));
 		// The cutscene's own stage (ground effects, music) is not laid out; the map throws nothing.
 		Assert.DoesNotContain(Host.errors, e => e.StackTrace.Contains("Mapscreen"));
+	}
+
+	[Fact]
+	public void TheTimeTotemsSecondSceneUnlocksTheHardTierAndHandsTheMapBack() {
+		Scene.Reset();
+		Globals.unlockProgressNormal = 7;
+		Globals.sawMashupUnlock = 1;
+		Globals.showMapscreenDialog = 2;
+		Camera gui = GuiCam();
+		MapscreenTrim map = LayOutMap(gui);
+		TripleHelixMap helix = map.mapCam.GetComponent<TripleHelixMap>();
+		map.dialogCharacters = Row("dialogCharacter", 4);
+		foreach (GameObject c in map.dialogCharacters) {
+			Talk talk = c.AddComponent<Talk>();
+			talk.face = Scene.Blank("face");
+			talk.faceOffsets = new Vector2[] { Vector2.zero, new Vector2(0.5f, 0f) };
+		}
+		map.timeTotemPieces = Row("totemPiece", 3);
+		map.hardPortals = Row("hardPortal", 3);
+		map.hardRoot = Inactive("HardRoot");
+		Scene.Start(map);
+		Host.Run(2.5f);
+		Assert.Equal(Strings.GetMapDialog(8), Text(map.dialogText));
+		Assert.False(map.quitButton.activeSelf);
+		Host.Run(2f);
+		for (int line = 9; line <= 11; line++) {
+			Tap();
+			Host.Run(2f);
+			Assert.Equal(Strings.GetMapDialog(line), Text(map.dialogText));
+		}
+		Assert.True(map.hardRoot.activeSelf);
+		Assert.True(map.hardPortals[0].activeSelf);
+		Assert.Equal(1, Globals.unlockProgressHard);
+		Tap();
+		Host.Run(2f);
+		Assert.True(map.quitButton.activeSelf);
+		Assert.Equal(Globals.musicVolume, map.music.audio.volume);
+		Assert.Equal(PortalPos[3], map.mapCam.transform.localPosition.x, 3);
+		Assert.Equal(Strings.GetMapDescriptions(3), Text(helix.levelDescriptionTxt));
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void GoOnTheFirstPortalReplaysTheIntro() {
+		Scene.Reset();
+		Camera gui = GuiCam();
+		MapscreenTrim map = LayOutMap(gui);
+		TripleHelixMap helix = map.mapCam.GetComponent<TripleHelixMap>();
+		Scene.Start(map);
+		Host.Run(1f);
+		Assert.Equal(Strings.GetMapMenu(6), Text(helix.levelHeaderTxt));
+
+		Tap(gui, Child(helix.goButton, "hit"));
+		Host.Run(2f);
+		Assert.True(map.introRoot.activeSelf);
+		Assert.False(map.gameRoot.activeSelf);
+		Assert.Equal(Globals.gameModes.INTRO, Globals.gameMode);
+		Assert.True(Globals.noTreasureMeter);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void ASwipeMovesAlongTheMapWithoutPressingTheButtonItStartsOn() {
+		Scene.Reset();
+		Globals.unlockProgressNormal = 3;
+		Camera gui = GuiCam();
+		MapscreenTrim map = LayOutMap(gui);
+		TripleHelixMap helix = map.mapCam.GetComponent<TripleHelixMap>();
+		Scene.Start(map);
+		Host.Run(1f);
+
+		// The finger drags right from the Go button: the map goes left, to boss 1.
+		Vector3 from = gui.WorldToScreenPoint(helix.goButton.transform.position);
+		Input.SetMousePosition(from);
+		Input.SetMouseButton(0, true);
+		Host.Frame();
+		for (int i = 1; i <= 10; i++) {
+			Input.SetMousePosition(from + Vector3.right * Screen.width * 0.03f * i);
+			Host.Frame();
+		}
+		Input.SetMouseButton(0, false);
+		Host.Run(2f);
+		Assert.Equal(PortalPos[2], map.mapCam.transform.localPosition.x, 3);
+		Assert.False(map.gameRoot.activeSelf);
+		Assert.True(map.gameObject.activeSelf);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void AFinishedTierBreaksAMashupPadlockThenTheMapGoesOnToTheNextTier() {
+		Scene.Reset();
+		Globals.unlockProgressNormal = 7;
+		Globals.unlockProgressHard = 1;
+		MapscreenTrim map = LayOutMap(GuiCam());
+		TripleHelixMap helix = map.mapCam.GetComponent<TripleHelixMap>();
+		Scene.Start(map);
+		Host.Run(1f);
+		Assert.Equal(-20f, map.mapCam.transform.localPosition.y, 3);
+
+		Host.Run(6f);
+		Assert.Equal(1, Globals.sawMashupUnlock);
+		Assert.Equal(1, PlayerPrefs.GetInt("sawMashupUnlock"));
+		Assert.False(helix.mashupPadlocks[0].activeSelf);
+		Assert.True(helix.mashupPadlocks[1].activeSelf);
+		Assert.False(helix.mashupIcon.activeSelf);
+		Assert.Equal(PortalPos[1], map.mapCam.transform.localPosition.x, 3);
+		Assert.Equal(0f, map.mapCam.transform.localPosition.y, 3);
+		Assert.Equal(Strings.GetMapDescriptions(7), Text(helix.levelDescriptionTxt));
+		Assert.True(helix.arrowTop.activeSelf);
+		Assert.Empty(Host.errors);
 	}
 }
