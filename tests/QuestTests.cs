@@ -13,6 +13,7 @@ public class QuestTests {
 		public PlayerMove player;
 		public SpeedUp speedUp;
 		public FriendAttackManager friends;
+		public CollectableCounter counter;
 		public Camera guiCam;
 		public Camera pauseCam;
 		public GameObject pauseCollider;
@@ -103,7 +104,11 @@ public class QuestTests {
 		GameObject controls = Obj("controls", hud);
 		gui.tiltControlsRoot = Obj("tiltControls", controls);
 		gui.touchControlsRoot = Obj("touchControls", controls);
-		gui.collectableTypes = Objs("collectableType", 5, Obj("rootMarker", Obj("collectables", hud)));
+		GameObject collectables = Obj("collectables", hud);
+		gui.collectableTypes = Objs("collectableType", 5, Obj("rootMarker", collectables));
+		run.counter = collectables.AddComponent<CollectableCounter>();
+		run.counter.collectableIcons = gui.collectableTypes;
+		collectables.SetActive(false);
 		GameObject friendsRoot = Obj("friendsRoot", hud);
 		run.friends = friendsRoot.AddComponent<FriendAttackManager>();
 		run.friends.guiJunk = hud;
@@ -114,6 +119,7 @@ public class QuestTests {
 		gui.arabicFix.AddComponent<ArabicFix>().root = root;
 		gui.cheevos = Obj("cheevos", root);
 		gui.cheevos.AddComponent<CheevosManager>();
+		spawn.friendsManager = friendsRoot;
 		player.guiJunk = hud;
 		player.friendManager = friendsRoot;
 		cams.guiManager = hud;
@@ -262,6 +268,120 @@ public class QuestTests {
 		Host.Run(5.5f);
 		Assert.Equal("[Out of Time]", run.sceneMissingText.GetComponent<TextMesh>().text);
 		Assert.Equal(2, ended);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void EveryFourthQuestTheSpeedUpRunsItsLabelAndRaisesTheSpeedFirst() {
+		Scene.Reset();
+		Globals.levelType = 1;
+		Globals.questsCleared = 4;
+		int music = 0;
+		EventRouter.Subscribe(Globals.eventTypes.SPEEDMUSIC, e => music++);
+		Run run = Layout();
+		run.root.SetActive(true);
+		Host.Frame();
+		float labelY = run.speedUp.speedTxt.transform.localPosition.y;
+
+		run.quest.gameObject.SetActive(true);
+		Assert.False(run.quest.gameObject.activeSelf);
+		Assert.True(run.speedUp.gameObject.activeSelf);
+		Assert.Equal(1, Globals.speedupCount);
+		Assert.Equal(1.1f, Globals.workingTimeScale, 4);
+		Assert.Equal(1.1f, Time.timeScale, 4);
+		Assert.Equal(1, music);
+
+		// The label flies off, and only then is the generator handed back, which rolls the quest.
+		Assert.True(Scene.RunUntil(() => run.quest.gameObject.activeSelf, 3f));
+		Assert.Equal(labelY + 5, run.speedUp.speedTxt.transform.localPosition.y, 2);
+		Assert.False(run.speedUp.gameObject.activeSelf);
+		Assert.Contains(Globals.gameMode, new[] { Globals.gameModes.CHASE, Globals.gameModes.COLLECT, Globals.gameModes.DELIVER, Globals.gameModes.HERO });
+		Assert.Equal(1.1f, Time.timeScale, 4);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void TheFourQuestsComeOnceEachTheFirstNeverARescueAndEveryFifthIsAShowdown() {
+		Scene.Reset();
+		Globals.levelType = 1;
+		Run run = Layout();
+		run.root.SetActive(true);
+		Host.Frame();
+
+		List<Globals.gameModes> drawn = new List<Globals.gameModes>();
+		for (int i = 0; i < 4; i++) {
+			Globals.questsCleared = i;
+			Roll(run);
+			drawn.Add(Globals.gameMode);
+			Assert.Equal(StringsEN.questTypes[QuestName(Globals.gameMode)], Shown(run).GetComponent<EasyFontTextMesh>().Text);
+		}
+		Assert.NotEqual(Globals.gameModes.HERO, drawn[0]);
+		Assert.Equal(4, new HashSet<Globals.gameModes>(drawn).Count);
+		Assert.DoesNotContain(Globals.gameModes.SHOWDOWN, drawn);
+
+		// In the mashup the fifth quest is a showdown against a boss of the three, with a weapon.
+		Globals.levelType = 3;
+		Globals.allowShowdown = true;
+		Globals.questsCleared = 4;
+		Roll(run);
+		Assert.Equal(Globals.gameModes.SHOWDOWN, Globals.gameMode);
+		Assert.InRange(Globals.showdownBoss, 0, 2);
+		Assert.InRange(Globals.nextWeapon, 0, 8);
+		Assert.Equal(StringsEN.questTypes[5], Shown(run).GetComponent<EasyFontTextMesh>().Text);
+		Assert.Equal(StringsEN.miscMenu[28] + " 5", run.quest.questCounterTxt.GetComponent<TextMesh>().text);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void ANewChaseTimerStartsCalmAtItsOwnScale() {
+		Scene.Reset();
+		Run run = Layout();
+		run.root.SetActive(true);
+		Timer timer = Chase(run.root, 3);
+		GameObject chase = timer.transform.parent.gameObject;
+		chase.SetActive(true);
+		Host.Run(1.6f);
+		Assert.NotEqual(Vector3.one * 2, timer.secondObj.transform.localScale);
+
+		// The chase is cleared during the pulse; the next one starts from the display's own scale.
+		chase.SetActive(false);
+		chase.SetActive(true);
+		Assert.Equal(Vector3.one * 2, timer.secondObj.transform.localScale);
+		Assert.Equal("3", timer.secondObj.GetComponent<EasyFontTextMesh>().Text);
+		Host.Frame();
+		Assert.Equal(Vector3.one * 2, timer.secondObj.transform.localScale);
+	}
+
+	[Fact]
+	public void ACollectQuestCompletesOnceAtItsTarget() {
+		Scene.Reset();
+		Run run = Layout();
+		run.root.SetActive(true);
+		Host.Frame();
+		int cleared = 0, completed = 0;
+		EventRouter.Subscribe(Globals.eventTypes.CLEARALLENEMIES, e => cleared++);
+		EventRouter.Subscribe(Globals.eventTypes.QUESTCOMPLETED, e => completed += cleared);
+		Globals.gameMode = Globals.gameModes.COLLECT;
+		Globals.collectType = 3;
+		Globals.collectAmount = 6;
+
+		// The ground's transition turns on the quest's HUD: the counter of the rolled collectable.
+		EventRouter.Publish(Globals.eventTypes.ENABLEQUESTHUD, null);
+		Assert.True(run.counter.gameObject.activeSelf);
+		Assert.Equal("6", run.counter.denominatorText.GetComponent<EasyFontTextMesh>().Text);
+		for (int i = 0; i < 5; i++) Assert.Equal(i == 3, run.counter.collectableIcons[i].activeSelf);
+		Host.Frame();
+
+		for (int i = 0; i < 5; i++) run.counter.CollectableGET();
+		Assert.Equal(0, cleared);
+		Assert.Equal("5", run.counter.numberatorText.GetComponent<EasyFontTextMesh>().Text);
+		run.counter.CollectableGET();
+		run.counter.CollectableGET();
+		Assert.Equal(1, cleared);
+		Assert.Equal(1, completed);
+		Assert.Equal("6", run.counter.numberatorText.GetComponent<EasyFontTextMesh>().Text);
+		Assert.True(run.gui.questCompletedRoot.activeSelf);
+		Host.Frames(30);
 		Assert.Empty(Host.errors);
 	}
 }
