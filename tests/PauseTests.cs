@@ -124,4 +124,70 @@ public class PauseTests {
 			File.Delete(prefs);
 		}
 	}
+
+	[Fact]
+	public void EscapeTogglesThePauseAndQuittingAsksFirstThenGoesBackToTheMap() {
+		Scene.Reset();
+		QuestTests.Run run = StartRun();
+		GameObject map = run.gui.mapRoot;
+		map.SetActive(false);
+
+		Input.SetKey(KeyCode.Escape, true);
+		Host.Frame();
+		Input.SetKey(KeyCode.Escape, false);
+		Assert.True(Globals.paused);
+		Host.Frame();
+		Input.SetKey(KeyCode.Escape, true);
+		Host.Frame();
+		Input.SetKey(KeyCode.Escape, false);
+		Assert.False(Globals.paused);
+		Assert.Equal(1.1f, Time.timeScale, 4);
+
+		// Quit asks first; no goes back to the menu, yes drops the save and goes back to the map.
+		Tap(run.guiCam, run.pauseCollider);
+		Tap(run.pauseCam, run.buttons["buttonPauseQuit"]);
+		Assert.False(run.gui.pauseMenuNormal.activeSelf);
+		Assert.True(run.gui.pauseMenuConfirmation.activeSelf);
+		Tap(run.pauseCam, run.buttons["buttonPauseNo"]);
+		Assert.True(run.gui.pauseMenuNormal.activeSelf);
+		Assert.False(run.gui.pauseMenuConfirmation.activeSelf);
+		Tap(run.guiCam, run.pauseCollider);
+		Tap(run.pauseCam, run.buttons["buttonPauseQuit"]);
+		Tap(run.pauseCam, run.buttons["buttonPauseYes"]);
+		Assert.Equal(0, PlayerPrefs.GetInt("suspendQuest"));
+		Assert.Equal(0, Globals.questsCleared);
+		Assert.False(run.gui.pauseMenu.activeSelf);
+		Assert.True(Scene.RunUntil(() => map.activeSelf, 2f));
+		Assert.False(run.root.activeSelf);
+		Assert.Equal(Globals.gameModes.NOTHING, Globals.gameMode);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void NothingIsSavedInTheIntroOrBeforeAClearedQuestAndADeadRunDropsTheSave() {
+		Scene.Reset();
+		QuestTests.Run run = QuestTests.Layout();
+		run.root.SetActive(true);
+		Host.Frame();
+		Globals.gameMode = Globals.gameModes.CHASE;
+		Host.Pause(true);
+		Assert.False(PlayerPrefs.HasKey("suspendQuest"));
+		Globals.questsCleared = 2;
+		Globals.gameMode = Globals.gameModes.INTRO;
+		Host.Pause(true);
+		Assert.False(PlayerPrefs.HasKey("suspendQuest"));
+		Globals.gameMode = Globals.gameModes.CHASE;
+		Host.Pause(true);
+		Assert.Equal(1, PlayerPrefs.GetInt("suspendQuest"));
+		Assert.Equal(3, PlayerPrefs.GetInt("suspendQuestType"));
+
+		// Finn's last heart is gone: the save is dropped and the pause button does nothing.
+		for (int i = 0; i < 3; i++) run.gui.BustaHeart();
+		Host.Pause(true);
+		Assert.Equal(0, PlayerPrefs.GetInt("suspendQuest"));
+		Tap(run.guiCam, run.pauseCollider);
+		Assert.False(Globals.paused);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Empty(Host.errors);
+	}
 }

@@ -65,6 +65,7 @@ public class QuestTests {
 		mainCam.AddComponent<Camera>();
 		mainCam.AddComponent<AudioLowPassFilter>();
 		mainCam.AddComponent<AudioListener>();
+		mainCam.AddComponent<AudioChorusFilter>();
 		CameraManager cams = mainCam.AddComponent<CameraManager>();
 		cams.cage = Obj("cage", Obj("cageRoot", root));
 		run.sceneMissingText = cams.sceneMissingText = Obj("sceneMissingText", root);
@@ -75,6 +76,9 @@ public class QuestTests {
 		player.bgCam = Cam("bgCam", root, 2000).gameObject;
 		run.resultsScreen = player.resultsScreen = Obj("results", root);
 		run.resultsScreen.SetActive(false);
+		player.grafix = Obj("grafix", Obj("model", playerGo));
+		player.juggleFeedback = Obj("juggleFeedback", root);
+		player.juggleFeedback.AddComponent<JuggleFeedback>();
 		cams.player = playerGo;
 
 		GameObject ground = Obj("ground", root);
@@ -84,12 +88,23 @@ public class QuestTests {
 		env.indoorTransitionObjects = Objs("indoorTransition", 3, root);
 		SpawnBaddies spawn = ground.AddComponent<SpawnBaddies>();
 		spawn.enabled = false;
+		DifficultyColorChanger difficulty = ground.AddComponent<DifficultyColorChanger>();
+		difficulty.enabled = false;
+		difficulty.finnCam = Obj("finnCam", root);
+		difficulty.finnCam.AddComponent<SimplePixelizer>();
+		difficulty.musicManager = Obj("musicManager", root);
+		difficulty.musicManager.AddComponent<MusicManager>().channels = Objs("channel", 2, difficulty.musicManager);
 
 		// The HUD.
 		GameObject hud = Obj("guiJunk", root);
 		GUIManager gui = run.gui = hud.AddComponent<GUIManager>();
 		gui.player = playerGo;
 		gui.ground = ground;
+		gui.gameRoot = root;
+		gui.fadeManager = Obj("fadeManager", root);
+		gui.fadeManager.AddComponent<FadeManager>();
+		gui.ffButton = Obj("ffButton", hud);
+		gui.ffButton.SetActive(false);
 		run.guiCam = Cam("guiCam", root, 0);
 		gui.guiCam = run.guiCam.gameObject;
 		gui.hearts = Objs("heart", 5, Obj("hearts", hud));
