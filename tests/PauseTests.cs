@@ -73,6 +73,12 @@ public class PauseTests {
 			Assert.True(Globals.paused);
 			Assert.True(run.gui.pauseMenu.activeSelf);
 			Assert.Equal(0f, Time.timeScale);
+			Assert.Equal(StringsEN.questTypes[QuestTests.QuestName(mode)], run.gui.pauseQuestTypeTxt.GetComponent<EasyFontTextMesh>().Text);
+			FinnPauseAnim finn = run.finnPause;
+			Assert.Same(finn.finnTextures[1], finn.grafx.renderer.material.mainTexture);
+			Assert.True(finn.powerupPowerBracelet.activeSelf);
+			Assert.False(finn.powerupGoldenNose.activeSelf);
+			Assert.False(finn.weapons[0].transform.parent.gameObject.activeSelf);
 			float time = Time.time;
 			Host.Frames(30);
 			Assert.Equal(time, Time.time);

@@ -14,6 +14,7 @@ public class QuestTests {
 		public SpeedUp speedUp;
 		public FriendAttackManager friends;
 		public CollectableCounter counter;
+		public FinnPauseAnim finnPause;
 		public Camera guiCam;
 		public Camera pauseCam;
 		public GameObject pauseCollider;
@@ -77,6 +78,8 @@ public class QuestTests {
 		run.resultsScreen = player.resultsScreen = Obj("results", root);
 		run.resultsScreen.SetActive(false);
 		player.grafix = Obj("grafix", Obj("model", playerGo));
+		player.jakesuitMeter = Obj("jakesuitMeter", root);
+		player.jakesuitMeter.SetActive(false);
 		player.juggleFeedback = Obj("juggleFeedback", root);
 		player.juggleFeedback.AddComponent<JuggleFeedback>();
 		cams.player = playerGo;
@@ -154,6 +157,12 @@ public class QuestTests {
 			Scene.Fill(button.AddComponent<Button>());
 			run.buttons[names[i]] = button;
 		}
+		// Finn on the pause menu: his health skin, his gear and his weapon.
+		FinnPauseAnim finn = run.finnPause = Obj("finnPause", pauseMenu).AddComponent<FinnPauseAnim>();
+		finn.guiJunk = hud;
+		finn.player = playerGo;
+		finn.finnTextures = new Texture[] { new Texture2D(), new Texture2D(), new Texture2D() };
+		finn.weapons = Objs("weapon", 9, Obj("weapons", finn.gameObject));
 		ButtonManager buttonManager = Obj("buttonManager", pauseMenu).AddComponent<ButtonManager>();
 		buttonManager.buttonCam = gui.pauseCam;
 		pauseMenu.SetActive(false);
@@ -214,7 +223,7 @@ public class QuestTests {
 	}
 
 	/// <summary>The quest name's index in Strings, in the enum's order (as the pause menu names them).</summary>
-	static int QuestName(Globals.gameModes mode) {
+	internal static int QuestName(Globals.gameModes mode) {
 		return new[] { 5, 4, 1, 2, 3 }[(int)mode];
 	}
 
