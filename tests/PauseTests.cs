@@ -14,7 +14,7 @@ public class PauseTests {
 		Host.Frame();
 	}
 
-	/// <summary>A run on the fourth level of the first tier's portals, four quests cleared, with a power-up, a friend and a lost heart.</summary>
+	/// <summary>A run on the fourth level of the first tier's portals, four quests cleared, with a power-up, a friend, a lost heart and two shards.</summary>
 	static QuestTests.Run StartRun() {
 		Globals.levelType = 1;
 		Globals.levelIndex = 4;
@@ -27,6 +27,7 @@ public class PauseTests {
 		run.player.EnablePowerup(1);
 		run.gui.AddFriendAbility(3);
 		run.gui.BustaHeart();
+		Globals.shardsCollectedThisSession = 2;
 		QuestTests.Roll(run);
 		return run;
 	}
@@ -114,6 +115,7 @@ public class PauseTests {
 			Assert.Equal(new[] { 3 }, run.friends.availableFriendAttacks);
 			Assert.Equal(4, Globals.questsCleared);
 			Assert.Equal(1.1f, Globals.workingTimeScale, 4);
+			Assert.Equal(2, Globals.shardsCollectedThisSession);
 			Assert.Equal(1, Globals.levelType);
 			Assert.Equal(4, Globals.levelIndex);
 			Assert.Equal(4, Globals.playingPortal);

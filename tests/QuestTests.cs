@@ -249,6 +249,7 @@ public class QuestTests {
 		Run run = Layout();
 		run.root.SetActive(true);
 		Host.Frame();
+		Globals.nextChaseMob = Globals.nextFriend = Globals.deliverToFriend = Globals.collectType = Globals.collectAmount = -1;
 
 		Roll(run);
 
