@@ -1,0 +1,283 @@
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The run: the player steers, jumps and punches on the turning ground; foes break and burst coins,
+// unpunched obstacles cost hearts, and the last heart lost ends the run.
+public class RunTests {
+	static T Part<T>(string name) where T : MonoBehaviour {
+		return Scene.Start(Scene.Add<T>(name));
+	}
+
+	static GameObject Child(GameObject parent, string name) {
+		GameObject go = Scene.Blank(name);
+		go.transform.parent = parent.transform;
+		return go;
+	}
+
+	static GameObject[] Children(GameObject parent, string name, int n) {
+		GameObject[] list = new GameObject[n];
+		for (int i = 0; i < n; i++) list[i] = Child(parent, name + i);
+		return list;
+	}
+
+	// The HUD: hearts and their outlines under one root, the other groups under theirs.
+	static GUIManager Hud() {
+		GUIManager gui = Scene.Add<GUIManager>("guiJunk");
+		GameObject root = gui.gameObject;
+		gui.hearts = Children(Child(root, "hearts"), "heart", 3);
+		gui.mtHearts = Children(root, "mtHeart", 3);
+		foreach (GameObject mt in gui.mtHearts) mt.SetActive(false);
+		gui.collectableTypes = Children(Child(Child(root, "collectables"), "rootMarker"), "collectable", 1);
+		gui.friendFrames = Children(Child(root, "friendsRoot"), "friendFrame", 3);
+		gui.friends = Children(root, "friend", 3);
+		gui.pause = Child(Child(root, "pauseRoot"), "pause");
+		gui.distanceMeter = Child(Child(root, "questSpecific"), "distanceMeter");
+		gui.tiltControlsRoot = Child(Child(root, "controls"), "tiltControls");
+		gui.guiCam = Scene.Blank("guiCam");
+		gui.guiCam.AddComponent<Camera>();
+		return Scene.Start(gui);
+	}
+
+	static GameObject MainCamera() {
+		GameObject cam = new GameObject("Main Camera");
+		cam.tag = "MainCamera";
+		cam.AddComponent<Camera>();
+		cam.AddComponent<AudioListener>();
+		return cam;
+	}
+
+	// The run as the scene holds it: the camera, the turning ground with its spawner, the HUD, and
+	// the player with a body collider on layer 8; the portal brings the player in.
+	static PlayerMove Run() {
+		MainCamera();
+		GameObject ground = Scene.Blank("ground");
+		ground.transform.parent = new GameObject("world").transform;
+		ground.transform.parent.eulerAngles = new Vector3(0f, 180f, 0f);
+		ground.transform.position = new Vector3(0f, -13.8f, 0f);
+		ground.SetActive(false);
+		ground.AddComponent<GroundRotate>();
+		ground.AddComponent<SpawnBaddies>();
+		Scene.Fill(ground.GetComponent<GroundRotate>());
+		Scene.Fill(ground.GetComponent<SpawnBaddies>());
+		ground.SetActive(true);
+		GUIManager gui = Hud();
+
+		SFXManager sfx = Scene.Add<SFXManager>("sfxManager");
+		FinnVoice voice = Scene.Add<FinnVoice>("voice");
+		voice.sfxManager = sfx.gameObject;
+
+		PlayerMove player = Scene.Add<PlayerMove>("player");
+		GameObject body = player.gameObject;
+		body.layer = 8;
+		BoxCollider box = body.AddComponent<BoxCollider>();
+		box.size = new Vector3(0.3f, 0.6f, 0.3f);
+		GameObject finnRoot = Child(body, "finnRoot");
+		player.grafix = Child(finnRoot, "grafix");
+		player.ground = ground;
+		player.guiJunk = gui.gameObject;
+		player.voice = voice.gameObject;
+		player.friendManager = Part<FriendAttackManager>("friendManager").gameObject;
+		JuggleFeedback juggle = Scene.Add<JuggleFeedback>("juggleFeedback");
+		player.juggleFeedback = Scene.Start(juggle).gameObject;
+		player.bgCam = Scene.Blank("bgCam");
+		player.bgCam.AddComponent<Camera>();
+		player.battleDamage = new Texture[3];
+		player.faceTextures = new Texture[8];
+		Scene.Start(player);
+		voice.player = player.gameObject;
+		Scene.Start(voice);
+
+		PortalIntro portal = Scene.Add<PortalIntro>("portal");
+		portal.finnRoot = finnRoot;
+		Scene.Start(portal);
+		return player;
+	}
+
+	// A pooled foe as the scene holds it: the Obstacle under its pool root, riding the ground, with
+	// its trigger collider on a child tagged "Obstacle"; placed the given degrees of ground ahead.
+	static Obstacle Foe(GameObject ground, string name, float degrees) {
+		Obstacle foe = PooledFoe(ground, name, degrees);
+		foe.gameObject.SetActive(true);
+		return foe;
+	}
+
+	static Obstacle PooledFoe(GameObject ground, string name, float degrees) {
+		Obstacle foe = Scene.Fill(Scene.Add<Obstacle>(name));
+		foe.transform.parent = new GameObject(name + "Pool").transform;
+		foe.breakAnimation = null;
+		foe.attackAnimation = null;
+		foe.poofPool = null;
+		foe.breakAnimator = null;
+		foe.chaseRoot = null;
+		foe.altRotationParent = null;
+		foe.motherEarth = ground.transform;
+		GameObject col = Child(foe.gameObject, name + "Collider");
+		col.tag = "Obstacle";
+		col.AddComponent<BoxCollider>().size = new Vector3(0.6f, 0.6f, 0.3f);
+		col.transform.localPosition = Vector3.up * 0.3f;
+		foe.colliders = new GameObject[] { col };
+		float a = degrees * Mathf.Deg2Rad;
+		foe.transform.position = ground.transform.position + new Vector3(0f, Mathf.Cos(a), Mathf.Sin(a)) * 13.8f;
+		return foe;
+	}
+
+	static object Get(object o, string field) {
+		return o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+	}
+
+	static void Tap(KeyCode key) {
+		Input.SetKey(key, true);
+		Host.Frame();
+		Input.SetKey(key, false);
+	}
+
+	static PlayerMove Running() {
+		PlayerMove player = Run();
+		Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING, 5f));
+		return player;
+	}
+
+	// Punches a foe as it comes within reach.
+	static void PunchWhenNear(Obstacle foe) {
+		Assert.True(Scene.RunUntil(() => foe.colliders[0].transform.position.z < 0.5f, 5f));
+		Tap(KeyCode.LeftControl);
+	}
+
+	static float Height(Obstacle foe) {
+		return (foe.transform.position - foe.motherEarth.position).magnitude - 13.8f;
+	}
+
+	[Fact]
+	public void APlayerRunsJumpsPunchesAndLoses() {
+		Scene.Reset();
+		List<object[]> coinBursts = new List<object[]>();
+		bool lost = false;
+		EventRouter.Subscribe(Globals.eventTypes.COINSPLOSION, e => coinBursts.Add(e.Data));
+		EventRouter.Subscribe(Globals.eventTypes.PLAYERLOST, e => lost = true);
+		PlayerMove player = Running();
+		GUIManager gui = player.guiJunk.GetComponent<GUIManager>();
+
+		// The right arrow steers right.
+		Input.SetKey(KeyCode.RightArrow, true);
+		Host.Run(1f);
+		Input.SetKey(KeyCode.RightArrow, false);
+		Assert.True(player.transform.position.x > 1f);
+		Scene.RunUntil(() => Mathf.Abs(player.transform.position.x) < 0.05f, 2f);
+
+		// Space jumps: the player rises and lands again.
+		float top = 0f;
+		Tap(KeyCode.Space);
+		Assert.True(Scene.RunUntil(() => {
+			top = Mathf.Max(top, player.transform.position.y);
+			return top > 0f && player.transform.position.y == 0f;
+		}, 2f));
+		Assert.True(top > 0.5f);
+
+		// A punch thrown as a foe arrives breaks it, and it bursts its coins where it stood.
+		Obstacle foe = Foe(player.ground, "stumpy", 12f);
+		PunchWhenNear(foe);
+		Assert.True(Scene.RunUntil(() => !foe.gameObject.activeSelf, 1f));
+		Assert.Single(coinBursts);
+		Assert.Equal(6, (int)coinBursts[0][0]);
+		Assert.Equal(3, gui.heartsCount);
+
+		// Each obstacle met unpunched costs a heart; the last one lost ends the run.
+		for (int hearts = 2; hearts >= 0; hearts--) {
+			Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING && (float)Get(player, "damageBuffer") <= 0f, 6f));
+			Obstacle rock = Foe(player.ground, "rock" + hearts, 8f);
+			Assert.True(Scene.RunUntil(() => gui.heartsCount == hearts, 4f));
+			Assert.Equal(PlayerMove.states.HURT, player.state);
+			Assert.Equal(hearts == 0, lost);
+		}
+		Assert.Single(coinBursts);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void ATrappedPlayerIsPulledIntoTheJellyCube() {
+		Scene.Reset();
+		Globals.controlType = 1;
+		PlayerMove player = Running();
+		Assert.True(Globals.accelMovement);
+		GameObject cube = Scene.Blank("jellycube");
+		cube.AddComponent<JellyCube>();
+		cube.transform.position = new Vector3(0.35f, 0f, 0.2f);
+		GameObject trap = Child(cube, "trapCollider");
+		trap.tag = "Trap";
+		trap.AddComponent<BoxCollider>().size = new Vector3(0.6f, 0.6f, 0.6f);
+		Host.Run(1f);
+		Assert.True(Mathf.Abs(player.transform.position.x - 0.35f) < 0.05f);
+		Assert.Equal(0.3f, (float)Get(player, "jumpHeight"));
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void ACancelledJuggleLiftsOnlyAFoeShortOfItsBreak() {
+		Scene.Reset();
+		PlayerMove player = Running();
+
+		// A foe of three juggles punched once: the juggle runs out and the foe is sent up away.
+		Obstacle juggler = PooledFoe(player.ground, "juggler", 12f);
+		juggler.punchJuggle = true;
+		juggler.juggleBreak = 3;
+		juggler.gameObject.SetActive(true);
+		PunchWhenNear(juggler);
+		Assert.True(Scene.RunUntil(() => juggler.juggleCount == 1, 1f));
+		Assert.True(Scene.RunUntil(() => juggler.juggleCount == 0, 3f));
+		Host.Run(1f);
+		Assert.True(Height(juggler) > 2.5f);
+		Assert.False(juggler.colliders[0].activeSelf);
+
+		// A sturdy foe already given its breaking punch stays on the ground when a juggle is called off.
+		Obstacle sturdy = PooledFoe(player.ground, "sturdy", 12f);
+		sturdy.punchJuggle = true;
+		sturdy.juggleBreak = 1;
+		sturdy.hitPoints = 1;
+		sturdy.gameObject.SetActive(true);
+		Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING && (bool)Get(player, "canAttack"), 3f));
+		PunchWhenNear(sturdy);
+		Assert.True(Scene.RunUntil(() => sturdy.juggleCount == 1 && !sturdy.punchJuggled, 2f));
+		EventRouter.Publish(Globals.eventTypes.CANCELPUNCHJUGGLE, player);
+		Host.Run(1f);
+		Assert.Equal(0, sturdy.juggleCount);
+		Assert.True(Height(sturdy) < 1f);
+		Assert.Empty(Host.errors);
+	}
+
+	// A portal pool with no juggle foes sometimes hands a juggle draw to another environment's pool.
+	[Fact]
+	public void AnEmptyJuggleListFallsBackToAnotherEnvironmentsFoe() {
+		Scene.Reset();
+		Globals.portalDifficulty = 1;
+		Globals.environment = Globals.environments.FOREST;
+		PlayerMove player = Running();
+		GameObject ground = player.ground;
+		SpawnBaddies spawner = ground.GetComponent<SpawnBaddies>();
+		Obstacle altJuggler = PooledFoe(ground, "altJuggler", 90f);
+		spawner.forestPool = Pool(ground, "forest", new[] { PooledFoe(ground, "stumpy", 90f) }, new[] { PooledFoe(ground, "charger", 90f) }, new Obstacle[0]);
+		GameObject alt = Pool(ground, "alt", new Obstacle[0], new[] { PooledFoe(ground, "altCharger", 90f) }, new[] { altJuggler });
+		spawner.candyPool = spawner.tombPool = spawner.gutsPool = spawner.dungeonPool = spawner.swampPool = alt;
+		Host.Frame();
+
+		bool fellBack = false;
+		for (int i = 0; i < 60 && !fellBack; i++) {
+			spawner.SetActivePool();
+			Host.Frame();
+			fellBack = altJuggler.gameObject.activeSelf;
+		}
+		Assert.True(fellBack);
+		Assert.Empty(Host.errors);
+	}
+
+	static GameObject Pool(GameObject ground, string name, Obstacle[] standard, Obstacle[] charge, Obstacle[] juggle) {
+		ObstaclePool pool = Scene.Add<ObstaclePool>(name + "Pool");
+		pool.ground = ground;
+		pool.obstaclesStandard = System.Array.ConvertAll(standard, o => o.gameObject);
+		pool.obstaclesCharge = System.Array.ConvertAll(charge, o => o.gameObject);
+		pool.obstaclesJuggle = System.Array.ConvertAll(juggle, o => o.gameObject);
+		pool.obstaclesBig = new GameObject[0];
+		return Scene.Start(pool).gameObject;
+	}
+}
