@@ -1,0 +1,376 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// What the player gathers: a foe's coin burst flies coins to the treasure meter and drops coins ahead
+// that fill it when picked up; the chest at the end of a quest offers three power-ups, and the one
+// tapped twice is put on the player.
+public class CoinTests {
+	static T Part<T>(string name) where T : MonoBehaviour {
+		return Scene.Start(Scene.Add<T>(name));
+	}
+
+	static GameObject Child(GameObject parent, string name) {
+		GameObject go = Scene.Blank(name);
+		go.transform.parent = parent.transform;
+		return go;
+	}
+
+	static GameObject[] Children(GameObject parent, string name, int n) {
+		GameObject[] list = new GameObject[n];
+		for (int i = 0; i < n; i++) list[i] = Child(parent, name + i);
+		return list;
+	}
+
+	// The HUD: hearts and their outlines under one root, the other groups under theirs.
+	static GUIManager Hud() {
+		GUIManager gui = Scene.Add<GUIManager>("guiJunk");
+		GameObject root = gui.gameObject;
+		gui.hearts = Children(Child(root, "hearts"), "heart", 3);
+		gui.mtHearts = Children(root, "mtHeart", 3);
+		foreach (GameObject mt in gui.mtHearts) mt.SetActive(false);
+		gui.collectableTypes = Children(Child(Child(root, "collectables"), "rootMarker"), "collectable", 1);
+		gui.friendFrames = Children(Child(root, "friendsRoot"), "friendFrame", 3);
+		gui.friends = Children(root, "friend", 3);
+		gui.pause = Child(Child(root, "pauseRoot"), "pause");
+		gui.distanceMeter = Child(Child(root, "questSpecific"), "distanceMeter");
+		gui.tiltControlsRoot = Child(Child(root, "controls"), "tiltControls");
+		gui.guiCam = Scene.Blank("guiCam");
+		gui.guiCam.AddComponent<Camera>();
+		return Scene.Start(gui);
+	}
+
+	static GameObject MainCamera() {
+		GameObject cam = new GameObject("Main Camera");
+		cam.tag = "MainCamera";
+		cam.AddComponent<Camera>();
+		cam.AddComponent<AudioListener>();
+		return cam;
+	}
+
+	// The run as the scene holds it: the camera, the turning ground with its spawner, the HUD, and
+	// the player with a body collider on layer 8; the portal brings the player in.
+	static PlayerMove Run() {
+		MainCamera();
+		GameObject ground = Scene.Blank("ground");
+		ground.transform.parent = new GameObject("world").transform;
+		ground.transform.parent.eulerAngles = new Vector3(0f, 180f, 0f);
+		ground.transform.position = new Vector3(0f, -13.8f, 0f);
+		ground.SetActive(false);
+		ground.AddComponent<GroundRotate>();
+		ground.AddComponent<SpawnBaddies>();
+		Scene.Fill(ground.GetComponent<GroundRotate>());
+		Scene.Fill(ground.GetComponent<SpawnBaddies>());
+		ground.SetActive(true);
+		GUIManager gui = Hud();
+
+		SFXManager sfx = Scene.Add<SFXManager>("sfxManager");
+		FinnVoice voice = Scene.Add<FinnVoice>("voice");
+		voice.sfxManager = sfx.gameObject;
+
+		PlayerMove player = Scene.Add<PlayerMove>("player");
+		GameObject body = player.gameObject;
+		body.layer = 8;
+		BoxCollider box = body.AddComponent<BoxCollider>();
+		box.size = new Vector3(0.3f, 0.6f, 0.3f);
+		GameObject finnRoot = Child(body, "finnRoot");
+		player.grafix = Child(finnRoot, "grafix");
+		player.ground = ground;
+		player.guiJunk = gui.gameObject;
+		player.voice = voice.gameObject;
+		player.friendManager = Part<FriendAttackManager>("friendManager").gameObject;
+		JuggleFeedback juggle = Scene.Add<JuggleFeedback>("juggleFeedback");
+		player.juggleFeedback = Scene.Start(juggle).gameObject;
+		player.bgCam = Scene.Blank("bgCam");
+		player.bgCam.AddComponent<Camera>();
+		player.battleDamage = new Texture[3];
+		player.faceTextures = new Texture[8];
+		Scene.Start(player);
+		voice.player = player.gameObject;
+		Scene.Start(voice);
+
+		PortalIntro portal = Scene.Add<PortalIntro>("portal");
+		portal.finnRoot = finnRoot;
+		Scene.Start(portal);
+		return player;
+	}
+
+	// A pooled foe as the scene holds it: the Obstacle under its pool root, riding the ground, with
+	// its trigger collider on a child tagged "Obstacle"; placed the given degrees of ground ahead.
+	static Obstacle Foe(GameObject ground, string name, float degrees) {
+		Obstacle foe = PooledFoe(ground, name, degrees);
+		foe.gameObject.SetActive(true);
+		return foe;
+	}
+
+	static Obstacle PooledFoe(GameObject ground, string name, float degrees) {
+		Obstacle foe = Scene.Fill(Scene.Add<Obstacle>(name));
+		foe.transform.parent = new GameObject(name + "Pool").transform;
+		foe.breakAnimation = null;
+		foe.attackAnimation = null;
+		foe.poofPool = null;
+		foe.breakAnimator = null;
+		foe.chaseRoot = null;
+		foe.altRotationParent = null;
+		foe.motherEarth = ground.transform;
+		GameObject col = Child(foe.gameObject, name + "Collider");
+		col.tag = "Obstacle";
+		col.AddComponent<BoxCollider>().size = new Vector3(0.6f, 0.6f, 0.3f);
+		col.transform.localPosition = Vector3.up * 0.3f;
+		foe.colliders = new GameObject[] { col };
+		float a = degrees * Mathf.Deg2Rad;
+		foe.transform.position = ground.transform.position + new Vector3(0f, Mathf.Cos(a), Mathf.Sin(a)) * 13.8f;
+		return foe;
+	}
+
+	static object Get(object o, string field) {
+		return o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+	}
+
+	static void Tap(KeyCode key) {
+		Input.SetKey(key, true);
+		Host.Frame();
+		Input.SetKey(key, false);
+	}
+
+	static PlayerMove Running() {
+		PlayerMove player = Run();
+		Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING, 5f));
+		return player;
+	}
+
+	// Punches a foe as it comes within reach.
+	static void PunchWhenNear(Obstacle foe) {
+		Assert.True(Scene.RunUntil(() => foe.colliders[0].transform.position.z < 0.5f, 5f));
+		Tap(KeyCode.LeftControl);
+	}
+
+
+	// The coins as the scene holds them: the HUD coins under the coin pool, flown past the coin
+	// camera to the meter; the coin spots riding the ground and the pooled 3D coins, each with its
+	// coin, heart, collectable and time-shard faces and a "coinTrigger" collider turned on after a
+	// second.
+	static CoinManager3D Coins(PlayerMove player, out CoinPool pool) {
+		GUIManager gui = player.guiJunk.GetComponent<GUIManager>();
+		pool = Scene.Add<CoinPool>("coinPool");
+		foreach (GameObject c in Children(pool.gameObject, "hudCoin", 8)) {
+			c.SetActive(false);
+			c.AddComponent<Coin>();
+		}
+		pool.guiCam = gui.guiCam;
+		pool.coinCam = Scene.Blank("coinCam");
+		pool.coinCam.AddComponent<Camera>();
+		pool.coinCam.transform.position = new Vector3(0f, 100f, 0f);
+		pool.treasureMeter = gui.treasureMeter;
+		Scene.Start(pool);
+
+		CoinManager3D manager = Scene.Add<CoinManager3D>("coinManager");
+		manager.ground = player.ground;
+		manager.coinspots = new GameObject[6];
+		manager.coins = new GameObject[6];
+		for (int i = 0; i < 6; i++) {
+			CoinSpot spot = Scene.Add<CoinSpot>("coinspot" + i);
+			spot.coinManager = manager.gameObject;
+			spot.transform.parent = player.ground.transform;
+			spot.gameObject.AddComponent<BoxCollider>().size = Vector3.one * 0.3f;
+			manager.coinspots[i] = spot.gameObject;
+
+			Coin3D coin = Scene.Add<Coin3D>("coin" + i);
+			coin.ground = player.ground;
+			coin.coinManager = manager.gameObject;
+			coin.guiJunk = gui.gameObject;
+			coin.player = player.gameObject;
+			coin.coin = Child(coin.gameObject, "coinGrafx");
+			coin.grafx = coin.coin;
+			coin.heart = Child(coin.gameObject, "heart");
+			coin.collectableRoot = Child(coin.gameObject, "collectables");
+			coin.timeshardRoot = Child(coin.gameObject, "timeshard");
+			GameObject trigger = Child(coin.gameObject, "coinTrigger");
+			trigger.AddComponent<BoxCollider>().size = Vector3.one * 0.4f;
+			coin.colliders = new GameObject[] { trigger };
+			Scene.Fill(coin);
+			Scene.Fill(spot);
+			manager.coins[i] = coin.gameObject;
+		}
+		return Scene.Start(manager);
+	}
+
+	// The chest's power-up screen, up with the HUD: three buttons, each with a "Button" collider the chest camera
+	// sees, and the graphics of every power-up under one root.
+	static PowerupGet Chest(PlayerMove player) {
+		PowerupGet get = Scene.Add<PowerupGet>("powerupGet");
+		get.player = player.gameObject;
+		get.guiJunk = player.guiJunk;
+		get.ground = player.ground;
+		get.cam = Scene.Blank("chestCam");
+		Camera cam = get.cam.AddComponent<Camera>();
+		cam.orthographic = true;
+		cam.orthographicSize = 3f;
+		get.transform.position = new Vector3(0f, 1000f, 0f);
+		get.cam.transform.position = new Vector3(0f, 1000f, -10f);
+		get.descriptionTxt = Child(Child(get.gameObject, "descriptionRoot"), "description");
+		get.chest = Child(Child(get.gameObject, "chestRoot"), "chest");
+		get.powerups = Children(get.gameObject, "powerup", 3);
+		foreach (GameObject button in get.powerups) {
+			GameObject hit = Child(button, "buttonCollider");
+			hit.tag = "Button";
+			hit.AddComponent<BoxCollider>().size = new Vector3(2f, 2f, 1f);
+		}
+		get.powerupGrafxRoot = Child(get.gameObject, "grafxRoot");
+		get.powerupGrafxs = Children(get.powerupGrafxRoot, "powerupGrafx", 18);
+		get.powerupNames = Children(get.gameObject, "powerupName", 3);
+		Scene.Fill(get);
+		return get;
+	}
+
+	// The power-ups the chest shows: the graphics placed on its buttons.
+	static List<int> Offered(PowerupGet get) {
+		List<int> offered = new List<int>();
+		for (int i = 0; i < get.powerupGrafxs.Length; i++) {
+			if (get.powerupGrafxs[i].activeSelf && get.powerupGrafxs[i].transform.parent != get.powerupGrafxRoot.transform) offered.Add(i);
+		}
+		return offered;
+	}
+
+	static void Click(PowerupGet get, GameObject button) {
+		Input.SetMousePosition(get.cam.camera.WorldToScreenPoint(button.transform.position));
+		Input.SetMouseButton(0, true);
+		Host.Frame();
+		Input.SetMouseButton(0, false);
+		Host.Frame();
+	}
+
+	[Fact]
+	public void ACoinBurstFillsTheMeterAndTheChestGivesAPowerup() {
+		Scene.Reset();
+		float juice = 0f;
+		List<int> unlocked = new List<int>();
+		EventRouter.Subscribe(Globals.eventTypes.ADDTREASUREJUICE, e => juice += (float)e.Data[0]);
+		EventRouter.Subscribe(Globals.eventTypes.GALLERYUNLOCK, e => unlocked.Add((int)e.Data[0]));
+		PlayerMove player = Running();
+		GUIManager gui = player.guiJunk.GetComponent<GUIManager>();
+		CoinPool pool;
+		CoinManager3D manager = Coins(player, out pool);
+		Host.Run(5.5f);
+
+		// A foe punched in the lane bursts its coins.
+		Obstacle foe = Foe(player.ground, "stumpy", 12f);
+		PunchWhenNear(foe);
+		Assert.True(Scene.RunUntil(() => !foe.gameObject.activeSelf, 1f));
+		Host.Frame();
+		Assert.Equal(6, CountActive(pool.transform));
+		Assert.True(Scene.RunUntil(() => CountActive(pool.transform) == 0, 2f));
+
+		// The coins dropped ahead come down the lanes; the player steers into them.
+		Scene.RunUntil(() => {
+			GameObject next = null;
+			foreach (GameObject c in manager.coins) {
+				if (c.activeSelf && c.transform.position.z > -0.2f && (next == null || c.transform.position.z < next.transform.position.z)) next = c;
+			}
+			if (next != null) Input.SetAxis("Horizontal", next.transform.position.x / 3f);
+			return CountActive(manager.coins) == 0 && juice > 0f;
+		}, 8f);
+		Assert.True(juice >= 1f);
+		Host.Run(0.6f);
+		Assert.Equal(juice, gui.treasureGet);
+		Assert.Equal(juice / 20f * 1.6f, gui.treasureMeterJuiceHolder.transform.localScale.y, 3);
+
+		// The chest in single-health mode offers three power-ups, none of them for health.
+		Globals.singleHealth = true;
+		PowerupGet get = Chest(player);
+		Scene.Start(get);
+		Assert.Equal(3, Offered(get).Count);
+		Assert.DoesNotContain(Offered(get), i => i == 5 || i == 6 || i == 7 || i == 13);
+		Host.Run(3.5f);
+
+		// A power-up tapped twice goes on the player.
+		get.gameObject.SetActive(false);
+		Globals.restrictPowerups = true;
+		Globals.powerups = new int[] { 2, 4, 9 };
+		get.gameObject.SetActive(true);
+		Host.Run(3.5f);
+		Click(get, get.powerups[1]);
+		Click(get, get.powerups[1]);
+		Host.Run(2f);
+		Assert.True(player.collectedPowerups[4]);
+		Assert.True(Globals.suckCollectables);
+		Assert.Contains(59, unlocked);
+		Assert.False(player.collectedPowerups[2]);
+		Assert.Empty(Host.errors);
+	}
+
+	// Single-health mode leaves out the health power-ups (EnablePowerup 5, 6, 7 and 13) and no
+	// other: the speed wand (8) and power juice (14) are still offered.
+	[Fact]
+	public void InSingleHealthTheChestLeavesOutOnlyTheHealthPowerups() {
+		Scene.Reset();
+		Globals.singleHealth = true;
+		PlayerMove player = Running();
+		PowerupGet get = Chest(player);
+		Scene.Start(get);
+		HashSet<int> offered = new HashSet<int>();
+		for (int i = 0; i < 15; i++) {
+			offered.UnionWith(Offered(get));
+			Host.Run(3f);
+			get.gameObject.SetActive(false);
+			get.gameObject.SetActive(true);
+		}
+		Assert.DoesNotContain(5, offered);
+		Assert.DoesNotContain(6, offered);
+		Assert.DoesNotContain(7, offered);
+		Assert.DoesNotContain(13, offered);
+		Assert.Contains(8, offered);
+		Assert.Contains(14, offered);
+		Assert.Empty(Host.errors);
+	}
+
+	// A pooled coin listens for the clears only while it is out: taken from the pool again and
+	// again, it still runs its clear handler once per clear.
+	[Fact]
+	public void APooledCoinClearsOncePerClear() {
+		Scene.Reset();
+		PlayerMove player = Running();
+		CoinPool pool;
+		CoinManager3D manager = Coins(player, out pool);
+		GameObject coin = manager.coins[0];
+		for (int i = 0; i < 3; i++) {
+			coin.SetActive(true);
+			coin.SetActive(false);
+		}
+		coin.SetActive(true);
+		Assert.Equal(1, Listeners(Globals.eventTypes.CLEARALLENEMIES, coin));
+		Assert.Equal(1, Listeners(Globals.eventTypes.CLEARALLENEMIESINSTANT, coin));
+		EventRouter.Publish(Globals.eventTypes.CLEARALLENEMIES, player);
+		Assert.False(coin.activeSelf);
+		Assert.Equal(0, Listeners(Globals.eventTypes.CLEARALLENEMIES, coin));
+		Assert.Equal(0, Listeners(Globals.eventTypes.CLEARALLENEMIESINSTANT, coin));
+		Assert.Empty(Host.errors);
+	}
+
+	// How many of an event's handlers belong to the object's scripts (the router keeps them private).
+	static int Listeners(Globals.eventTypes evt, GameObject owner) {
+		IDictionary handlers = (IDictionary)typeof(EventRouter).GetField("handlers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+		System.Delegate d = (System.Delegate)handlers[evt.ToString()];
+		int n = 0;
+		if (d == null) return 0;
+		foreach (System.Delegate h in d.GetInvocationList()) {
+			Component c = h.Target as Component;
+			if (c != null && c.gameObject == owner) n++;
+		}
+		return n;
+	}
+
+	static int CountActive(Transform root) {
+		int n = 0;
+		for (int i = 0; i < root.childCount; i++) if (root.GetChild(i).gameObject.activeSelf) n++;
+		return n;
+	}
+
+	static int CountActive(GameObject[] list) {
+		int n = 0;
+		foreach (GameObject c in list) if (c.activeSelf) n++;
+		return n;
+	}
+}
