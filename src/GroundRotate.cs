@@ -6,7 +6,7 @@ public class GroundRotate : MonoBehaviour {
 	
 	private int frameCount = 0;
 	
-	private float speed = -1.5f;
+	private float speed = 1.5f;
 	private float originalSpeed;
 	
 	private bool pause = false;
@@ -32,7 +32,7 @@ public class GroundRotate : MonoBehaviour {
 	
 	public void Reset () {
 		Globals.rotateReverse = false;
-		speed = -1.5f;
+		speed = 1.5f;
 		originalSpeed = speed;
 		transform.localEulerAngles = new Vector3 (0, 180, 0);
 		lastFrameRotation = transform.localRotation;
@@ -44,7 +44,7 @@ public class GroundRotate : MonoBehaviour {
 	void Update () {
 		
 		if (speed != 0 && !pause) {
-			// Rotates at 12 times speed degrees per second about x. The default of -1.5 gives -18
+			// Rotates at 12 times speed degrees per second about x. The default of 1.5 gives 18
 			// degrees per second.
 			float dx = Time.deltaTime * 12f * speed;
 			transform.Rotate(dx, 0, 0);
@@ -94,7 +94,7 @@ public class GroundRotate : MonoBehaviour {
 	
 	public void ChangeSpeed (float newSpeedMultiplier) {
 		
-		// Scales from originalSpeed, not the current speed. A multiplier of 2 gives -3 unless
+		// Scales from originalSpeed, not the current speed. A multiplier of 2 gives 3 unless
 		// reversed, and 0 stops the ground.
 		speed = originalSpeed * newSpeedMultiplier;
 	}
