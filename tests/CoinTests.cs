@@ -55,8 +55,6 @@ public class CoinTests {
 	static PlayerMove Run() {
 		MainCamera();
 		GameObject ground = Scene.Blank("ground");
-		ground.transform.parent = new GameObject("world").transform;
-		ground.transform.parent.eulerAngles = new Vector3(0f, 180f, 0f);
 		ground.transform.position = new Vector3(0f, -13.8f, 0f);
 		ground.SetActive(false);
 		ground.AddComponent<GroundRotate>();

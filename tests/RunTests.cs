@@ -53,8 +53,6 @@ public class RunTests {
 	static PlayerMove Run() {
 		MainCamera();
 		GameObject ground = Scene.Blank("ground");
-		ground.transform.parent = new GameObject("world").transform;
-		ground.transform.parent.eulerAngles = new Vector3(0f, 180f, 0f);
 		ground.transform.position = new Vector3(0f, -13.8f, 0f);
 		ground.SetActive(false);
 		ground.AddComponent<GroundRotate>();
@@ -261,13 +259,9 @@ public class RunTests {
 		spawner.candyPool = spawner.tombPool = spawner.gutsPool = spawner.dungeonPool = spawner.swampPool = alt;
 		Host.Frame();
 
-		bool fellBack = false;
-		for (int i = 0; i < 60 && !fellBack; i++) {
-			spawner.SetActivePool();
-			Host.Frame();
-			fellBack = altJuggler.gameObject.activeSelf;
-		}
-		Assert.True(fellBack);
+		// The environment starts its pool; foes then come every 7.5 to 20 units of ground turned.
+		spawner.SetActivePool();
+		Assert.True(Scene.RunUntil(() => altJuggler.gameObject.activeSelf, 60f));
 		Assert.Empty(Host.errors);
 	}
 
