@@ -48,18 +48,22 @@ public class RunTests {
 		return cam;
 	}
 
-	// The run as the scene holds it: the camera, the turning ground with its spawner, the HUD, and
-	// the player with a body collider on layer 8; the portal brings the player in.
+	// The run as the scene holds it: the camera, the turning ground under the player, the HUD, the
+	// voice, and the player with a body collider on layer 8; the portal brings the player in.
 	static PlayerMove Run() {
+		Obstacle[] foes;
+		return Run(0, out foes);
+	}
+
+	// With foes, the ground also holds the environment, which starts the run (the player, then the
+	// portal) and sets its pool spawning: every environment's pool holds the same foes.
+	static PlayerMove Run(int foeCount, out Obstacle[] foes) {
 		MainCamera();
 		GameObject ground = Scene.Blank("ground");
 		ground.transform.position = new Vector3(0f, -13.8f, 0f);
 		ground.SetActive(false);
-		ground.AddComponent<GroundRotate>();
-		ground.AddComponent<SpawnBaddies>();
-		Scene.Fill(ground.GetComponent<GroundRotate>());
-		Scene.Fill(ground.GetComponent<SpawnBaddies>());
-		ground.SetActive(true);
+		Scene.Fill(ground.AddComponent<GroundRotate>());
+		SpawnBaddies spawner = Scene.Fill(ground.AddComponent<SpawnBaddies>());
 		GUIManager gui = Hud();
 
 		SFXManager sfx = Scene.Add<SFXManager>("sfxManager");
@@ -83,14 +87,52 @@ public class RunTests {
 		player.bgCam.AddComponent<Camera>();
 		player.battleDamage = new Texture[3];
 		player.faceTextures = new Texture[8];
-		Scene.Start(player);
+		Scene.Fill(player);
 		voice.player = player.gameObject;
-		Scene.Start(voice);
 
-		PortalIntro portal = Scene.Add<PortalIntro>("portal");
+		PortalIntro portal = Scene.Fill(Scene.Add<PortalIntro>("portal"));
 		portal.finnRoot = finnRoot;
-		Scene.Start(portal);
+		foes = new Obstacle[foeCount];
+		for (int i = 0; i < foeCount; i++) foes[i] = PooledFoe(ground, "stumpy" + i, 90f);
+		if (foeCount == 0) {
+			ground.SetActive(true);
+			player.gameObject.SetActive(true);
+			Scene.Start(voice);
+			portal.gameObject.SetActive(true);
+			return player;
+		}
+
+		ObstaclePool pool = Scene.Add<ObstaclePool>("pool");
+		pool.ground = ground;
+		pool.obstaclesStandard = System.Array.ConvertAll(foes, o => o.gameObject);
+		Scene.Start(pool);
+		spawner.forestPool = spawner.tombPool = spawner.candyPool = spawner.gutsPool = spawner.dungeonPool = spawner.swampPool = pool.gameObject;
+		EnvironmentTransition env = ground.AddComponent<EnvironmentTransition>();
+		env.player = player.gameObject;
+		env.portalRoot = portal.gameObject;
+		env.tombParts = Parts(ground, "tomb");
+		env.forestParts = Parts(ground, "forest");
+		env.candyParts = Parts(ground, "candy");
+		env.gutsParts = Parts(ground, "guts");
+		env.dungeonParts = Parts(ground, "dungeon");
+		env.swampParts = Parts(ground, "swamp");
+		env.bosses = new GameObject[] { Scene.Blank("boss0"), Scene.Blank("boss1"), Scene.Blank("boss2") };
+		env.indoorTransitionObjects = new GameObject[] { Scene.Blank("tombTransition"), Scene.Blank("gutsTransition"), Scene.Blank("dungeonTransition") };
+		env.skyTextures = new Texture[9];
+		Scene.Fill(env);
+		Scene.Start(voice);
+		ground.SetActive(true);
 		return player;
+	}
+
+	// A ground set: four pieces turned a quarter apart around the ground's centre, and its boss chunk.
+	static GameObject[] Parts(GameObject ground, string set) {
+		GameObject root = Scene.Blank(set);
+		root.transform.position = ground.transform.position;
+		GameObject[] parts = Children(root, set, 5);
+		for (int i = 0; i < 4; i++) parts[i].transform.localEulerAngles = new Vector3(i * 90f, 0f, 0f);
+		parts[4] = Scene.Fill(Scene.Add<BossRoom>(set + "BossChunk")).gameObject;
+		return parts;
 	}
 
 	// A pooled foe as the scene holds it: the Obstacle under its pool root, riding the ground, with
@@ -147,6 +189,21 @@ public class RunTests {
 		return (foe.transform.position - foe.motherEarth.position).magnitude - 13.8f;
 	}
 
+	// The host plays: it steers into the lane of the next foe coming (and punches it when told to,
+	// as it comes within reach).
+	static Obstacle Meet(PlayerMove player, Obstacle[] foes, bool punch) {
+		Obstacle next = null;
+		foreach (Obstacle foe in foes) {
+			float z = foe.colliders[0].transform.position.z;
+			if (foe.gameObject.activeSelf && foe.colliders[0].activeSelf && z > 0.2f && (next == null || z < next.colliders[0].transform.position.z)) next = foe;
+		}
+		if (next != null) {
+			Input.SetAxis("Horizontal", next.transform.position.x / 3f);
+			Input.SetKey(KeyCode.LeftControl, punch && next.colliders[0].transform.position.z < 0.5f);
+		}
+		return next;
+	}
+
 	[Fact]
 	public void APlayerRunsJumpsPunchesAndLoses() {
 		Scene.Reset();
@@ -154,15 +211,17 @@ public class RunTests {
 		bool lost = false;
 		EventRouter.Subscribe(Globals.eventTypes.COINSPLOSION, e => coinBursts.Add(e.Data));
 		EventRouter.Subscribe(Globals.eventTypes.PLAYERLOST, e => lost = true);
-		PlayerMove player = Running();
+		Obstacle[] foes;
+		PlayerMove player = Run(6, out foes);
 		GUIManager gui = player.guiJunk.GetComponent<GUIManager>();
+		Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING, 5f));
 
-		// The right arrow steers right.
+		// The right arrow steers right; let go, the player comes back to the middle.
 		Input.SetKey(KeyCode.RightArrow, true);
-		Host.Run(1f);
+		Host.Run(0.5f);
 		Input.SetKey(KeyCode.RightArrow, false);
 		Assert.True(player.transform.position.x > 1f);
-		Scene.RunUntil(() => Mathf.Abs(player.transform.position.x) < 0.05f, 2f);
+		Assert.True(Scene.RunUntil(() => Mathf.Abs(player.transform.position.x) < 0.1f, 1f));
 
 		// Space jumps: the player rises and lands again.
 		float top = 0f;
@@ -173,23 +232,26 @@ public class RunTests {
 		}, 2f));
 		Assert.True(top > 0.5f);
 
-		// A punch thrown as a foe arrives breaks it, and it bursts its coins where it stood.
-		Obstacle foe = Foe(player.ground, "stumpy", 12f);
-		PunchWhenNear(foe);
-		Assert.True(Scene.RunUntil(() => !foe.gameObject.activeSelf, 1f));
-		Assert.Single(coinBursts);
+		// The environment's foes come in down the lanes; one punched as it arrives breaks and
+		// bursts its coins where it stood.
+		Assert.True(Scene.RunUntil(() => {
+			Meet(player, foes, true);
+			return coinBursts.Count > 0;
+		}, 10f));
+		Input.SetKey(KeyCode.LeftControl, false);
 		Assert.Equal(6, (int)coinBursts[0][0]);
 		Assert.Equal(3, gui.heartsCount);
 
-		// Each obstacle met unpunched costs a heart; the last one lost ends the run.
-		for (int hearts = 2; hearts >= 0; hearts--) {
-			Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING && (float)Get(player, "damageBuffer") <= 0f, 6f));
-			Obstacle rock = Foe(player.ground, "rock" + hearts, 8f);
-			Assert.True(Scene.RunUntil(() => gui.heartsCount == hearts, 4f));
-			Assert.Equal(PlayerMove.states.HURT, player.state);
-			Assert.Equal(hearts == 0, lost);
-		}
+		// Foes met unpunched cost a heart each; the last heart lost ends the run.
+		Assert.True(Scene.RunUntil(() => {
+			Meet(player, foes, false);
+			return lost;
+		}, 30f));
+		Assert.True(lost);
+		Assert.Equal(0, gui.heartsCount);
+		Assert.Equal(PlayerMove.states.HURT, player.state);
 		Assert.Single(coinBursts);
+		Assert.True(Scene.RunUntil(() => player.resultsScreen.activeSelf, 1.5f));
 		Assert.Empty(Host.errors);
 	}
 
