@@ -98,12 +98,6 @@ public class CoinTests {
 	// A pooled foe as the scene holds it: the Obstacle under its pool root, riding the ground, with
 	// its trigger collider on a child tagged "Obstacle"; placed the given degrees of ground ahead.
 	static Obstacle Foe(GameObject ground, string name, float degrees) {
-		Obstacle foe = PooledFoe(ground, name, degrees);
-		foe.gameObject.SetActive(true);
-		return foe;
-	}
-
-	static Obstacle PooledFoe(GameObject ground, string name, float degrees) {
 		Obstacle foe = Scene.Fill(Scene.Add<Obstacle>(name));
 		foe.transform.parent = new GameObject(name + "Pool").transform;
 		foe.breakAnimation = null;
@@ -120,11 +114,8 @@ public class CoinTests {
 		foe.colliders = new GameObject[] { col };
 		float a = degrees * Mathf.Deg2Rad;
 		foe.transform.position = ground.transform.position + new Vector3(0f, Mathf.Cos(a), Mathf.Sin(a)) * 13.8f;
+		foe.gameObject.SetActive(true);
 		return foe;
-	}
-
-	static object Get(object o, string field) {
-		return o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 	}
 
 	static void Tap(KeyCode key) {
@@ -296,6 +287,51 @@ public class CoinTests {
 		Assert.True(Globals.suckCollectables);
 		Assert.Contains(59, unlocked);
 		Assert.False(player.collectedPowerups[2]);
+		Assert.Empty(Host.errors);
+	}
+
+	// A full meter opens the chest and slides away, and the coins of later bursts stay away (only
+	// the HUD coins still fly) until the meter comes back; a full meter takes no more juice.
+	[Fact]
+	public void AFullMeterOpensTheChestAndStopsTheCoins() {
+		Scene.Reset();
+		PlayerMove player = Running();
+		GUIManager gui = player.guiJunk.GetComponent<GUIManager>();
+		CoinPool pool;
+		CoinManager3D manager = Coins(player, out pool);
+		Host.Run(5f);
+		EventRouter.Publish(Globals.eventTypes.ADDTREASUREJUICE, player, 19f);
+		Host.Run(1f);
+		Assert.False(gui.IsTreasureMeterFull());
+		Assert.False(Globals.disableCoinGeneration);
+		EventRouter.Publish(Globals.eventTypes.ADDTREASUREJUICE, player, 1f);
+		Host.Run(1f);
+		Assert.True(gui.IsTreasureMeterFull());
+		Assert.True(gui.openChestIcon.activeSelf);
+		Assert.False(gui.closedChestIcon.activeSelf);
+		Assert.True(Globals.disableCoinGeneration);
+		EventRouter.Publish(Globals.eventTypes.ADDTREASUREJUICE, player, 1f);
+		Host.Run(1f);
+		Assert.Equal(20f, gui.treasureGet);
+
+		EventRouter.Publish(Globals.eventTypes.COINSPLOSION, player, 3, new Vector3(0f, 0.3f, 2f));
+		Host.Run(0.2f);
+		Assert.Equal(3, CountActive(pool.transform));
+		Assert.Equal(0, CountActive(manager.coins));
+
+		// The chest empties the meter; taking its power-up brings the meter back, and the coins.
+		PowerupGet get = Chest(player);
+		Scene.Start(get);
+		Assert.Equal(0f, gui.treasureGet);
+		Host.Run(3.5f);
+		Click(get, get.powerups[0]);
+		Click(get, get.powerups[0]);
+		Host.Run(3.5f);
+		Assert.True(gui.closedChestIcon.activeSelf);
+		Assert.False(Globals.disableCoinGeneration);
+		EventRouter.Publish(Globals.eventTypes.COINSPLOSION, player, 3, new Vector3(0f, 0.3f, 2f));
+		Host.Run(0.2f);
+		Assert.Equal(3, CountActive(manager.coins));
 		Assert.Empty(Host.errors);
 	}
 
