@@ -1436,7 +1436,7 @@ public class PlayerMove : MonoBehaviour
 
 		if(trapped)
 		{
-			// While trapped, inputX becomes the offset to the cube, so the integration above
+			// While trapped, inputX becomes the offset to the cube, so the integration below
 			// pulls the player toward it.
 			inputX = trapObj.transform.position.x - transform.position.x;
 		}

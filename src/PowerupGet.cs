@@ -297,8 +297,8 @@ public class PowerupGet : MonoBehaviour {
 	
 	/// <summary>
 	/// Picks a random power-up the player has not collected, not already in an earlier slot, and,
-	/// in single-health mode, not a health power-up (EnablePowerup 5, 6, 7 or 13). Each clash retries through recursion. If every
-	/// entry is collected, the while loop never ends.
+	/// in single-health mode, not a health power-up (EnablePowerup 5, 6, 7 or 13). Each clash
+	/// retries through recursion. If every entry is collected, the while loop never ends.
 	/// </summary>
 	void SetPowerupData (int index) {
 		int randomIndex = -1;
