@@ -306,6 +306,35 @@ public class RunTests {
 		Assert.Empty(Host.errors);
 	}
 
+	// A jab bounces off a foe it cannot break, harmlessly; a charged punch breaks it.
+	[Fact]
+	public void AJabBouncesOffASturdyFoeAndAChargedPunchBreaksOne() {
+		Scene.Reset();
+		PlayerMove player = Running();
+		GUIManager gui = player.guiJunk.GetComponent<GUIManager>();
+		Obstacle wall = PooledFoe(player.ground, "wall", 12f);
+		wall.breakStrength = 3;
+		wall.gameObject.SetActive(true);
+		PunchWhenNear(wall);
+		Assert.True(Scene.RunUntil(() => (float)Get(player, "hopBack") > 0f, 0.5f));
+		Assert.True(wall.gameObject.activeSelf);
+
+		// The player steers out of its lane and charges while the next one comes.
+		Obstacle rock = PooledFoe(player.ground, "rock", 60f);
+		rock.transform.position += Vector3.right * 1.1f;
+		rock.breakStrength = 3;
+		rock.gameObject.SetActive(true);
+		Input.SetAxis("Horizontal", 1.1f / 3f);
+		Host.Run(0.5f);
+		Input.SetKey(KeyCode.LeftControl, true);
+		Assert.True(Scene.RunUntil(() => rock.colliders[0].transform.position.z < 1f, 5f));
+		Assert.True((bool)Get(player, "fullyCharged"));
+		Input.SetKey(KeyCode.LeftControl, false);
+		Assert.True(Scene.RunUntil(() => !rock.gameObject.activeSelf, 1.5f));
+		Assert.Equal(3, gui.heartsCount);
+		Assert.Empty(Host.errors);
+	}
+
 	// A portal pool with no juggle foes sometimes hands a juggle draw to another environment's pool.
 	[Fact]
 	public void AnEmptyJuggleListFallsBackToAnotherEnvironmentsFoe() {
