@@ -96,7 +96,7 @@ public class CoinTests {
 	}
 
 	// A pooled foe as the scene holds it: the Obstacle under its pool root, riding the ground, with
-	// its trigger collider on a child tagged "Obstacle"; placed the given degrees of ground ahead.
+	// its trigger collider on a child tagged "Obstacle"; standing the given degrees of ground ahead.
 	static Obstacle Foe(GameObject ground, string name, float degrees) {
 		Obstacle foe = Scene.Fill(Scene.Add<Obstacle>(name));
 		foe.transform.parent = new GameObject(name + "Pool").transform;
@@ -114,6 +114,7 @@ public class CoinTests {
 		foe.colliders = new GameObject[] { col };
 		float a = degrees * Mathf.Deg2Rad;
 		foe.transform.position = ground.transform.position + new Vector3(0f, Mathf.Cos(a), Mathf.Sin(a)) * 13.8f;
+		foe.transform.eulerAngles = new Vector3(degrees, 0f, 0f);
 		foe.gameObject.SetActive(true);
 		return foe;
 	}

@@ -136,7 +136,7 @@ public class RunTests {
 	}
 
 	// A pooled foe as the scene holds it: the Obstacle under its pool root, riding the ground, with
-	// its trigger collider on a child tagged "Obstacle"; placed the given degrees of ground ahead.
+	// its trigger collider on a child tagged "Obstacle"; standing the given degrees of ground ahead.
 	static Obstacle Foe(GameObject ground, string name, float degrees) {
 		Obstacle foe = PooledFoe(ground, name, degrees);
 		foe.gameObject.SetActive(true);
@@ -160,6 +160,7 @@ public class RunTests {
 		foe.colliders = new GameObject[] { col };
 		float a = degrees * Mathf.Deg2Rad;
 		foe.transform.position = ground.transform.position + new Vector3(0f, Mathf.Cos(a), Mathf.Sin(a)) * 13.8f;
+		foe.transform.eulerAngles = new Vector3(degrees, 0f, 0f);
 		return foe;
 	}
 
@@ -333,6 +334,54 @@ public class RunTests {
 		Assert.True(Scene.RunUntil(() => !rock.gameObject.activeSelf, 1.5f));
 		Assert.Equal(3, gui.heartsCount);
 		Assert.Empty(Host.errors);
+	}
+
+	// Jumping over a low foe and diving onto it: the stomp breaks a foe it can break and bounces
+	// the player up; it bounces off a sturdy one unharmed, and a spiked one hurts.
+	[Fact]
+	public void ADiveKickBreaksBouncesOffOrIsHurt() {
+		Scene.Reset();
+		PlayerMove player = Running();
+		GUIManager gui = player.guiJunk.GetComponent<GUIManager>();
+		int bursts = 0;
+		EventRouter.Subscribe(Globals.eventTypes.COINSPLOSION, e => bursts++);
+		Assert.True(Stomped(player, 1, false));
+		Assert.Equal(1, bursts);
+		Assert.Equal(3, gui.heartsCount);
+
+		Assert.True(Stomped(player, 3, false));
+		Assert.Equal(1, bursts);
+		Assert.Equal(3, gui.heartsCount);
+
+		Assert.False(Stomped(player, 3, true));
+		Assert.Equal(1, bursts);
+		Assert.Equal(2, gui.heartsCount);
+		Assert.Empty(Host.errors);
+	}
+
+	// A low foe comes; the player jumps it and dives onto it. Tells whether the player bounced up
+	// again before coming down.
+	static bool Stomped(PlayerMove player, int breakStrength, bool spikey) {
+		Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING && (float)Get(player, "damageBuffer") <= 0f && player.transform.position.y == 0f, 6f));
+		Obstacle foe = PooledFoe(player.ground, "low" + breakStrength + spikey, 15f);
+		foe.colliders[0].GetComponent<BoxCollider>().size = new Vector3(0.6f, 0.3f, 0.3f);
+		foe.colliders[0].transform.localPosition = Vector3.up * 0.15f;
+		foe.breakStrength = breakStrength;
+		foe.spikey = spikey;
+		foe.gameObject.SetActive(true);
+		Assert.True(Scene.RunUntil(() => foe.colliders[0].transform.position.z < 1.6f, 5f));
+		Tap(KeyCode.Space);
+		Assert.True(Scene.RunUntil(() => foe.colliders[0].transform.position.z < 0.55f, 1f));
+		Assert.True(player.transform.position.y > 0.4f);
+		Tap(KeyCode.Space);
+		bool bounced = false;
+		float last = player.transform.position.y;
+		Scene.RunUntil(() => {
+			bounced |= player.transform.position.y > last;
+			last = player.transform.position.y;
+			return last == 0f;
+		}, 3f);
+		return bounced;
 	}
 
 	// A portal pool with no juggle foes sometimes hands a juggle draw to another environment's pool.
