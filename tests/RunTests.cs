@@ -93,7 +93,7 @@ public class RunTests {
 		PortalIntro portal = Scene.Fill(Scene.Add<PortalIntro>("portal"));
 		portal.finnRoot = finnRoot;
 		foes = new Obstacle[foeCount];
-		for (int i = 0; i < foeCount; i++) foes[i] = PooledFoe(ground, "stumpy" + i, 90f);
+		for (int i = 0; i < foeCount; i++) foes[i] = Foe(ground, "stumpy" + i, 90f);
 		if (foeCount == 0) {
 			ground.SetActive(true);
 			player.gameObject.SetActive(true);
@@ -136,14 +136,8 @@ public class RunTests {
 	}
 
 	// A pooled foe as the scene holds it: the Obstacle under its pool root, riding the ground, with
-	// its trigger collider on a child tagged "Obstacle"; standing the given degrees of ground ahead.
+	// its trigger collider on a child tagged "Obstacle"; standing the given degrees of ground ahead, still inactive.
 	static Obstacle Foe(GameObject ground, string name, float degrees) {
-		Obstacle foe = PooledFoe(ground, name, degrees);
-		foe.gameObject.SetActive(true);
-		return foe;
-	}
-
-	static Obstacle PooledFoe(GameObject ground, string name, float degrees) {
 		Obstacle foe = Scene.Fill(Scene.Add<Obstacle>(name));
 		foe.transform.parent = new GameObject(name + "Pool").transform;
 		foe.breakAnimation = null;
@@ -241,6 +235,7 @@ public class RunTests {
 		}, 10f));
 		Input.SetKey(KeyCode.LeftControl, false);
 		Assert.Equal(6, (int)coinBursts[0][0]);
+		Assert.True(Mathf.Abs(((Vector3)coinBursts[0][1]).z) < 1f);
 		Assert.Equal(3, gui.heartsCount);
 
 		// Foes met unpunched cost a heart each; the last heart lost ends the run.
@@ -248,7 +243,6 @@ public class RunTests {
 			Meet(player, foes, false);
 			return lost;
 		}, 30f));
-		Assert.True(lost);
 		Assert.Equal(0, gui.heartsCount);
 		Assert.Equal(PlayerMove.states.HURT, player.state);
 		Assert.Single(coinBursts);
@@ -280,7 +274,7 @@ public class RunTests {
 		PlayerMove player = Running();
 
 		// A foe of three juggles punched once: the juggle runs out and the foe is sent up away.
-		Obstacle juggler = PooledFoe(player.ground, "juggler", 12f);
+		Obstacle juggler = Foe(player.ground, "juggler", 12f);
 		juggler.punchJuggle = true;
 		juggler.juggleBreak = 3;
 		juggler.gameObject.SetActive(true);
@@ -292,7 +286,7 @@ public class RunTests {
 		Assert.False(juggler.colliders[0].activeSelf);
 
 		// A sturdy foe already given its breaking punch stays on the ground when a juggle is called off.
-		Obstacle sturdy = PooledFoe(player.ground, "sturdy", 12f);
+		Obstacle sturdy = Foe(player.ground, "sturdy", 12f);
 		sturdy.punchJuggle = true;
 		sturdy.juggleBreak = 1;
 		sturdy.hitPoints = 1;
@@ -313,7 +307,7 @@ public class RunTests {
 		Scene.Reset();
 		PlayerMove player = Running();
 		GUIManager gui = player.guiJunk.GetComponent<GUIManager>();
-		Obstacle wall = PooledFoe(player.ground, "wall", 12f);
+		Obstacle wall = Foe(player.ground, "wall", 12f);
 		wall.breakStrength = 3;
 		wall.gameObject.SetActive(true);
 		PunchWhenNear(wall);
@@ -321,7 +315,7 @@ public class RunTests {
 		Assert.True(wall.gameObject.activeSelf);
 
 		// The player steers out of its lane and charges while the next one comes.
-		Obstacle rock = PooledFoe(player.ground, "rock", 60f);
+		Obstacle rock = Foe(player.ground, "rock", 60f);
 		rock.transform.position += Vector3.right * 1.1f;
 		rock.breakStrength = 3;
 		rock.gameObject.SetActive(true);
@@ -363,7 +357,7 @@ public class RunTests {
 	// again before coming down.
 	static bool Stomped(PlayerMove player, int breakStrength, bool spikey) {
 		Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING && (float)Get(player, "damageBuffer") <= 0f && player.transform.position.y == 0f, 6f));
-		Obstacle foe = PooledFoe(player.ground, "low" + breakStrength + spikey, 15f);
+		Obstacle foe = Foe(player.ground, "low" + breakStrength + spikey, 15f);
 		foe.colliders[0].GetComponent<BoxCollider>().size = new Vector3(0.6f, 0.3f, 0.3f);
 		foe.colliders[0].transform.localPosition = Vector3.up * 0.15f;
 		foe.breakStrength = breakStrength;
@@ -393,9 +387,9 @@ public class RunTests {
 		PlayerMove player = Running();
 		GameObject ground = player.ground;
 		SpawnBaddies spawner = ground.GetComponent<SpawnBaddies>();
-		Obstacle altJuggler = PooledFoe(ground, "altJuggler", 90f);
-		spawner.forestPool = Pool(ground, "forest", new[] { PooledFoe(ground, "stumpy", 90f) }, new[] { PooledFoe(ground, "charger", 90f) }, new Obstacle[0]);
-		GameObject alt = Pool(ground, "alt", new Obstacle[0], new[] { PooledFoe(ground, "altCharger", 90f) }, new[] { altJuggler });
+		Obstacle altJuggler = Foe(ground, "altJuggler", 90f);
+		spawner.forestPool = Pool(ground, "forest", new[] { Foe(ground, "stumpy", 90f) }, new[] { Foe(ground, "charger", 90f) }, new Obstacle[0]);
+		GameObject alt = Pool(ground, "alt", new Obstacle[0], new[] { Foe(ground, "altCharger", 90f) }, new[] { altJuggler });
 		spawner.candyPool = spawner.tombPool = spawner.gutsPool = spawner.dungeonPool = spawner.swampPool = alt;
 		Host.Frame();
 
