@@ -135,8 +135,9 @@ public class RunTests {
 		return parts;
 	}
 
-	// A pooled foe as the scene holds it: the Obstacle under its pool root, riding the ground, with
-	// its trigger collider on a child tagged "Obstacle"; standing the given degrees of ground ahead, still inactive.
+	// A pooled foe as the scene holds it, still inactive: the Obstacle under its pool root, riding
+	// the ground, with its trigger collider on a child tagged "Obstacle"; standing the given
+	// degrees of ground ahead.
 	static Obstacle Foe(GameObject ground, string name, float degrees) {
 		Obstacle foe = Scene.Fill(Scene.Add<Obstacle>(name));
 		foe.transform.parent = new GameObject(name + "Pool").transform;
