@@ -336,6 +336,36 @@ public class CoinTests {
 		Assert.Empty(Host.errors);
 	}
 
+	// Boost juice is kept for the next quest: at its start the game stops to show the bottle, then
+	// runs at three times speed with the player invincible, breaking what it runs into; the bottle
+	// is used up.
+	[Fact]
+	public void BoostJuiceStopsTheGameToShowItselfThenSpeedsThePlayerThrough() {
+		Scene.Reset();
+		PlayerMove player = Running();
+		GUIManager gui = player.guiJunk.GetComponent<GUIManager>();
+		player.powerupBoostJuice.transform.parent = player.grafix.transform;
+		PowerupUse juice = player.powerupBoostJuice.AddComponent<PowerupUse>();
+		juice.player = player.gameObject;
+		Scene.Fill(juice);
+		player.EnablePowerup(11);
+		Assert.True(player.collectedPowerups[11]);
+
+		player.CheckBoostJuice();
+		Assert.Equal(0f, Time.timeScale);
+		Host.Run(1f);
+		Assert.Same(Camera.main.transform, juice.transform.parent);
+		Assert.True(Scene.RunUntil(() => !juice.gameObject.activeSelf, 3f));
+		Assert.Same(player.grafix.transform, juice.transform.parent);
+		Assert.True(Scene.RunUntil(() => Time.timeScale == Globals.workingTimeScale * 3f, 3f));
+		Assert.False(player.collectedPowerups[11]);
+
+		Obstacle rock = Foe(player.ground, "rock", 15f);
+		Assert.True(Scene.RunUntil(() => !rock.gameObject.activeSelf, 3f));
+		Assert.Equal(3, gui.heartsCount);
+		Assert.Empty(Host.errors);
+	}
+
 	// Single-health mode leaves out the health power-ups (EnablePowerup 5, 6, 7 and 13) and no
 	// other: the speed wand (8) and power juice (14) are still offered.
 	[Fact]
