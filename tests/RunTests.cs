@@ -1,0 +1,412 @@
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The run: the player steers, jumps and punches on the turning ground; foes break and burst coins,
+// unpunched obstacles cost hearts, and the last heart lost ends the run.
+public class RunTests {
+	static T Part<T>(string name) where T : MonoBehaviour {
+		return Scene.Start(Scene.Add<T>(name));
+	}
+
+	static GameObject Child(GameObject parent, string name) {
+		GameObject go = Scene.Blank(name);
+		go.transform.parent = parent.transform;
+		return go;
+	}
+
+	static GameObject[] Children(GameObject parent, string name, int n) {
+		GameObject[] list = new GameObject[n];
+		for (int i = 0; i < n; i++) list[i] = Child(parent, name + i);
+		return list;
+	}
+
+	// The HUD: hearts and their outlines under one root, the other groups under theirs.
+	static GUIManager Hud() {
+		GUIManager gui = Scene.Add<GUIManager>("guiJunk");
+		GameObject root = gui.gameObject;
+		gui.hearts = Children(Child(root, "hearts"), "heart", 3);
+		gui.mtHearts = Children(root, "mtHeart", 3);
+		foreach (GameObject mt in gui.mtHearts) mt.SetActive(false);
+		gui.collectableTypes = Children(Child(Child(root, "collectables"), "rootMarker"), "collectable", 1);
+		gui.friendFrames = Children(Child(root, "friendsRoot"), "friendFrame", 3);
+		gui.friends = Children(root, "friend", 3);
+		gui.pause = Child(Child(root, "pauseRoot"), "pause");
+		gui.distanceMeter = Child(Child(root, "questSpecific"), "distanceMeter");
+		gui.tiltControlsRoot = Child(Child(root, "controls"), "tiltControls");
+		gui.guiCam = Scene.Blank("guiCam");
+		gui.guiCam.AddComponent<Camera>();
+		return Scene.Start(gui);
+	}
+
+	static GameObject MainCamera() {
+		GameObject cam = new GameObject("Main Camera");
+		cam.tag = "MainCamera";
+		cam.AddComponent<Camera>();
+		cam.AddComponent<AudioListener>();
+		return cam;
+	}
+
+	// The run as the scene holds it: the camera, the turning ground under the player, the HUD, the
+	// voice, and the player with a body collider on layer 8; the portal brings the player in.
+	static PlayerMove Run() {
+		Obstacle[] foes;
+		return Run(0, out foes);
+	}
+
+	// With foes, the ground also holds the environment, which starts the run (the player, then the
+	// portal) and sets its pool spawning: every environment's pool holds the same foes.
+	static PlayerMove Run(int foeCount, out Obstacle[] foes) {
+		MainCamera();
+		GameObject ground = Scene.Blank("ground");
+		ground.transform.position = new Vector3(0f, -13.8f, 0f);
+		ground.SetActive(false);
+		Scene.Fill(ground.AddComponent<GroundRotate>());
+		SpawnBaddies spawner = Scene.Fill(ground.AddComponent<SpawnBaddies>());
+		GUIManager gui = Hud();
+
+		SFXManager sfx = Scene.Add<SFXManager>("sfxManager");
+		FinnVoice voice = Scene.Add<FinnVoice>("voice");
+		voice.sfxManager = sfx.gameObject;
+
+		PlayerMove player = Scene.Add<PlayerMove>("player");
+		GameObject body = player.gameObject;
+		body.layer = 8;
+		BoxCollider box = body.AddComponent<BoxCollider>();
+		box.size = new Vector3(0.3f, 0.6f, 0.3f);
+		GameObject finnRoot = Child(body, "finnRoot");
+		player.grafix = Child(finnRoot, "grafix");
+		player.ground = ground;
+		player.guiJunk = gui.gameObject;
+		player.voice = voice.gameObject;
+		player.friendManager = Part<FriendAttackManager>("friendManager").gameObject;
+		JuggleFeedback juggle = Scene.Add<JuggleFeedback>("juggleFeedback");
+		player.juggleFeedback = Scene.Start(juggle).gameObject;
+		player.bgCam = Scene.Blank("bgCam");
+		player.bgCam.AddComponent<Camera>();
+		player.battleDamage = new Texture[3];
+		player.faceTextures = new Texture[8];
+		Scene.Fill(player);
+		voice.player = player.gameObject;
+
+		PortalIntro portal = Scene.Fill(Scene.Add<PortalIntro>("portal"));
+		portal.finnRoot = finnRoot;
+		foes = new Obstacle[foeCount];
+		for (int i = 0; i < foeCount; i++) foes[i] = Foe(ground, "stumpy" + i, 90f);
+		if (foeCount == 0) {
+			ground.SetActive(true);
+			player.gameObject.SetActive(true);
+			Scene.Start(voice);
+			portal.gameObject.SetActive(true);
+			return player;
+		}
+
+		ObstaclePool pool = Scene.Add<ObstaclePool>("pool");
+		pool.ground = ground;
+		pool.obstaclesStandard = System.Array.ConvertAll(foes, o => o.gameObject);
+		Scene.Start(pool);
+		spawner.forestPool = spawner.tombPool = spawner.candyPool = spawner.gutsPool = spawner.dungeonPool = spawner.swampPool = pool.gameObject;
+		EnvironmentTransition env = ground.AddComponent<EnvironmentTransition>();
+		env.player = player.gameObject;
+		env.portalRoot = portal.gameObject;
+		env.tombParts = Parts(ground, "tomb");
+		env.forestParts = Parts(ground, "forest");
+		env.candyParts = Parts(ground, "candy");
+		env.gutsParts = Parts(ground, "guts");
+		env.dungeonParts = Parts(ground, "dungeon");
+		env.swampParts = Parts(ground, "swamp");
+		env.bosses = new GameObject[] { Scene.Blank("boss0"), Scene.Blank("boss1"), Scene.Blank("boss2") };
+		env.indoorTransitionObjects = new GameObject[] { Scene.Blank("tombTransition"), Scene.Blank("gutsTransition"), Scene.Blank("dungeonTransition") };
+		env.skyTextures = new Texture[9];
+		Scene.Fill(env);
+		Scene.Start(voice);
+		ground.SetActive(true);
+		return player;
+	}
+
+	// A ground set: four pieces turned a quarter apart around the ground's centre, and its boss chunk.
+	static GameObject[] Parts(GameObject ground, string set) {
+		GameObject root = Scene.Blank(set);
+		root.transform.position = ground.transform.position;
+		GameObject[] parts = Children(root, set, 5);
+		for (int i = 0; i < 4; i++) parts[i].transform.localEulerAngles = new Vector3(i * 90f, 0f, 0f);
+		parts[4] = Scene.Fill(Scene.Add<BossRoom>(set + "BossChunk")).gameObject;
+		return parts;
+	}
+
+	// A pooled foe as the scene holds it, still inactive: the Obstacle under its pool root, riding
+	// the ground, with its trigger collider on a child tagged "Obstacle"; standing the given
+	// degrees of ground ahead.
+	static Obstacle Foe(GameObject ground, string name, float degrees) {
+		Obstacle foe = Scene.Fill(Scene.Add<Obstacle>(name));
+		foe.transform.parent = new GameObject(name + "Pool").transform;
+		foe.breakAnimation = null;
+		foe.attackAnimation = null;
+		foe.poofPool = null;
+		foe.breakAnimator = null;
+		foe.chaseRoot = null;
+		foe.altRotationParent = null;
+		foe.motherEarth = ground.transform;
+		GameObject col = Child(foe.gameObject, name + "Collider");
+		col.tag = "Obstacle";
+		col.AddComponent<BoxCollider>().size = new Vector3(0.6f, 0.6f, 0.3f);
+		col.transform.localPosition = Vector3.up * 0.3f;
+		foe.colliders = new GameObject[] { col };
+		float a = degrees * Mathf.Deg2Rad;
+		foe.transform.position = ground.transform.position + new Vector3(0f, Mathf.Cos(a), Mathf.Sin(a)) * 13.8f;
+		foe.transform.eulerAngles = new Vector3(degrees, 0f, 0f);
+		return foe;
+	}
+
+	static object Get(object o, string field) {
+		return o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+	}
+
+	static void Tap(KeyCode key) {
+		Input.SetKey(key, true);
+		Host.Frame();
+		Input.SetKey(key, false);
+	}
+
+	static PlayerMove Running() {
+		PlayerMove player = Run();
+		Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING, 5f));
+		return player;
+	}
+
+	// Punches a foe as it comes within reach.
+	static void PunchWhenNear(Obstacle foe) {
+		Assert.True(Scene.RunUntil(() => foe.colliders[0].transform.position.z < 0.5f, 5f));
+		Tap(KeyCode.LeftControl);
+	}
+
+	static float Height(Obstacle foe) {
+		return (foe.transform.position - foe.motherEarth.position).magnitude - 13.8f;
+	}
+
+	// The host plays: it steers into the lane of the next foe coming (and punches it when told to,
+	// as it comes within reach).
+	static Obstacle Meet(PlayerMove player, Obstacle[] foes, bool punch) {
+		Obstacle next = null;
+		foreach (Obstacle foe in foes) {
+			float z = foe.colliders[0].transform.position.z;
+			if (foe.gameObject.activeSelf && foe.colliders[0].activeSelf && z > 0.2f && (next == null || z < next.colliders[0].transform.position.z)) next = foe;
+		}
+		if (next != null) {
+			Input.SetAxis("Horizontal", next.transform.position.x / 3f);
+			Input.SetKey(KeyCode.LeftControl, punch && next.colliders[0].transform.position.z < 0.5f);
+		}
+		return next;
+	}
+
+	[Fact]
+	public void APlayerRunsJumpsPunchesAndLoses() {
+		Scene.Reset();
+		List<object[]> coinBursts = new List<object[]>();
+		bool lost = false;
+		EventRouter.Subscribe(Globals.eventTypes.COINSPLOSION, e => coinBursts.Add(e.Data));
+		EventRouter.Subscribe(Globals.eventTypes.PLAYERLOST, e => lost = true);
+		Obstacle[] foes;
+		PlayerMove player = Run(6, out foes);
+		GUIManager gui = player.guiJunk.GetComponent<GUIManager>();
+		Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING, 5f));
+
+		// The right arrow steers right; let go, the player comes back to the middle.
+		Input.SetKey(KeyCode.RightArrow, true);
+		Host.Run(0.5f);
+		Input.SetKey(KeyCode.RightArrow, false);
+		Assert.True(player.transform.position.x > 1f);
+		Assert.True(Scene.RunUntil(() => Mathf.Abs(player.transform.position.x) < 0.1f, 1f));
+
+		// Space jumps: the player rises and lands again.
+		float top = 0f;
+		Tap(KeyCode.Space);
+		Assert.True(Scene.RunUntil(() => {
+			top = Mathf.Max(top, player.transform.position.y);
+			return top > 0f && player.transform.position.y == 0f;
+		}, 2f));
+		Assert.True(top > 0.5f);
+
+		// The environment's foes come in down the lanes; one punched as it arrives breaks and
+		// bursts its coins where it stood.
+		Assert.True(Scene.RunUntil(() => {
+			Meet(player, foes, true);
+			return coinBursts.Count > 0;
+		}, 10f));
+		Input.SetKey(KeyCode.LeftControl, false);
+		Assert.Equal(6, (int)coinBursts[0][0]);
+		Assert.True(Mathf.Abs(((Vector3)coinBursts[0][1]).z) < 1f);
+		Assert.Equal(3, gui.heartsCount);
+
+		// Foes met unpunched cost a heart each; the last heart lost ends the run.
+		Assert.True(Scene.RunUntil(() => {
+			Meet(player, foes, false);
+			return lost;
+		}, 30f));
+		Assert.Equal(0, gui.heartsCount);
+		Assert.Equal(PlayerMove.states.HURT, player.state);
+		Assert.Single(coinBursts);
+		Assert.True(Scene.RunUntil(() => player.resultsScreen.activeSelf, 1.5f));
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void ATrappedPlayerIsPulledIntoTheJellyCube() {
+		Scene.Reset();
+		Globals.controlType = 1;
+		PlayerMove player = Running();
+		Assert.True(Globals.accelMovement);
+		GameObject cube = Scene.Blank("jellycube");
+		cube.AddComponent<JellyCube>();
+		cube.transform.position = new Vector3(0.35f, 0f, 0.2f);
+		GameObject trap = Child(cube, "trapCollider");
+		trap.tag = "Trap";
+		trap.AddComponent<BoxCollider>().size = new Vector3(0.6f, 0.6f, 0.6f);
+		Host.Run(1f);
+		Assert.True(Mathf.Abs(player.transform.position.x - 0.35f) < 0.05f);
+		Assert.Equal(0.3f, (float)Get(player, "jumpHeight"));
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void ACancelledJuggleLiftsOnlyAFoeShortOfItsBreak() {
+		Scene.Reset();
+		PlayerMove player = Running();
+
+		// A foe of three juggles punched once: the juggle runs out and the foe is sent up away.
+		Obstacle juggler = Foe(player.ground, "juggler", 12f);
+		juggler.punchJuggle = true;
+		juggler.juggleBreak = 3;
+		juggler.gameObject.SetActive(true);
+		PunchWhenNear(juggler);
+		Assert.True(Scene.RunUntil(() => juggler.juggleCount == 1, 1f));
+		Assert.True(Scene.RunUntil(() => juggler.juggleCount == 0, 3f));
+		Host.Run(1f);
+		Assert.True(Height(juggler) > 2.5f);
+		Assert.False(juggler.colliders[0].activeSelf);
+
+		// A sturdy foe already given its breaking punch stays on the ground when a juggle is called off.
+		Obstacle sturdy = Foe(player.ground, "sturdy", 12f);
+		sturdy.punchJuggle = true;
+		sturdy.juggleBreak = 1;
+		sturdy.hitPoints = 1;
+		sturdy.gameObject.SetActive(true);
+		Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING && (bool)Get(player, "canAttack"), 3f));
+		PunchWhenNear(sturdy);
+		Assert.True(Scene.RunUntil(() => sturdy.juggleCount == 1 && !sturdy.punchJuggled, 2f));
+		EventRouter.Publish(Globals.eventTypes.CANCELPUNCHJUGGLE, player);
+		Host.Run(1f);
+		Assert.Equal(0, sturdy.juggleCount);
+		Assert.True(Height(sturdy) < 1f);
+		Assert.Empty(Host.errors);
+	}
+
+	// A jab bounces off a foe it cannot break, harmlessly; a charged punch breaks it.
+	[Fact]
+	public void AJabBouncesOffASturdyFoeAndAChargedPunchBreaksOne() {
+		Scene.Reset();
+		PlayerMove player = Running();
+		GUIManager gui = player.guiJunk.GetComponent<GUIManager>();
+		Obstacle wall = Foe(player.ground, "wall", 12f);
+		wall.breakStrength = 3;
+		wall.gameObject.SetActive(true);
+		PunchWhenNear(wall);
+		Assert.True(Scene.RunUntil(() => (float)Get(player, "hopBack") > 0f, 0.5f));
+		Assert.True(wall.gameObject.activeSelf);
+
+		// The player steers out of its lane and charges while the next one comes.
+		Obstacle rock = Foe(player.ground, "rock", 60f);
+		rock.transform.position += Vector3.right * 1.1f;
+		rock.breakStrength = 3;
+		rock.gameObject.SetActive(true);
+		Input.SetAxis("Horizontal", 1.1f / 3f);
+		Host.Run(0.5f);
+		Input.SetKey(KeyCode.LeftControl, true);
+		Assert.True(Scene.RunUntil(() => rock.colliders[0].transform.position.z < 1f, 5f));
+		Assert.True((bool)Get(player, "fullyCharged"));
+		Input.SetKey(KeyCode.LeftControl, false);
+		Assert.True(Scene.RunUntil(() => !rock.gameObject.activeSelf, 1.5f));
+		Assert.Equal(3, gui.heartsCount);
+		Assert.Empty(Host.errors);
+	}
+
+	// Jumping over a low foe and diving onto it: the stomp breaks a foe it can break and bounces
+	// the player up; it bounces off a sturdy one unharmed, and a spiked one hurts.
+	[Fact]
+	public void ADiveKickBreaksBouncesOffOrIsHurt() {
+		Scene.Reset();
+		PlayerMove player = Running();
+		GUIManager gui = player.guiJunk.GetComponent<GUIManager>();
+		int bursts = 0;
+		EventRouter.Subscribe(Globals.eventTypes.COINSPLOSION, e => bursts++);
+		Assert.True(Stomped(player, 1, false));
+		Assert.Equal(1, bursts);
+		Assert.Equal(3, gui.heartsCount);
+
+		Assert.True(Stomped(player, 3, false));
+		Assert.Equal(1, bursts);
+		Assert.Equal(3, gui.heartsCount);
+
+		Assert.False(Stomped(player, 3, true));
+		Assert.Equal(1, bursts);
+		Assert.Equal(2, gui.heartsCount);
+		Assert.Empty(Host.errors);
+	}
+
+	// A low foe comes; the player jumps it and dives onto it. Tells whether the player bounced up
+	// again before coming down.
+	static bool Stomped(PlayerMove player, int breakStrength, bool spikey) {
+		Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING && (float)Get(player, "damageBuffer") <= 0f && player.transform.position.y == 0f, 6f));
+		Obstacle foe = Foe(player.ground, "low" + breakStrength + spikey, 15f);
+		foe.colliders[0].GetComponent<BoxCollider>().size = new Vector3(0.6f, 0.3f, 0.3f);
+		foe.colliders[0].transform.localPosition = Vector3.up * 0.15f;
+		foe.breakStrength = breakStrength;
+		foe.spikey = spikey;
+		foe.gameObject.SetActive(true);
+		Assert.True(Scene.RunUntil(() => foe.colliders[0].transform.position.z < 1.6f, 5f));
+		Tap(KeyCode.Space);
+		Assert.True(Scene.RunUntil(() => foe.colliders[0].transform.position.z < 0.55f, 1f));
+		Assert.True(player.transform.position.y > 0.4f);
+		Tap(KeyCode.Space);
+		bool bounced = false;
+		float last = player.transform.position.y;
+		Scene.RunUntil(() => {
+			bounced |= player.transform.position.y > last;
+			last = player.transform.position.y;
+			return last == 0f;
+		}, 3f);
+		return bounced;
+	}
+
+	// A portal pool with no juggle foes sometimes hands a juggle draw to another environment's pool.
+	[Fact]
+	public void AnEmptyJuggleListFallsBackToAnotherEnvironmentsFoe() {
+		Scene.Reset();
+		Globals.portalDifficulty = 1;
+		Globals.environment = Globals.environments.FOREST;
+		PlayerMove player = Running();
+		GameObject ground = player.ground;
+		SpawnBaddies spawner = ground.GetComponent<SpawnBaddies>();
+		Obstacle altJuggler = Foe(ground, "altJuggler", 90f);
+		spawner.forestPool = Pool(ground, "forest", new[] { Foe(ground, "stumpy", 90f) }, new[] { Foe(ground, "charger", 90f) }, new Obstacle[0]);
+		GameObject alt = Pool(ground, "alt", new Obstacle[0], new[] { Foe(ground, "altCharger", 90f) }, new[] { altJuggler });
+		spawner.candyPool = spawner.tombPool = spawner.gutsPool = spawner.dungeonPool = spawner.swampPool = alt;
+		Host.Frame();
+
+		// The environment starts its pool; foes then come every 7.5 to 20 units of ground turned.
+		spawner.SetActivePool();
+		Assert.True(Scene.RunUntil(() => altJuggler.gameObject.activeSelf, 60f));
+		Assert.Empty(Host.errors);
+	}
+
+	static GameObject Pool(GameObject ground, string name, Obstacle[] standard, Obstacle[] charge, Obstacle[] juggle) {
+		ObstaclePool pool = Scene.Add<ObstaclePool>(name + "Pool");
+		pool.ground = ground;
+		pool.obstaclesStandard = System.Array.ConvertAll(standard, o => o.gameObject);
+		pool.obstaclesCharge = System.Array.ConvertAll(charge, o => o.gameObject);
+		pool.obstaclesJuggle = System.Array.ConvertAll(juggle, o => o.gameObject);
+		pool.obstaclesBig = new GameObject[0];
+		return Scene.Start(pool).gameObject;
+	}
+}
