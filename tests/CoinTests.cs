@@ -3,140 +3,19 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
+using static RunTests;
 
 // What the player gathers: a foe's coin burst flies coins to the treasure meter and drops coins ahead
 // that fill it when picked up; the chest at the end of a quest offers three power-ups, and the one
 // tapped twice is put on the player.
 public class CoinTests {
-	static T Part<T>(string name) where T : MonoBehaviour {
-		return Scene.Start(Scene.Add<T>(name));
-	}
-
-	static GameObject Child(GameObject parent, string name) {
-		GameObject go = Scene.Blank(name);
-		go.transform.parent = parent.transform;
-		return go;
-	}
-
-	static GameObject[] Children(GameObject parent, string name, int n) {
-		GameObject[] list = new GameObject[n];
-		for (int i = 0; i < n; i++) list[i] = Child(parent, name + i);
-		return list;
-	}
-
-	// The HUD: hearts and their outlines under one root, the other groups under theirs.
-	static GUIManager Hud() {
-		GUIManager gui = Scene.Add<GUIManager>("guiJunk");
-		GameObject root = gui.gameObject;
-		gui.hearts = Children(Child(root, "hearts"), "heart", 3);
-		gui.mtHearts = Children(root, "mtHeart", 3);
-		foreach (GameObject mt in gui.mtHearts) mt.SetActive(false);
-		gui.collectableTypes = Children(Child(Child(root, "collectables"), "rootMarker"), "collectable", 1);
-		gui.friendFrames = Children(Child(root, "friendsRoot"), "friendFrame", 3);
-		gui.friends = Children(root, "friend", 3);
-		gui.pause = Child(Child(root, "pauseRoot"), "pause");
-		gui.distanceMeter = Child(Child(root, "questSpecific"), "distanceMeter");
-		gui.tiltControlsRoot = Child(Child(root, "controls"), "tiltControls");
-		gui.guiCam = Scene.Blank("guiCam");
-		gui.guiCam.AddComponent<Camera>();
-		return Scene.Start(gui);
-	}
-
-	static GameObject MainCamera() {
-		GameObject cam = new GameObject("Main Camera");
-		cam.tag = "MainCamera";
-		cam.AddComponent<Camera>();
-		cam.AddComponent<AudioListener>();
-		return cam;
-	}
-
-	// The run as the scene holds it: the camera, the turning ground with its spawner, the HUD, and
-	// the player with a body collider on layer 8; the portal brings the player in.
-	static PlayerMove Run() {
-		MainCamera();
-		GameObject ground = Scene.Blank("ground");
-		ground.transform.position = new Vector3(0f, -13.8f, 0f);
-		ground.SetActive(false);
-		ground.AddComponent<GroundRotate>();
-		ground.AddComponent<SpawnBaddies>();
-		Scene.Fill(ground.GetComponent<GroundRotate>());
-		Scene.Fill(ground.GetComponent<SpawnBaddies>());
-		ground.SetActive(true);
-		GUIManager gui = Hud();
-
-		SFXManager sfx = Scene.Add<SFXManager>("sfxManager");
-		FinnVoice voice = Scene.Add<FinnVoice>("voice");
-		voice.sfxManager = sfx.gameObject;
-
-		PlayerMove player = Scene.Add<PlayerMove>("player");
-		GameObject body = player.gameObject;
-		body.layer = 8;
-		BoxCollider box = body.AddComponent<BoxCollider>();
-		box.size = new Vector3(0.3f, 0.6f, 0.3f);
-		GameObject finnRoot = Child(body, "finnRoot");
-		player.grafix = Child(finnRoot, "grafix");
-		player.ground = ground;
-		player.guiJunk = gui.gameObject;
-		player.voice = voice.gameObject;
-		player.friendManager = Part<FriendAttackManager>("friendManager").gameObject;
-		JuggleFeedback juggle = Scene.Add<JuggleFeedback>("juggleFeedback");
-		player.juggleFeedback = Scene.Start(juggle).gameObject;
-		player.bgCam = Scene.Blank("bgCam");
-		player.bgCam.AddComponent<Camera>();
-		player.battleDamage = new Texture[3];
-		player.faceTextures = new Texture[8];
-		Scene.Start(player);
-		voice.player = player.gameObject;
-		Scene.Start(voice);
-
-		PortalIntro portal = Scene.Add<PortalIntro>("portal");
-		portal.finnRoot = finnRoot;
-		Scene.Start(portal);
-		return player;
-	}
-
 	// A pooled foe as the scene holds it: the Obstacle under its pool root, riding the ground, with
 	// its trigger collider on a child tagged "Obstacle"; standing the given degrees of ground ahead.
 	static Obstacle Foe(GameObject ground, string name, float degrees) {
-		Obstacle foe = Scene.Fill(Scene.Add<Obstacle>(name));
-		foe.transform.parent = new GameObject(name + "Pool").transform;
-		foe.breakAnimation = null;
-		foe.attackAnimation = null;
-		foe.poofPool = null;
-		foe.breakAnimator = null;
-		foe.chaseRoot = null;
-		foe.altRotationParent = null;
-		foe.motherEarth = ground.transform;
-		GameObject col = Child(foe.gameObject, name + "Collider");
-		col.tag = "Obstacle";
-		col.AddComponent<BoxCollider>().size = new Vector3(0.6f, 0.6f, 0.3f);
-		col.transform.localPosition = Vector3.up * 0.3f;
-		foe.colliders = new GameObject[] { col };
-		float a = degrees * Mathf.Deg2Rad;
-		foe.transform.position = ground.transform.position + new Vector3(0f, Mathf.Cos(a), Mathf.Sin(a)) * 13.8f;
-		foe.transform.eulerAngles = new Vector3(degrees, 0f, 0f);
+		Obstacle foe = RunTests.Foe(ground, name, degrees);
 		foe.gameObject.SetActive(true);
 		return foe;
 	}
-
-	static void Tap(KeyCode key) {
-		Input.SetKey(key, true);
-		Host.Frame();
-		Input.SetKey(key, false);
-	}
-
-	static PlayerMove Running() {
-		PlayerMove player = Run();
-		Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING, 5f));
-		return player;
-	}
-
-	// Punches a foe as it comes within reach.
-	static void PunchWhenNear(Obstacle foe) {
-		Assert.True(Scene.RunUntil(() => foe.colliders[0].transform.position.z < 0.5f, 5f));
-		Tap(KeyCode.LeftControl);
-	}
-
 
 	// The coins as the scene holds them: the HUD coins under the coin pool, flown past the coin
 	// camera to the meter; the coin spots riding the ground and the pooled 3D coins, each with its

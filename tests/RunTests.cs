@@ -6,24 +6,24 @@ using Xunit;
 // The run: the player steers, jumps and punches on the turning ground; foes break and burst coins,
 // unpunched obstacles cost hearts, and the last heart lost ends the run.
 public class RunTests {
-	static T Part<T>(string name) where T : MonoBehaviour {
+	internal static T Part<T>(string name) where T : MonoBehaviour {
 		return Scene.Start(Scene.Add<T>(name));
 	}
 
-	static GameObject Child(GameObject parent, string name) {
+	internal static GameObject Child(GameObject parent, string name) {
 		GameObject go = Scene.Blank(name);
 		go.transform.parent = parent.transform;
 		return go;
 	}
 
-	static GameObject[] Children(GameObject parent, string name, int n) {
+	internal static GameObject[] Children(GameObject parent, string name, int n) {
 		GameObject[] list = new GameObject[n];
 		for (int i = 0; i < n; i++) list[i] = Child(parent, name + i);
 		return list;
 	}
 
 	// The HUD: hearts and their outlines under one root, the other groups under theirs.
-	static GUIManager Hud() {
+	internal static GUIManager Hud() {
 		GUIManager gui = Scene.Add<GUIManager>("guiJunk");
 		GameObject root = gui.gameObject;
 		gui.hearts = Children(Child(root, "hearts"), "heart", 3);
@@ -40,7 +40,7 @@ public class RunTests {
 		return Scene.Start(gui);
 	}
 
-	static GameObject MainCamera() {
+	internal static GameObject MainCamera() {
 		GameObject cam = new GameObject("Main Camera");
 		cam.tag = "MainCamera";
 		cam.AddComponent<Camera>();
@@ -50,7 +50,7 @@ public class RunTests {
 
 	// The run as the scene holds it: the camera, the turning ground under the player, the HUD, the
 	// voice, and the player with a body collider on layer 8; the portal brings the player in.
-	static PlayerMove Run() {
+	internal static PlayerMove Run() {
 		Obstacle[] foes;
 		return Run(0, out foes);
 	}
@@ -138,7 +138,7 @@ public class RunTests {
 	// A pooled foe as the scene holds it, still inactive: the Obstacle under its pool root, riding
 	// the ground, with its trigger collider on a child tagged "Obstacle"; standing the given
 	// degrees of ground ahead.
-	static Obstacle Foe(GameObject ground, string name, float degrees) {
+	internal static Obstacle Foe(GameObject ground, string name, float degrees) {
 		Obstacle foe = Scene.Fill(Scene.Add<Obstacle>(name));
 		foe.transform.parent = new GameObject(name + "Pool").transform;
 		foe.breakAnimation = null;
@@ -163,20 +163,20 @@ public class RunTests {
 		return o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 	}
 
-	static void Tap(KeyCode key) {
+	internal static void Tap(KeyCode key) {
 		Input.SetKey(key, true);
 		Host.Frame();
 		Input.SetKey(key, false);
 	}
 
-	static PlayerMove Running() {
+	internal static PlayerMove Running() {
 		PlayerMove player = Run();
 		Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING, 5f));
 		return player;
 	}
 
 	// Punches a foe as it comes within reach.
-	static void PunchWhenNear(Obstacle foe) {
+	internal static void PunchWhenNear(Obstacle foe) {
 		Assert.True(Scene.RunUntil(() => foe.colliders[0].transform.position.z < 0.5f, 5f));
 		Tap(KeyCode.LeftControl);
 	}
