@@ -1,0 +1,178 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// Quest complete and results: shards, unlock progress, the endless best, gallery unlocks and achievements.
+public class ResultsTests {
+	/// <summary>T on an object of its own, its fields filled; the object stays inactive unless asked.</summary>
+	static T Part<T>(string name, bool active = false, Action<T> set = null) where T : MonoBehaviour {
+		GameObject go = Scene.Blank(name);
+		go.SetActive(false);
+		T t = Scene.Fill(go.AddComponent<T>());
+		if (set != null) set(t);
+		go.SetActive(active);
+		return t;
+	}
+
+	/// <summary>A blank object under a blank parent, as the HUD's roots hold their parts.</summary>
+	static GameObject Child(string name) {
+		GameObject child = Scene.Blank(name);
+		child.transform.parent = Scene.Blank(name + "Root").transform;
+		return child;
+	}
+
+	static void MainCamera() {
+		GameObject cam = Scene.Blank("Main Camera");
+		cam.tag = "MainCamera";
+		cam.AddComponent<Camera>();
+		cam.AddComponent<AudioChorusFilter>();
+	}
+
+	static QuestComplete LayQuestComplete() {
+		QuestComplete q = Scene.Add<QuestComplete>("questComplete");
+		q.ground = Part<GroundRotate>("ground").gameObject;
+		q.guiJunk = Part<GUIManager>("guiJunk", true, g => {
+			g.hearts = new GameObject[] { Child("heart") };
+			g.pause = Child("pause");
+			g.distanceMeter = Child("distanceMeter");
+			g.tiltControlsRoot = Child("tiltControls");
+			g.collectableTypes = new GameObject[] { Child("collectable") };
+			g.collectableTypes[0].transform.parent.parent = Scene.Blank("collectablesRoot").transform;
+			g.friendFrames = new GameObject[] { Child("friendFrame") };
+			g.guiCam.AddComponent<Camera>();
+		}).gameObject;
+		q.fadeManager = Part<FadeManager>("fadeManager", true).gameObject;
+		q.mapScreen = Scene.Blank("mapScreen");
+		q.mapScreen.SetActive(false);
+		return Scene.Fill(q);
+	}
+
+	static Results LayResults() {
+		Results r = Scene.Add<Results>("results");
+		r.buttons = new GameObject[4];
+		for (int i = 0; i < 4; i++) r.buttons[i] = Scene.Blank("button" + i);
+		r.cam = Scene.Blank("resultsCam");
+		r.cam.AddComponent<Camera>();
+		MusicManager music = Part<MusicManager>("musicManager", false, m => m.channels = new GameObject[] { Scene.Blank("channel0"), Scene.Blank("channel1") });
+		r.ground = Part<DifficultyColorChanger>("ground", true, c => {
+			c.finnCam.AddComponent<SimplePixelizer>();
+			c.musicManager = music.gameObject;
+		}).gameObject;
+		r.cheevos = Part<CheevosManager>("cheevos", true).gameObject;
+		Talk talk = Part<Talk>("jake");
+		talk.faceOffsets = new Vector2[] { Vector2.zero };
+		r.jake = talk.gameObject;
+		r.upsight = Part<UpsightTimeTangle>("upsight", true).gameObject;
+		r.gameRoot = Part<ScoreSaver>("gameRoot", true).gameObject;
+		r.fadeManager = Part<FadeManager>("fadeManager", true).gameObject;
+		r.player = Part<PlayerMove>("player").gameObject;
+		return Scene.Fill(r);
+	}
+
+	static void Boot() {
+		bool asked = false;
+		Host.LevelLoaded += (index, name) => asked = true;
+		GameObject boot = new GameObject("Init");
+		boot.SetActive(false);
+		Scene.Fill(boot.AddComponent<Init>());
+		boot.SetActive(true);
+		Scene.RunUntil(() => asked, 1f);
+	}
+
+	/// <summary>Ends the showing through the map button, then opens the results again, as the next run's end does.</summary>
+	static void BackToMapAndShowAgain(Results results) {
+		EventRouter.Publish(Globals.eventTypes.BUTTONPRESSED, results, "buttonEnd");
+		Assert.True(Scene.RunUntil(() => !results.gameObject.activeSelf, 3f));
+		results.gameObject.SetActive(true);
+	}
+
+	[Fact]
+	public void AWonPortalRunSavesShardsProgressAndUnlocksThatTheNextBootLoads() {
+		Scene.Reset();
+		MainCamera();
+		Part<GalleryUnlockManager>("galleryUnlockManager", true);
+		Globals.playingPortal = 3;
+		Globals.levelType = 1;
+		Globals.gameMode = Globals.gameModes.COLLECT;
+		Globals.questsCleared = 1;
+		Globals.timeShardsNormal[2] = 28;
+		Globals.unlockProgressNormal = 6;
+		Globals.sawMilestone = 1;
+
+		// The quest is cleared: two shards fall (28 + 2 reaches the quota of 30) and the player picks them up.
+		QuestComplete quest = Scene.Start(LayQuestComplete());
+		Host.Run(5.1f);
+		Assert.Equal(30, Globals.timeShardsNormal[2]);
+		EventRouter.Publish(Globals.eventTypes.GETTIMESHARD, quest);
+		EventRouter.Publish(Globals.eventTypes.GETTIMESHARD, quest);
+		Assert.True(Scene.RunUntil(() => quest.mapScreen.activeSelf, 15f));
+		Assert.Equal(1, PlayerPrefs.GetInt("galleryUnlocked53"));
+		Assert.True(Globals.newGalleryItemThisSession);
+
+		// The boss of the portal is beaten: the results open and are told of the win (PlayerMove.ShowWinScreen).
+		Globals.questsCleared = 2;
+		Results results = Scene.Start(LayResults());
+		results.PlayerWon();
+		Assert.True(Scene.RunUntil(() => !Globals.newGalleryItemThisSession, 10f));
+		Assert.Equal("30/30", results.timeShardsCountTxt.GetComponent<TextMesh>().text);
+		Assert.True(results.buttons[3].activeSelf);
+		Assert.False(results.buttons[0].activeSelf);
+		Assert.Equal(2, Globals.showMilestoneCinematic);
+		Assert.Empty(Host.errors);
+
+		// The same item unlocked again is not committed again.
+		EventRouter.Publish(Globals.eventTypes.GALLERYUNLOCK, quest, 53);
+		Assert.False(Globals.newGalleryItemThisSession);
+
+		// A second boot reads it all back.
+		Globals.timeShardsNormal[2] = 0;
+		Globals.unlockProgressNormal = 0;
+		Globals.sawMilestone = 0;
+		Globals.totalQuestsComplete = 0;
+		Globals.galleryUnlocked[53] = 0;
+		Boot();
+		Assert.Equal(30, Globals.timeShardsNormal[2]);
+		Assert.Equal(7, Globals.unlockProgressNormal);
+		Assert.Equal(2, Globals.sawMilestone);
+		Assert.Equal(1, Globals.totalQuestsComplete);
+		Assert.Equal(1, Globals.galleryUnlocked[53]);
+	}
+
+	[Fact]
+	public void AnEndlessRunThatBeatsTheBestSavesItAndATieDoesNot() {
+		Scene.Reset();
+		Globals.levelType = 3;
+		Globals.playingEndless = true;
+		Globals.mashupScore = 12;
+		Globals.questsCleared = 12;
+		TextWriter console = Console.Out;
+		StringWriter said = new StringWriter();
+		Console.SetOut(said);
+		try {
+			Results results = Scene.Start(LayResults());
+			Vector3 newBestStart = results.newBestTxt.transform.localPosition;
+			Assert.True(Scene.RunUntil(() => results.buttons[0].transform.localPosition.y == 0f, 12f));
+			Assert.False(results.newBestTxt.activeSelf);
+			Assert.False(PlayerPrefs.HasKey("mashupScore"));
+
+			for (int best = 13; best <= 14; best++) {
+				Globals.questsCleared = best;
+				BackToMapAndShowAgain(results);
+				Assert.Equal(newBestStart, results.newBestTxt.transform.localPosition);
+				Assert.True(Scene.RunUntil(() => results.buttons[0].transform.localPosition.y == 0f, 12f));
+				Assert.True(results.newBestTxt.activeSelf);
+				Assert.Equal(best, PlayerPrefs.GetInt("mashupScore"));
+			}
+			Assert.Equal(14, Globals.mashupScore);
+		}
+		finally {
+			Console.SetOut(console);
+		}
+		// Never signed in: the achievements and the score are not reported.
+		Assert.DoesNotContain("successfully", said.ToString().ToLowerInvariant());
+		Assert.Contains("Failed to report score", said.ToString());
+		Assert.False(Globals.connectedToGameCenter);
+		Assert.Empty(Host.errors);
+	}
+}
