@@ -144,6 +144,10 @@ public class TutorialTests {
 		});
 
 		Comp<GroundRotate>(ground);
+		Comp<DifficultyColorChanger>(ground, d => {
+			d.finnCam.AddComponent<SimplePixelizer>();
+			Comp<MusicManager>(d.musicManager, m => m.channels = Objs("channel", 2, root));
+		});
 		Comp<SpawnBaddies>(ground, b => {
 			b.ground = ground;
 			Comp<ObstaclePool>(b.forestPool, pool => {
@@ -191,6 +195,13 @@ public class TutorialTests {
 		trigger.transform.position = new Vector3(0f, y, 0f);
 		Host.Frame();
 		trigger.transform.position = new Vector3(0f, y, 40f);
+		Host.Frame();
+	}
+
+	static void Tap() {
+		Input.SetMouseButton(0, true);
+		Host.Frame();
+		Input.SetMouseButton(0, false);
 		Host.Frame();
 	}
 
@@ -272,6 +283,50 @@ public class TutorialTests {
 		Assert.False(run.gameRoot.activeSelf);
 		Assert.Equal(1, Globals.showMapscreenDialog);
 		Assert.Equal(1, PlayerPrefs.GetInt("sawMapDialog"));
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void AMilestoneCinematicAdvancesOnTapsAndReturnsToTheMap() {
+		Scene.Reset();
+		Globals.language = Globals.languages.SPANISH;
+		Run run = Layout();
+		GameObject cutscenes = Obj("cutsceneManager", run.gameRoot);
+		cutscenes.SetActive(false);
+		MilestoneCinematics cinematics = Comp<MilestoneCinematics>(cutscenes, m => {
+			m.player = run.player.gameObject;
+			m.ground = run.player.ground;
+			m.guiManager = run.player.guiJunk;
+			m.mapRoot = run.mapRoot;
+			m.gameRoot = run.gameRoot;
+			m.fadeManager = run.cams.fadeManager;
+			m.arabicFixer = run.tutorial.arabicFix;
+			Comp<Talk>(m.finn, t => t.faceOffsets = new Vector2[2]);
+			m.totemPieces = Objs("totemPiece", 3, cutscenes);
+			m.localTotemPieces = Objs("localTotemPiece", 3, cutscenes);
+			m.finnFaces = new Texture[] { new Texture2D(), new Texture2D(), new Texture2D(), new Texture2D() };
+		});
+
+		// The map asks for the cinematic the results left for it (Mapscreen.OnEnable).
+		Globals.showMilestoneCinematic = 2;
+		run.gameRoot.SetActive(true);
+		cutscenes.SetActive(true);
+		cinematics.PlayCinematic();
+		Assert.Equal(0, Globals.showMilestoneCinematic);
+		Assert.False(run.player.gameObject.activeSelf);
+
+		int[] lines = { 18, 19, 20, 21, 22 };
+		foreach (int line in lines) {
+			Assert.True(Scene.RunUntil(() => cinematics.textRoot.activeSelf && cinematics.dialogText.GetComponent<TextMesh>().text == StringsSP.cinematicText[line], 10f));
+			// A tap before the line may be skipped is ignored; the next one moves on.
+			Tap();
+			Host.Run(0.6f);
+			Assert.True(cinematics.textRoot.activeSelf);
+			Assert.Equal(StringsSP.cinematicText[line], cinematics.dialogText.GetComponent<TextMesh>().text);
+			Tap();
+		}
+		Assert.True(Scene.RunUntil(() => run.mapRoot.activeSelf, 3f));
+		Assert.False(run.gameRoot.activeSelf);
 		Assert.Empty(Host.errors);
 	}
 }
