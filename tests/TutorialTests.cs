@@ -53,6 +53,7 @@ public class TutorialTests {
 		public Tutorial tutorial;
 		public TimeTotem totem;
 		public CameraManager cams;
+		public Intro intro;
 	}
 
 	static Run Layout() {
@@ -187,6 +188,17 @@ public class TutorialTests {
 		});
 		run.cams.timeTotem = run.totem.gameObject;
 		gui.tutorialInstructions = run.tutorial.tutorialInstructions;
+
+		// The intro: Finn wakes in the woods, says his line, and the run starts.
+		run.introRoot = new GameObject("introRoot");
+		run.introRoot.SetActive(false);
+		GameObject introCam = Obj("introCam", run.introRoot);
+		introCam.AddComponent<Camera>();
+		run.intro = Comp<Intro>(introCam, i => {
+			i.gameRoot = root;
+			i.fadeManager = fade;
+			i.arabicFix = arabic;
+		});
 		return run;
 	}
 
@@ -230,9 +242,15 @@ public class TutorialTests {
 		trigger.AddComponent<BoxCollider>().size = new Vector3(1f, 0.4f, 1f);
 		trigger.transform.position = new Vector3(0f, 0f, 40f);
 
-		run.gameRoot.SetActive(true);
-		Host.Run(3f);
-		Assert.True(run.tutorial.gameObject.activeSelf);
+		// The intro plays; a tap after Finn's line starts the run.
+		run.introRoot.SetActive(true);
+		Assert.True(Scene.RunUntil(() => run.intro.dialogTxt.GetComponent<TextMesh>().text == StringsFR.cinematicText[0], 10f));
+		Host.Run(0.6f);
+		Tap();
+		Assert.True(Scene.RunUntil(() => run.gameRoot.activeSelf, 1f));
+		Assert.False(run.introRoot.activeSelf);
+		Assert.True(Scene.RunUntil(() => run.tutorial.gameObject.activeSelf, 3f));
+		Host.Run(0.5f);
 		Assert.Equal(StringsFR.tutorialText[0], run.tutorial.speechText.GetComponent<EasyFontTextMesh>().Text);
 
 		// Moving aside: three foes avoided.
