@@ -27,6 +27,7 @@ public class ResultsTests {
 		cam.tag = "MainCamera";
 		cam.AddComponent<Camera>();
 		cam.AddComponent<AudioChorusFilter>();
+		cam.AddComponent<AudioLowPassFilter>();
 	}
 
 	static QuestComplete LayQuestComplete() {
@@ -34,6 +35,7 @@ public class ResultsTests {
 		q.ground = Part<GroundRotate>("ground").gameObject;
 		q.guiJunk = Part<GUIManager>("guiJunk", true, g => {
 			g.hearts = new GameObject[] { Child("heart") };
+			g.mtHearts = new GameObject[] { Scene.Blank("mtHeart") };
 			g.pause = Child("pause");
 			g.distanceMeter = Child("distanceMeter");
 			g.tiltControlsRoot = Child("tiltControls");
@@ -110,12 +112,18 @@ public class ResultsTests {
 		Assert.Equal(1, PlayerPrefs.GetInt("galleryUnlocked53"));
 		Assert.True(Globals.newGalleryItemThisSession);
 
-		// The boss of the portal is beaten: the results open and are told of the win (PlayerMove.ShowWinScreen).
+		// The run ends: the results tally the quests and count the shards up to the quota.
 		Globals.questsCleared = 2;
 		Results results = Scene.Start(LayResults());
-		results.PlayerWon();
 		Assert.True(Scene.RunUntil(() => !Globals.newGalleryItemThisSession, 10f));
 		Assert.Equal("30/30", results.timeShardsCountTxt.GetComponent<TextMesh>().text);
+		Assert.Equal(0, Globals.shardsCollectedThisSession);
+
+		// The portal's boss is beaten: the results open and are told of the win (PlayerMove.ShowWinScreen).
+		Globals.levelType = 2;
+		BackToMapAndShowAgain(results);
+		results.PlayerWon();
+		Assert.True(Scene.RunUntil(() => results.winTxt.activeSelf, 5f));
 		Assert.True(results.buttons[3].activeSelf);
 		Assert.False(results.buttons[0].activeSelf);
 		Assert.Equal(2, Globals.showMilestoneCinematic);
