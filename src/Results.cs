@@ -610,6 +610,8 @@ public class Results : MonoBehaviour
         EventRouter.Publish(Globals.eventTypes.GALLERYCOMMIT, this);
         Globals.newGalleryItemThisSession = false;
         unlockedGalleryThing = true;
+        ShowGalleryUnlockName();
+        CycleGalleryNameColor();
     }
 
     private void ShowGalleryUnlockName()

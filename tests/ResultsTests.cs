@@ -118,11 +118,20 @@ public class ResultsTests {
 		Assert.True(Scene.RunUntil(() => !Globals.newGalleryItemThisSession, 10f));
 		Assert.Equal("30/30", results.timeShardsCountTxt.GetComponent<TextMesh>().text);
 		Assert.Equal(0, Globals.shardsCollectedThisSession);
+		// The new item's name rises over the gallery button, its colour cycling, and the flame flickers.
+		Color nameColor = results.galleryUnlockName.GetComponent<EasyFontTextMesh>().FontColorTop;
+		Host.Run(0.6f);
+		Assert.True(results.galleryFlame.activeSelf);
+		Assert.Equal(2f, results.galleryUnlockName.transform.localPosition.y, 3);
+		Assert.NotEqual(nameColor, results.galleryUnlockName.GetComponent<EasyFontTextMesh>().FontColorTop);
+		Assert.True(Scene.RunUntil(() => results.galleryFlame.transform.localScale.x < 0f, 1f));
 
 		// The portal's boss is beaten: the results open and are told of the win (PlayerMove.ShowWinScreen).
 		Globals.levelType = 2;
 		BackToMapAndShowAgain(results);
 		results.PlayerWon();
+		Assert.False(results.galleryFlame.activeSelf);
+		Assert.Equal(Vector3.one, results.galleryFlame.transform.localScale);
 		Assert.True(Scene.RunUntil(() => results.winTxt.activeSelf, 5f));
 		Assert.True(results.buttons[3].activeSelf);
 		Assert.False(results.buttons[0].activeSelf);
