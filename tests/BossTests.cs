@@ -88,4 +88,64 @@ public class BossTests {
 		Assert.False(boss.unbrokenVersion.activeSelf);
 		Assert.Empty(Host.errors);
 	}
+	/// <summary>The forest wizard as the mobile boss level holds it: over the ground, with its cues, burrs, chicken and meter.</summary>
+	static ForestWizard Wizard() {
+		ForestWizard boss = Scene.Add<ForestWizard>("forest wizard");
+		boss.transform.position = new Vector3(0, 0.7f, 2.5f);
+		boss.animator = boss.GetComponent<Animator>();
+		Obstacle body = boss.gameObject.AddComponent<Obstacle>();
+		body.boss = true;
+		boss.ground = new GameObject("ground");
+		boss.ground.transform.position = new Vector3(0, -14f, 0);
+		GameObject cueRoot = new GameObject("groundcues");
+		cueRoot.transform.parent = boss.ground.transform;
+		boss.groundcues = Blanks("groundcue", 3);
+		for (int i = 0; i < 3; i++) {
+			boss.groundcues[i].transform.parent = cueRoot.transform;
+			boss.groundcues[i].transform.localPosition = new Vector3(i - 1, 0, 0);
+			Scene.Fill(boss.groundcues[i].AddComponent<GroundObstacleSpawner>());
+		}
+		boss.groundObstacles = Blanks("groundObstacle", 2);
+		boss.burrs = Blanks("burr", 3);
+		boss.projectiles = Blanks("chicken", 1);
+		boss.projectiles[0].AddComponent<BossProjectile>();
+		BossHealthMeter meter = Scene.Add<BossHealthMeter>("bossMeter");
+		boss.bossMeter = meter.gameObject;
+		Scene.Start(meter);
+		Scene.Fill(body);
+		return Scene.Start(boss);
+	}
+
+	[Fact]
+	public void AMobileBossDrawsEveryAttackOfItsBagOncePerRound() {
+		Scene.Reset();
+		Globals.portalDifficulty = 0;
+		ForestWizard boss = Wizard();
+		List<int> pool = Private<List<int>>(boss, "attackPool");
+		Host.Run(4f);
+		EventRouter.Publish(Globals.eventTypes.STARTMOBILEBOSSFIGHT, null);
+
+		// The pulls and throws are keyed to the art's animation curves, which reach 1 when played.
+		List<int> drawn = new List<int>();
+		List<int> before = new List<int>(pool);
+		while (drawn.Count < 24 && Time.time < 200f) {
+			boss.animator.SetFloat("cPull", 1);
+			boss.animator.SetFloat("cToss", 1);
+			Host.Frame();
+			if (pool.Count == before.Count) continue;
+			List<int> left = before.Count > pool.Count ? before : new List<int> { 0, 1, 2, 3 };
+			foreach (int a in left) if (!pool.Contains(a)) drawn.Add(a);
+			before = new List<int>(pool);
+		}
+		Assert.Equal(24, drawn.Count);
+		bool lastNotAlwaysLast = false;
+		for (int round = 0; round < 6; round++) {
+			List<int> r = drawn.GetRange(round * 4, 4);
+			r.Sort();
+			Assert.Equal(new List<int> { 0, 1, 2, 3 }, r);
+			if (drawn[round * 4 + 3] != 3) lastNotAlwaysLast = true;
+		}
+		Assert.True(lastNotAlwaysLast);
+		Assert.Empty(Host.errors);
+	}
 }
