@@ -148,4 +148,125 @@ public class BossTests {
 		Assert.True(lastNotAlwaysLast);
 		Assert.Empty(Host.errors);
 	}
+	[Fact]
+	public void TheBeastWindsDownEachSwingByItsOwnTelegraph() {
+		Scene.Reset();
+		Globals.portalDifficulty = 0;
+		Beast beast = Scene.Add<Beast>("beast");
+		beast.animator = beast.GetComponent<Animator>();
+		beast.attackColliders = Blanks("attackCollider", 4);
+		beast.burrs = Blanks("burr", 6);
+		beast.suckingParticles = Blanks("sucking", 2);
+		BossHealthMeter meter = Scene.Add<BossHealthMeter>("bossMeter");
+		beast.bossMeter = meter.gameObject;
+		Scene.Start(meter);
+		Scene.Start(beast);
+
+		// From the pick to the swing is the telegraph; from the swing to its end is twice that.
+		float picked = 0, swung = 0;
+		int type = 0, checkedTypes = 0;
+		bool attacking = false;
+		while (Time.time < 60f) {
+			Host.Frame();
+			if (beast.animator.GetInteger("AttackType") > 0 && !attacking) {
+				picked = Time.time;
+				type = beast.animator.GetInteger("AttackType");
+			}
+			if (beast.animator.GetBool("Attack") != attacking) {
+				attacking = !attacking;
+				if (attacking) swung = Time.time;
+				else {
+					Assert.InRange(Time.time - swung, 2 * (swung - picked) - 0.05f, 2 * (swung - picked) + 0.05f);
+					if (type >= 3) checkedTypes++;
+				}
+			}
+		}
+		Assert.True(checkedTypes >= 2);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void TheForestWizardLeavesTheCueItJustCast() {
+		Scene.Reset();
+		Globals.portalDifficulty = 0;
+		ForestWizard boss = Wizard();
+		// Every cue on the right lane, so each ground attack is cued at world x 1.
+		foreach (GameObject cue in boss.groundcues) cue.transform.localPosition = new Vector3(1, 0, 0);
+		Host.Run(4f);
+		EventRouter.Publish(Globals.eventTypes.STARTMOBILEBOSSFIGHT, null);
+
+		int left = 0;
+		string before = "";
+		for (float t = 0; t < 60f; t += Host.frameTime) {
+			boss.animator.SetFloat("cPull", 1);
+			boss.animator.SetFloat("cToss", 1);
+			Host.Frame();
+			string state = Private<object>(boss, "state").ToString();
+			if (before == "CONJURE" && state == "FLYING") {
+				// Half a second to move away, unless a wander or the next queued attack cuts in.
+				bool alone = true;
+				for (int i = 0; i < 32; i++) {
+					Host.Frame();
+					t += Host.frameTime;
+					if (iTween.Count(boss.gameObject) > 1 || Private<object>(boss, "state").ToString() != "FLYING") alone = false;
+				}
+				if (alone) {
+					Assert.True(Mathf.Abs(boss.transform.position.x - 1) > 0.5f, "x " + boss.transform.position.x);
+					left++;
+				}
+				state = Private<object>(boss, "state").ToString();
+			}
+			before = state;
+		}
+		Assert.True(left >= 3);
+		Assert.Empty(Host.errors);
+	}
+
+	static Crabbit Crab() {
+		Globals.portalDifficulty = 1;
+		Crabbit crab = Scene.Add<Crabbit>("crabbit");
+		crab.transform.position = new Vector3(0, 0.8f, 3.5f);
+		crab.buffAnimator = Scene.Blank("buff").GetComponent<Animator>();
+		crab.buffVersion = crab.buffAnimator.gameObject;
+		GameObject cues = new GameObject("groundcues");
+		crab.groundcues = Blanks("groundcue", 3);
+		foreach (GameObject g in crab.groundcues) g.transform.parent = cues.transform;
+		crab.shockwaveBits = Blanks("shockwaveBit", 2);
+		crab.slamGroundParticles = Scene.Blank("slamGroundParticles");
+		crab.slamGroundParticles.SetActive(false);
+		// The player stands well away from the shockwave.
+		crab.player = new GameObject("player");
+		crab.player.SetActive(false);
+		crab.player.AddComponent<PlayerMove>();
+		crab.player.transform.position = new Vector3(0, 0, -20);
+		return Scene.Start(crab);
+	}
+
+	[Fact]
+	public void CrabbitSlamsWithItsGroundParticlesAndSwoopsInScaledTime() {
+		// The slam: the ground particles come on where it lands.
+		Scene.Reset();
+		Crabbit crab = Crab();
+		Host.Frame();
+		crab.chasing = true;
+		crab.TransformToBuff();
+		Assert.True(Scene.RunUntil(() => crab.slamGroundParticles.activeSelf, 6f));
+		Assert.True(crab.slamGroundParticles.particleSystem.isPlaying);
+		Assert.True(crab.shockwave.activeSelf);
+		Assert.Equal(0.1f, crab.slamGroundParticles.transform.position.y, 2);
+		Assert.Empty(Host.errors);
+
+		// The swoop: faster on a harder portal, rising the same height (time 2/1.25 s to height 1.25).
+		Scene.Reset();
+		crab = Crab();
+		Host.Frame();
+		crab.dumb = true;
+		crab.TransformToBuff();
+		Assert.True(Scene.RunUntil(() => crab.buffVersion.activeSelf, 2f));
+		float start = Time.time;
+		Assert.True(Scene.RunUntil(() => crab.swoopCollider.activeSelf, 3f));
+		Assert.InRange(Time.time - start, 1.6f, 1.7f);
+		Assert.Equal(1.25f, crab.transform.position.y, 2);
+		Assert.Empty(Host.errors);
+	}
 }
