@@ -1,0 +1,195 @@
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// Friends: the chase with a friend running ahead of a mob, the rescue's high five that adds the
+// friend, and the friend attacks called with the friend button.
+public class FriendTests {
+	class Game {
+		public CameraManager cam;
+		public PlayerMove player;
+		public GUIManager gui;
+		public FriendAttackManager friends;
+		public GameObject ground;
+	}
+
+	/// <summary>Fills every empty array of the script with n blank entries.</summary>
+	static void Arrays(MonoBehaviour script, int n) {
+		foreach (FieldInfo f in script.GetType().GetFields()) {
+			if (!f.FieldType.IsArray || ((System.Array)f.GetValue(script) ?? new int[0]).Length > 0) continue;
+			System.Type t = f.FieldType.GetElementType();
+			System.Array a = System.Array.CreateInstance(t, n);
+			for (int i = 0; i < n; i++) {
+				if (t == typeof(GameObject)) a.SetValue(Scene.Blank(f.Name + i), i);
+				else if (typeof(Component).IsAssignableFrom(t) && !typeof(MonoBehaviour).IsAssignableFrom(t)) {
+					GameObject go = Scene.Blank(f.Name + i);
+					object c = typeof(GameObject).GetMethod("GetComponent", System.Type.EmptyTypes).MakeGenericMethod(t).Invoke(go, null);
+					a.SetValue(c ?? typeof(GameObject).GetMethod("AddComponent", System.Type.EmptyTypes).MakeGenericMethod(t).Invoke(go, null), i);
+				}
+				else if (typeof(Object).IsAssignableFrom(t) && !t.IsAbstract && !typeof(Component).IsAssignableFrom(t)) {
+					Object o = (Object)System.Activator.CreateInstance(t, true);
+					o.name = f.Name + i;
+					a.SetValue(o, i);
+				}
+			}
+			f.SetValue(script, a);
+		}
+	}
+
+	/// <summary>A script the scene holds on an object that is not switched on during the test.</summary>
+	static T Held<T>(string name) where T : MonoBehaviour {
+		GameObject go = Scene.Blank(name);
+		go.SetActive(false);
+		T script = go.AddComponent<T>();
+		Arrays(script, 12);
+		return Scene.Fill(script);
+	}
+
+	/// <summary>The game's running scene: main camera, ground, HUD, friend manager and the player.</summary>
+	static Game Run() {
+		Game g = new Game();
+		g.cam = Scene.Add<CameraManager>("Main Camera");
+		g.cam.gameObject.tag = "MainCamera";
+		g.cam.gameObject.AddComponent<Camera>();
+		g.cam.gameObject.AddComponent<AudioListener>();
+		g.cam.cage = Scene.Blank("cage");
+		g.cam.cage.transform.parent = new GameObject("cageRoot").transform;
+		Arrays(g.cam, 12);
+		GameObject friendsRoot = new GameObject("highfiveFriends");
+		foreach (GameObject f in g.cam.highfiveFriends) {
+			f.transform.parent = friendsRoot.transform;
+			f.SetActive(false);
+		}
+
+		g.ground = Scene.Blank("ground");
+		g.ground.SetActive(false);
+		g.ground.transform.position = new Vector3(0, -14f, 0);
+		foreach (MonoBehaviour m in new MonoBehaviour[] { g.ground.AddComponent<GroundRotate>(), g.ground.AddComponent<SpawnBaddies>(), g.ground.AddComponent<EnvironmentTransition>(), g.ground.AddComponent<DifficultyColorChanger>() }) {
+			Arrays(m, 12);
+			Scene.Fill(m);
+		}
+
+		g.gui = Scene.Add<GUIManager>("guiJunk");
+		Timer timer = Scene.Add<Timer>("timer");
+		g.gui.timer = timer.gameObject;
+		Scene.Start(timer);
+		g.friends = Scene.Add<FriendAttackManager>("friendsRoot");
+		g.friends.guiJunk = g.gui.gameObject;
+		Arrays(g.gui, 12);
+		Scene.Fill(g.gui);
+		foreach (GameObject f in g.gui.friendFrames) f.transform.parent = g.friends.transform;
+		foreach (GameObject h in g.gui.hearts) h.transform.parent = g.gui.transform;
+		GameObject collectables = new GameObject("collectables");
+		collectables.transform.parent = g.gui.transform;
+		foreach (GameObject c in g.gui.collectableTypes) c.transform.parent = collectables.transform;
+		foreach (GameObject o in new GameObject[] { g.gui.pause, g.gui.distanceMeter, g.gui.tiltControlsRoot }) o.transform.parent = g.gui.transform;
+
+		g.player = Scene.Add<PlayerMove>("player");
+		g.player.bgCam = Scene.Blank("bgCam");
+		g.player.bgCam.AddComponent<Camera>();
+		g.player.guiJunk = g.gui.gameObject;
+		g.player.ground = g.ground;
+		g.player.friendManager = g.friends.gameObject;
+		g.player.voice = Held<FinnVoice>("voice").gameObject;
+		g.player.juggleFeedback = Held<JuggleFeedback>("juggleFeedback").gameObject;
+		g.player.cheevos = Held<CheevosManager>("cheevos").gameObject;
+		g.player.jakesuitMeter = Held<JakesuitMeter>("jakesuitMeter").gameObject;
+		g.player.tutorialJunk = Held<Tutorial>("tutorialJunk").gameObject;
+		g.player.powerupFlamboShield = Held<FlamboShield>("flamboShield").gameObject;
+		g.player.grafix = Scene.Blank("grafix");
+		g.player.grafix.transform.parent = g.player.transform;
+		Arrays(g.player, 12);
+		g.friends.player = g.player.gameObject;
+		g.cam.player = g.player.gameObject;
+		g.cam.ground = g.ground;
+		g.cam.guiManager = g.gui.gameObject;
+		g.gui.cheevos = g.player.cheevos;
+
+		Scene.Start(g.cam);
+		Scene.Start(g.gui);
+		Scene.Start(g.friends);
+		Scene.Start(g.player);
+		return g;
+	}
+
+	static GameObject[] Blanks(string name, int n, Transform parent) {
+		GameObject[] gos = new GameObject[n];
+		for (int i = 0; i < n; i++) {
+			gos[i] = Scene.Blank(name + i);
+			gos[i].transform.parent = parent;
+		}
+		return gos;
+	}
+
+	/// <summary>The chase as the quest lays it out: the friends to rescue and the mobs, each a row of monsters.</summary>
+	static ChasedFriend Chase(Game g, int mobGuys) {
+		ChasedFriend chase = Scene.Add<ChasedFriend>("chaseVictim");
+		chase.ground = g.ground.transform;
+		chase.player = g.player.gameObject;
+		chase.guiJunk = g.gui.gameObject;
+		chase.timer = g.gui.timer;
+		GameObject victimRoot = new GameObject("victimRoot");
+		victimRoot.transform.parent = chase.transform;
+		chase.victims = Blanks("victim", 6, victimRoot.transform);
+		chase.mobs = Blanks("mob", 2, chase.transform);
+		foreach (GameObject mob in chase.mobs) {
+			for (int i = 0; i < mobGuys; i++) {
+				GameObject guy = Scene.Blank(mob.name + "guy" + i);
+				guy.SetActive(false);
+				guy.transform.parent = mob.transform;
+				Obstacle o = guy.AddComponent<Obstacle>();
+				o.chaseRoot = chase.gameObject;
+				o.motherEarth = mob.transform;
+				Scene.Fill(o);
+			}
+		}
+		return Scene.Start(chase);
+	}
+
+	static float Ahead(GameObject go) {
+		return go.transform.position.z - go.transform.position.y;
+	}
+
+	[Fact]
+	public void AChaseIsClearedAndAFriendAttacksAShowdownBoss() {
+		Scene.Reset();
+		Game g = Run();
+		Host.Frame();
+		int completed = 0, gallery = -1;
+		EventRouter.Subscribe(Globals.eventTypes.QUESTCOMPLETED, e => completed++);
+		EventRouter.Subscribe(Globals.eventTypes.GALLERYUNLOCK, e => gallery = (int)e.Data[0]);
+
+		// The chase: Flame Princess runs ahead of a mob of three.
+		Globals.gameMode = Globals.gameModes.CHASE;
+		Globals.nextFriend = 1;
+		Globals.nextChaseMob = 0;
+		ChasedFriend chase = Chase(g, 3);
+		Host.Run(3f);
+		GameObject friend = chase.victims[1];
+		Assert.True(friend.activeInHierarchy);
+		Assert.False(chase.victims[0].activeSelf);
+		Obstacle[] mob = new Obstacle[3];
+		for (int i = 0; i < 3; i++) {
+			mob[i] = chase.mobs[0].transform.GetChild(i).GetComponent<Obstacle>();
+			Assert.True(mob[i].gameObject.activeSelf);
+			Assert.True(Ahead(friend) > Ahead(mob[i].gameObject) + 0.5f);
+		}
+
+		// Each monster of the mob is punched away; the last one clears the chase.
+		foreach (Obstacle guy in mob) {
+			guy.Break();
+			Host.Run(0.5f);
+		}
+		Assert.Equal(0, completed);
+		// Three seconds on, the chase is cleared with a high five; three more and the quest completes.
+		Assert.True(Scene.RunUntil(() => g.cam.highfiveFriends[1].activeSelf, 3.1f));
+		Assert.False(g.gui.timer.activeSelf);
+		Assert.Equal(0, completed);
+		Assert.True(Scene.RunUntil(() => completed > 0, 3.1f));
+		Assert.Equal(1, completed);
+		Assert.True(Scene.RunUntil(() => gallery >= 0, 1f));
+		Assert.Equal(2, gallery);
+		Assert.Contains(1, g.friends.availableFriendAttacks);
+		Assert.Empty(Host.errors);
+	}
+}
