@@ -191,5 +191,46 @@ public class FriendTests {
 		Assert.Equal(2, gallery);
 		Assert.Contains(1, g.friends.availableFriendAttacks);
 		Assert.Empty(Host.errors);
+
+		// The showdown: with Jake on the friend button, the friend button calls in the hammer.
+		Globals.gameMode = Globals.gameModes.SHOWDOWN;
+		Globals.questPhase = 3;
+		Beast boss = Beast(out BossHealthMeter meter);
+		g.friends.jakeVariations = new GameObject[] { Scene.Blank("stretchyJake"), Scene.Add<HammerJake>("hammerJake").gameObject };
+		g.friends.jakeVariations[0].SetActive(false);
+		HammerJake hammer = Scene.Fill(g.friends.jakeVariations[1].GetComponent<HammerJake>());
+		hammer.player = g.player.gameObject;
+		g.gui.AddFriendAbility(0);
+		Host.Run(1f);
+		int damage = 0, finished = 0;
+		EventRouter.Subscribe(Globals.eventTypes.FRIENDATTACK, e => damage += (int)e.Data[0]);
+		EventRouter.Subscribe(Globals.eventTypes.FRIENDATTACKFINISHED, e => finished++);
+
+		Input.SetKey(KeyCode.LeftAlt, true);
+		Host.Frame();
+		Input.SetKey(KeyCode.LeftAlt, false);
+		Assert.True(hammer.gameObject.activeSelf);
+		Assert.Equal(new[] { 1 }, g.friends.availableFriendAttacks);
+		Assert.True(Scene.RunUntil(() => finished > 0, 3f));
+		Assert.Equal(3, damage);
+		Assert.Equal(1, finished);
+		Assert.False(hammer.gameObject.activeSelf);
+		Host.Run(1f);
+		Assert.Equal(1.65f * 9 / 12, meter.juiceHolder.transform.localScale.y, 3);
+		// The friend buttons are back where the HUD holds them.
+		Assert.Equal(Vector3.zero, g.friends.transform.localPosition);
+		Assert.Empty(Host.errors);
+	}
+
+	static Beast Beast(out BossHealthMeter meter) {
+		Beast beast = Scene.Add<Beast>("beast");
+		beast.animator = beast.GetComponent<Animator>();
+		beast.attackColliders = Blanks("attackCollider", 4, null);
+		beast.burrs = Blanks("burr", 6, null);
+		beast.suckingParticles = Blanks("sucking", 2, null);
+		meter = Scene.Add<BossHealthMeter>("bossMeter");
+		beast.bossMeter = meter.gameObject;
+		Scene.Start(meter);
+		return Scene.Start(beast);
 	}
 }
