@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -103,6 +104,7 @@ public class FriendTests {
 		g.cam.player = g.player.gameObject;
 		g.cam.ground = g.ground;
 		g.cam.guiManager = g.gui.gameObject;
+		g.cam.bgCam = g.player.bgCam;
 		g.gui.cheevos = g.player.cheevos;
 
 		Scene.Start(g.cam);
@@ -232,5 +234,65 @@ public class FriendTests {
 		beast.bossMeter = meter.gameObject;
 		Scene.Start(meter);
 		return Scene.Start(beast);
+	}
+
+	[Fact]
+	public void TheShowdownIntroWalksThePlayerBackToWhereItStarted() {
+		Scene.Reset();
+		Game g = Run();
+		g.player.gameObject.AddComponent<BoxCollider>();
+		Host.Frame();
+		Globals.gameMode = Globals.gameModes.INTRO;
+		GameObject trigger = new GameObject("eventTrigger");
+		trigger.AddComponent<BoxCollider>();
+		trigger.transform.position = new Vector3(0, 0, 5);
+		Host.Frame();
+
+		// The player runs into the event trigger: the opening shot steps it back and walks it forward.
+		trigger.transform.position = g.player.transform.position;
+		float furthest = float.MinValue, nearest = float.MaxValue;
+		for (int i = 0; i < 85; i++) {
+			Host.Frame();
+			furthest = Mathf.Max(furthest, g.player.transform.position.z);
+			nearest = Mathf.Min(nearest, g.player.transform.position.z);
+		}
+		Assert.True(nearest < -5f);
+		Assert.InRange(furthest, -0.5f, 0.01f);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void LumpySpacePrincessSassesEveryLineOnceARoundInAnyOrder() {
+		Scene.Reset();
+		Game g = Run();
+		LSP lsp = Scene.Add<LSP>("lsp");
+		lsp.animator = lsp.GetComponent<Animator>();
+		lsp.voice = Scene.Blank("voice");
+		lsp.sassClips = new AudioClip[3];
+		for (int i = 0; i < 3; i++) {
+			lsp.sassClips[i] = Resources.Load("sass" + i, typeof(AudioClip)) as AudioClip;
+			lsp.sassClips[i].length = 0.5f;
+		}
+		Scene.Start(lsp);
+
+		// Lines are heard in rounds of three; the first line is not always the last of its round.
+		System.Collections.Generic.List<int> heard = new System.Collections.Generic.List<int>();
+		AudioClip playing = null;
+		for (float t = 0; t < 15f; t += Host.frameTime) {
+			Host.Frame();
+			if (lsp.voice.audio.isPlaying && lsp.voice.audio.clip != playing) {
+				playing = lsp.voice.audio.clip;
+				heard.Add(System.Array.IndexOf(lsp.sassClips, playing));
+			}
+			else if (!lsp.voice.audio.isPlaying) playing = null;
+		}
+		Assert.True(heard.Count >= 9);
+		bool firstNotLast = false;
+		for (int r = 0; r + 3 <= heard.Count; r += 3) {
+			Assert.Equal(new[] { 0, 1, 2 }, heard.GetRange(r, 3).OrderBy(x => x));
+			if (heard[r + 2] != 0) firstNotLast = true;
+		}
+		Assert.True(firstNotLast);
+		Assert.Empty(Host.errors);
 	}
 }
