@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -116,38 +117,88 @@ public class BossTests {
 		return Scene.Start(boss);
 	}
 
+	/// <summary>Lemongrab as the mobile boss level holds it: over the ground, with its cues, rain, lemon people and meter.</summary>
+	static Lemongrab Lemon() {
+		Lemongrab boss = Scene.Add<Lemongrab>("lemongrab");
+		boss.transform.position = new Vector3(0, 0.7f, 2.5f);
+		boss.animator = boss.GetComponent<Animator>();
+		Obstacle body = boss.gameObject.AddComponent<Obstacle>();
+		body.boss = true;
+		boss.ground = new GameObject("ground");
+		boss.ground.transform.position = new Vector3(0, -14f, 0);
+		GameObject cueRoot = new GameObject("groundcues");
+		cueRoot.transform.parent = boss.ground.transform;
+		boss.groundcues = Blanks("groundcue", 3);
+		for (int i = 0; i < 3; i++) {
+			boss.groundcues[i].transform.parent = cueRoot.transform;
+			boss.groundcues[i].transform.localPosition = new Vector3(i - 1, 0, 0);
+			Scene.Fill(boss.groundcues[i].AddComponent<GroundObstacleSpawner>());
+		}
+		boss.squirtObstacles = Blanks("squirt", 2);
+		foreach (GameObject g in boss.squirtObstacles) {
+			g.SetActive(false);
+			Scene.Fill(g.AddComponent<LemonRain>());
+		}
+		boss.lemonMob = Blanks("lemonPerson", 6);
+		foreach (GameObject g in boss.lemonMob) {
+			g.SetActive(false);
+			LemonPerson p = g.AddComponent<LemonPerson>();
+			p.ground = boss.ground;
+			Scene.Fill(p);
+		}
+		boss.usingSwordClips = new AudioClip[] { Resources.Load("sword", typeof(AudioClip)) as AudioClip };
+		BossHealthMeter meter = Scene.Add<BossHealthMeter>("bossMeter");
+		boss.bossMeter = meter.gameObject;
+		Scene.Start(meter);
+		Scene.Fill(body);
+		return Scene.Start(boss);
+	}
+
+	/// <summary>Runs the fight and reads which attack each draw took out of the boss's bag.</summary>
+	static List<int> Draws(MonoBehaviour boss, int bag, int count) {
+		List<int> pool = Private<List<int>>(boss, "attackPool");
+		Host.Run(4f);
+		EventRouter.Publish(Globals.eventTypes.STARTMOBILEBOSSFIGHT, null);
+		List<int> drawn = new List<int>();
+		List<int> before = new List<int>(pool);
+		while (drawn.Count < count && Time.time < 300f) {
+			// The pulls and throws are keyed to the art's animation curves, which reach 1 when played.
+			boss.GetComponent<Animator>().SetFloat("cPull", 1);
+			boss.GetComponent<Animator>().SetFloat("cToss", 1);
+			Host.Frame();
+			if (pool.Count == before.Count) continue;
+			List<int> left = before.Count > pool.Count ? before : Enumerable.Range(0, bag).ToList();
+			foreach (int a in left) if (!pool.Contains(a)) drawn.Add(a);
+			before = new List<int>(pool);
+		}
+		return drawn;
+	}
+
+	/// <summary>Every round of the bag holds each attack once, and the last attack is not always drawn last.</summary>
+	static void EachOncePerRound(List<int> drawn, int bag, int rounds) {
+		Assert.Equal(bag * rounds, drawn.Count);
+		bool lastNotAlwaysLast = false;
+		for (int round = 0; round < rounds; round++) {
+			List<int> r = drawn.GetRange(round * bag, bag);
+			Assert.Equal(Enumerable.Range(0, bag), r.OrderBy(a => a));
+			if (r[bag - 1] != bag - 1) lastNotAlwaysLast = true;
+		}
+		Assert.True(lastNotAlwaysLast);
+	}
+
 	[Fact]
 	public void AMobileBossDrawsEveryAttackOfItsBagOncePerRound() {
 		Scene.Reset();
 		Globals.portalDifficulty = 0;
-		ForestWizard boss = Wizard();
-		List<int> pool = Private<List<int>>(boss, "attackPool");
-		Host.Run(4f);
-		EventRouter.Publish(Globals.eventTypes.STARTMOBILEBOSSFIGHT, null);
+		EachOncePerRound(Draws(Wizard(), 4, 24), 4, 6);
+		Assert.Empty(Host.errors);
 
-		// The pulls and throws are keyed to the art's animation curves, which reach 1 when played.
-		List<int> drawn = new List<int>();
-		List<int> before = new List<int>(pool);
-		while (drawn.Count < 24 && Time.time < 200f) {
-			boss.animator.SetFloat("cPull", 1);
-			boss.animator.SetFloat("cToss", 1);
-			Host.Frame();
-			if (pool.Count == before.Count) continue;
-			List<int> left = before.Count > pool.Count ? before : new List<int> { 0, 1, 2, 3 };
-			foreach (int a in left) if (!pool.Contains(a)) drawn.Add(a);
-			before = new List<int>(pool);
-		}
-		Assert.Equal(24, drawn.Count);
-		bool lastNotAlwaysLast = false;
-		for (int round = 0; round < 6; round++) {
-			List<int> r = drawn.GetRange(round * 4, 4);
-			r.Sort();
-			Assert.Equal(new List<int> { 0, 1, 2, 3 }, r);
-			if (drawn[round * 4 + 3] != 3) lastNotAlwaysLast = true;
-		}
-		Assert.True(lastNotAlwaysLast);
+		Scene.Reset();
+		Globals.portalDifficulty = 1;
+		EachOncePerRound(Draws(Lemon(), 3, 18), 3, 6);
 		Assert.Empty(Host.errors);
 	}
+
 	[Fact]
 	public void TheBeastWindsDownEachSwingByItsOwnTelegraph() {
 		Scene.Reset();
