@@ -98,7 +98,9 @@ public class FriendTests {
 		g.player.tutorialJunk = Held<Tutorial>("tutorialJunk").gameObject;
 		g.player.powerupFlamboShield = Held<FlamboShield>("flamboShield").gameObject;
 		g.player.grafix = Scene.Blank("grafix");
-		g.player.grafix.transform.parent = g.player.transform;
+		GameObject finn = new GameObject("finn");
+		finn.transform.parent = g.player.transform;
+		g.player.grafix.transform.parent = finn.transform;
 		Arrays(g.player, 12);
 		g.friends.player = g.player.gameObject;
 		g.cam.player = g.player.gameObject;
@@ -234,6 +236,57 @@ public class FriendTests {
 		beast.bossMeter = meter.gameObject;
 		Scene.Start(meter);
 		return Scene.Start(beast);
+	}
+
+	/// <summary>A monster of the level: an obstacle whose collider sits on a child tagged Obstacle.</summary>
+	static Obstacle Monster(string name, Vector3 at, bool noStompy) {
+		GameObject go = Scene.Blank(name);
+		go.SetActive(false);
+		Obstacle o = go.AddComponent<Obstacle>();
+		o.noStompy = noStompy;
+		GameObject hit = new GameObject("collider");
+		hit.tag = "Obstacle";
+		hit.AddComponent<BoxCollider>();
+		hit.transform.parent = go.transform;
+		o.colliders = new[] { hit };
+		Scene.Fill(o);
+		o.chaseRoot = null;
+		o.motherEarth = null;
+		go.transform.position = at;
+		go.SetActive(true);
+		return o;
+	}
+
+	[Fact]
+	public void TheChasedFriendHopsOverMonstersAndBreaksTheStomplessOnes() {
+		Scene.Reset();
+		GameObject root = new GameObject("victimRoot");
+		ChaseVictimCollider victim = Scene.Add<ChaseVictimCollider>("victim");
+		victim.gameObject.AddComponent<BoxCollider>();
+		victim.transform.parent = root.transform;
+		Scene.Start(victim);
+		Host.Frame();
+
+		// Each monster in the way: one hop, half a unit up and back down, ready for the next.
+		for (int n = 0; n < 2; n++) {
+			Obstacle monster = Monster("monster" + n, new Vector3(0, 0, 0.5f), false);
+			float top = 0;
+			for (int i = 0; i < 90; i++) {
+				Host.Frame();
+				top = Mathf.Max(top, victim.transform.localPosition.y);
+				if (i == 10) monster.transform.position = new Vector3(0, 0, 50);
+			}
+			Assert.Equal(0.5f, top, 2);
+			Assert.Equal(0f, victim.transform.localPosition.y, 2);
+			Assert.True(monster.colliders[0].activeSelf);
+		}
+
+		// A monster that cannot be stomped is broken instead, without a hop.
+		Obstacle stompless = Monster("stompless", new Vector3(0, 0, 0.5f), true);
+		Host.Run(1f);
+		Assert.Equal(0f, victim.transform.localPosition.y, 2);
+		Assert.False(stompless.colliders[0].activeSelf);
+		Assert.Empty(Host.errors);
 	}
 
 	[Fact]
