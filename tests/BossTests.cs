@@ -34,9 +34,8 @@ public class BossTests {
 		}
 		boss.runes = Scene.Blank("runes");
 		Scene.Blank("runeRing").transform.parent = boss.runes.transform;
-		meter = Scene.Add<BossHealthMeter>("bossMeter");
-		boss.bossMeter = meter.gameObject;
-		Scene.Start(meter);
+		boss.bossMeter = Meter();
+		meter = boss.bossMeter.GetComponent<BossHealthMeter>();
 		weak = new GameObject("bossWeak").AddComponent<Weakpoint>();
 		weak.gameObject.AddComponent<BoxCollider>();
 		weak.transform.parent = boss.transform;
@@ -89,51 +88,54 @@ public class BossTests {
 		Assert.False(boss.unbrokenVersion.activeSelf);
 		Assert.Empty(Host.errors);
 	}
-	/// <summary>The forest wizard as the mobile boss level holds it: over the ground, with its cues, burrs, chicken and meter.</summary>
-	static ForestWizard Wizard() {
-		ForestWizard boss = Scene.Add<ForestWizard>("forest wizard");
+
+	static GameObject Meter() {
+		return Scene.Start(Scene.Add<BossHealthMeter>("bossMeter")).gameObject;
+	}
+
+	/// <summary>The ground drum under a mobile boss, with the three lanes' cues riding on it.</summary>
+	static GameObject[] Cues(out GameObject ground) {
+		ground = new GameObject("ground");
+		ground.transform.position = new Vector3(0, -14f, 0);
+		GameObject cueRoot = new GameObject("groundcues");
+		cueRoot.transform.parent = ground.transform;
+		GameObject[] cues = Blanks("groundcue", 3);
+		for (int i = 0; i < 3; i++) {
+			cues[i].transform.parent = cueRoot.transform;
+			cues[i].transform.localPosition = new Vector3(i - 1, 0, 0);
+			Scene.Fill(cues[i].AddComponent<GroundObstacleSpawner>());
+		}
+		return cues;
+	}
+
+	/// <summary>A mobile boss is an obstacle the player can juggle, flying in front of the player.</summary>
+	static T Mobile<T>(string name) where T : MonoBehaviour {
+		T boss = Scene.Add<T>(name);
 		boss.transform.position = new Vector3(0, 0.7f, 2.5f);
-		boss.animator = boss.GetComponent<Animator>();
 		Obstacle body = boss.gameObject.AddComponent<Obstacle>();
 		body.boss = true;
-		boss.ground = new GameObject("ground");
-		boss.ground.transform.position = new Vector3(0, -14f, 0);
-		GameObject cueRoot = new GameObject("groundcues");
-		cueRoot.transform.parent = boss.ground.transform;
-		boss.groundcues = Blanks("groundcue", 3);
-		for (int i = 0; i < 3; i++) {
-			boss.groundcues[i].transform.parent = cueRoot.transform;
-			boss.groundcues[i].transform.localPosition = new Vector3(i - 1, 0, 0);
-			Scene.Fill(boss.groundcues[i].AddComponent<GroundObstacleSpawner>());
-		}
+		Scene.Fill(body);
+		return boss;
+	}
+
+	/// <summary>The forest wizard as the mobile boss level holds it: over the ground, with its cues, burrs, chicken and meter.</summary>
+	static ForestWizard Wizard() {
+		ForestWizard boss = Mobile<ForestWizard>("forest wizard");
+		boss.animator = boss.GetComponent<Animator>();
+		boss.groundcues = Cues(out boss.ground);
 		boss.groundObstacles = Blanks("groundObstacle", 2);
 		boss.burrs = Blanks("burr", 3);
 		boss.projectiles = Blanks("chicken", 1);
 		boss.projectiles[0].AddComponent<BossProjectile>();
-		BossHealthMeter meter = Scene.Add<BossHealthMeter>("bossMeter");
-		boss.bossMeter = meter.gameObject;
-		Scene.Start(meter);
-		Scene.Fill(body);
+		boss.bossMeter = Meter();
 		return Scene.Start(boss);
 	}
 
 	/// <summary>Lemongrab as the mobile boss level holds it: over the ground, with its cues, rain, lemon people and meter.</summary>
 	static Lemongrab Lemon() {
-		Lemongrab boss = Scene.Add<Lemongrab>("lemongrab");
-		boss.transform.position = new Vector3(0, 0.7f, 2.5f);
+		Lemongrab boss = Mobile<Lemongrab>("lemongrab");
 		boss.animator = boss.GetComponent<Animator>();
-		Obstacle body = boss.gameObject.AddComponent<Obstacle>();
-		body.boss = true;
-		boss.ground = new GameObject("ground");
-		boss.ground.transform.position = new Vector3(0, -14f, 0);
-		GameObject cueRoot = new GameObject("groundcues");
-		cueRoot.transform.parent = boss.ground.transform;
-		boss.groundcues = Blanks("groundcue", 3);
-		for (int i = 0; i < 3; i++) {
-			boss.groundcues[i].transform.parent = cueRoot.transform;
-			boss.groundcues[i].transform.localPosition = new Vector3(i - 1, 0, 0);
-			Scene.Fill(boss.groundcues[i].AddComponent<GroundObstacleSpawner>());
-		}
+		boss.groundcues = Cues(out boss.ground);
 		boss.squirtObstacles = Blanks("squirt", 2);
 		foreach (GameObject g in boss.squirtObstacles) {
 			g.SetActive(false);
@@ -147,10 +149,7 @@ public class BossTests {
 			Scene.Fill(p);
 		}
 		boss.usingSwordClips = new AudioClip[] { Resources.Load("sword", typeof(AudioClip)) as AudioClip };
-		BossHealthMeter meter = Scene.Add<BossHealthMeter>("bossMeter");
-		boss.bossMeter = meter.gameObject;
-		Scene.Start(meter);
-		Scene.Fill(body);
+		boss.bossMeter = Meter();
 		return Scene.Start(boss);
 	}
 
@@ -208,9 +207,7 @@ public class BossTests {
 		beast.attackColliders = Blanks("attackCollider", 4);
 		beast.burrs = Blanks("burr", 6);
 		beast.suckingParticles = Blanks("sucking", 2);
-		BossHealthMeter meter = Scene.Add<BossHealthMeter>("bossMeter");
-		beast.bossMeter = meter.gameObject;
-		Scene.Start(meter);
+		beast.bossMeter = Meter();
 		Scene.Start(beast);
 
 		// From the pick to the swing is the telegraph; from the swing to its end is twice that.

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -62,6 +63,8 @@ public class FriendTests {
 			f.SetActive(false);
 		}
 
+		// The ground, and below the voice and the meters, stay switched off: their own frames would
+		// run the whole level; the player and the camera only call into them.
 		g.ground = Scene.Blank("ground");
 		g.ground.SetActive(false);
 		g.ground.transform.position = new Vector3(0, -14f, 0);
@@ -250,6 +253,7 @@ public class FriendTests {
 		hit.transform.parent = go.transform;
 		o.colliders = new[] { hit };
 		Scene.Fill(o);
+		// A monster of the level, not one of a chase's mob, riding nothing.
 		o.chaseRoot = null;
 		o.motherEarth = null;
 		go.transform.position = at;
@@ -317,7 +321,9 @@ public class FriendTests {
 	[Fact]
 	public void LumpySpacePrincessSassesEveryLineOnceARoundInAnyOrder() {
 		Scene.Reset();
-		Game g = Run();
+		GameObject cam = new GameObject("Main Camera");
+		cam.tag = "MainCamera";
+		cam.AddComponent<Camera>();
 		LSP lsp = Scene.Add<LSP>("lsp");
 		lsp.animator = lsp.GetComponent<Animator>();
 		lsp.voice = Scene.Blank("voice");
@@ -329,7 +335,7 @@ public class FriendTests {
 		Scene.Start(lsp);
 
 		// Lines are heard in rounds of three; the first line is not always the last of its round.
-		System.Collections.Generic.List<int> heard = new System.Collections.Generic.List<int>();
+		List<int> heard = new List<int>();
 		AudioClip playing = null;
 		for (float t = 0; t < 15f; t += Host.frameTime) {
 			Host.Frame();
