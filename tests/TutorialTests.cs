@@ -90,6 +90,8 @@ public class TutorialTests {
 		Obstacle totemBody = Foe(totemGo, totemGo.transform.parent, 1);
 		totemBody.boss = true;
 		totemBody.punchJuggle = true;
+		// The totem hovers a unit ahead of the player: its body is smaller than that.
+		totemBody.colliders[0].GetComponent<BoxCollider>().size = Vector3.one * 0.5f;
 		run.totem = Comp<TimeTotem>(totemGo, tt => {
 			tt.ground = ground;
 			tt.tutorial = tutorialRoot;
