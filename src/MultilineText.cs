@@ -22,6 +22,7 @@ public class MultilineText : MonoBehaviour
     
     public void SetMultiline()
     {
+        lineLength = originalLineLength;
         if(Globals.language == Globals.languages.RUSSIAN)
         {
             // Wider-glyph languages get shorter lines: 80 percent for Russian, 40 percent for

@@ -49,8 +49,8 @@ public class BehaviourTests {
 		float smallest = float.MaxValue, largest = 0f;
 		for (int i = 0; i < 60; i++) {
 			Host.Frame();
-			smallest = Mathf.Min(smallest, pulsate.transform.localScale.x);
-			largest = Mathf.Max(largest, pulsate.transform.localScale.y);
+			smallest = System.Math.Min(smallest, pulsate.transform.localScale.x);
+			largest = System.Math.Max(largest, pulsate.transform.localScale.y);
 		}
 		Assert.Equal(90f, rotate.transform.eulerAngles.y, 1);
 		Assert.Equal(2f, smallest, 2);
@@ -246,7 +246,7 @@ public class BehaviourTests {
 		float smallest = 3f;
 		for (int i = 0; i < 60; i++) {
 			Host.Frame();
-			smallest = Mathf.Min(smallest, pulsate.transform.localScale.x);
+			smallest = System.Math.Min(smallest, pulsate.transform.localScale.x);
 		}
 		Assert.False(poof.gameObject.activeSelf);
 		Assert.Equal(1.5f, smallest, 2);

@@ -277,7 +277,7 @@ public class FriendTests {
 			float top = 0;
 			for (int i = 0; i < 90; i++) {
 				Host.Frame();
-				top = Mathf.Max(top, victim.transform.localPosition.y);
+				top = System.Math.Max(top, victim.transform.localPosition.y);
 				if (i == 10) monster.transform.position = new Vector3(0, 0, 50);
 			}
 			Assert.Equal(0.5f, top, 2);
@@ -310,8 +310,8 @@ public class FriendTests {
 		float furthest = float.MinValue, nearest = float.MaxValue;
 		for (int i = 0; i < 85; i++) {
 			Host.Frame();
-			furthest = Mathf.Max(furthest, g.player.transform.position.z);
-			nearest = Mathf.Min(nearest, g.player.transform.position.z);
+			furthest = System.Math.Max(furthest, g.player.transform.position.z);
+			nearest = System.Math.Min(nearest, g.player.transform.position.z);
 		}
 		Assert.True(nearest < -5f);
 		Assert.InRange(furthest, -0.5f, 0.01f);

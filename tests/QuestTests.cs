@@ -275,8 +275,8 @@ public class QuestTests {
 		Assert.True(run.gui.pause.transform.parent.gameObject.activeSelf);
 		// The HUD has slid back in: hearts at the left edge, the pause button at the right.
 		float edge = 2.6f * Screen.width / Screen.height;
-		Assert.InRange((new Vector3(-edge, 0, 0) - run.gui.hearts[0].transform.parent.localPosition).magnitude, 0f, 0.01f);
-		Assert.InRange((new Vector3(edge, 3, 0) - run.gui.pause.transform.parent.localPosition).magnitude, 0f, 0.01f);
+		Assert.InRange(Vector3.Distance(new Vector3(-edge, 0, 0), run.gui.hearts[0].transform.parent.localPosition), 0f, 0.01f);
+		Assert.InRange(Vector3.Distance(new Vector3(edge, 3, 0), run.gui.pause.transform.parent.localPosition), 0f, 0.01f);
 
 		// The chase's timer runs out: the loser screen, then the results end the run.
 		int ended = 0;

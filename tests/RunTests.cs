@@ -182,7 +182,7 @@ public class RunTests {
 	}
 
 	static float Height(Obstacle foe) {
-		return (foe.transform.position - foe.motherEarth.position).magnitude - 13.8f;
+		return Vector3.Distance(foe.transform.position, foe.motherEarth.position) - 13.8f;
 	}
 
 	// The host plays: it steers into the lane of the next foe coming (and punches it when told to,
@@ -223,7 +223,7 @@ public class RunTests {
 		float top = 0f;
 		Tap(KeyCode.Space);
 		Assert.True(Scene.RunUntil(() => {
-			top = Mathf.Max(top, player.transform.position.y);
+			top = System.Math.Max(top, player.transform.position.y);
 			return top > 0f && player.transform.position.y == 0f;
 		}, 2f));
 		Assert.True(top > 0.5f);

@@ -9,7 +9,7 @@ namespace UnityEngine {
 		public bool orthographic { get; set; }
 		public float fieldOfView { get; set; } = 60f;
 		public float orthographicSize { get; set; } = 5f;
-		public float nearClipPlane { get; set; } = 0.3f;
+		internal float nearClipPlane { get; set; } = 0.3f;
 		public int cullingMask { get; set; } = -1;
 		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 		public RenderTexture targetTexture { get; set; }
@@ -68,7 +68,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public struct Bounds {
+	internal struct Bounds {
 		public Vector3 min, max;
 
 		internal bool Intersects(Bounds o) {
@@ -372,7 +372,8 @@ namespace UnityEngine {
 		}
 	}
 
-	/// <summary>Legacy animation: states by name; playing one restarts it and stops the others.</summary>
+	/// <summary>Legacy animation: states by name; playing one restarts it and stops the others; the
+	/// playing state advances with the frames.</summary>
 	public class Animation : Behaviour {
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 
@@ -406,9 +407,16 @@ namespace UnityEngine {
 			foreach (AnimationState s in states.Values) s.playing = false;
 		}
 
-		public bool IsPlaying(string name) {
-			AnimationState s;
-			return states.TryGetValue(name, out s) && s.playing;
+		// Playing states run at their speed; at either end a state stops and goes back to 0.
+		internal void Advance(float deltaTime) {
+			foreach (AnimationState s in states.Values) {
+				if (!s.playing) continue;
+				s.time += deltaTime * s.speed;
+				if (s.time >= s.length || s.time < 0f) {
+					s.playing = false;
+					s.time = 0f;
+				}
+			}
 		}
 	}
 
@@ -479,7 +487,7 @@ namespace UnityEngine {
 			textures[propertyName] = texture;
 		}
 
-		public Vector2 GetTextureOffset(string propertyName) {
+		internal Vector2 GetTextureOffset(string propertyName) {
 			Vector2 v;
 			return offsets.TryGetValue(propertyName, out v) ? v : Vector2.zero;
 		}

@@ -78,6 +78,9 @@ namespace UnityEngine {
 				Physics.Triggers(touching);
 			}
 			Each("Update");
+			foreach (Animation anim in Live<Animation>()) {
+				if (anim.enabled && anim.gameObject.activeInHierarchy) anim.Advance(Time.deltaTime);
+			}
 			Routines();
 			Invokes();
 			Each("LateUpdate");

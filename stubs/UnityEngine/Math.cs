@@ -66,11 +66,11 @@ namespace UnityEngine {
 			}
 		}
 
-		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
-		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
+		internal float sqrMagnitude { get { return x * x + y * y + z * z; } }
+		internal float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 
 		// Zero for (near-)zero vectors, as in Unity.
-		public Vector3 normalized {
+		internal Vector3 normalized {
 			get {
 				float m = magnitude;
 				return m > 1e-5f ? this / m : zero;
@@ -78,16 +78,16 @@ namespace UnityEngine {
 		}
 
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
+		internal static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 
-		public static Vector3 Cross(Vector3 a, Vector3 b) {
+		internal static Vector3 Cross(Vector3 a, Vector3 b) {
 			return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		}
 
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 
 		// t clamped to 0..1.
-		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) {
+		internal static Vector3 Lerp(Vector3 a, Vector3 b, float t) {
 			t = Mathf.Clamp01(t);
 			return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
 		}
@@ -256,13 +256,13 @@ namespace UnityEngine {
 			return f;
 		}
 
-		public static Quaternion Inverse(Quaternion q) {
+		internal static Quaternion Inverse(Quaternion q) {
 			float n = Dot(q, q);
 			if (n <= 0f) return identity;
 			return new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
 		}
 
-		public static Quaternion AngleAxis(float angle, Vector3 axis) {
+		internal static Quaternion AngleAxis(float angle, Vector3 axis) {
 			Vector3 n = axis.normalized;
 			if (n.sqrMagnitude == 0f) return identity;
 			double h = angle * Math.PI / 360.0;
@@ -271,7 +271,7 @@ namespace UnityEngine {
 		}
 
 		// Rotation taking +Z to forward and +Y as close to up as possible.
-		public static Quaternion LookRotation(Vector3 forward, Vector3 up) {
+		internal static Quaternion LookRotation(Vector3 forward, Vector3 up) {
 			Vector3 f = forward.normalized;
 			if (f.sqrMagnitude == 0f) return identity;
 			Vector3 r = Vector3.Cross(up, f).normalized;
@@ -319,7 +319,7 @@ namespace UnityEngine {
 		}
 
 		// Spherical, shortest path, t clamped to 0..1.
-		public static Quaternion Slerp(Quaternion a, Quaternion b, float t) {
+		internal static Quaternion Slerp(Quaternion a, Quaternion b, float t) {
 			t = Mathf.Clamp01(t);
 			a = Normalize(a);
 			b = Normalize(b);
@@ -337,7 +337,7 @@ namespace UnityEngine {
 		}
 
 		// Normalized linear blend, shortest path, t clamped to 0..1.
-		public static Quaternion Lerp(Quaternion a, Quaternion b, float t) {
+		internal static Quaternion Lerp(Quaternion a, Quaternion b, float t) {
 			t = Mathf.Clamp01(t);
 			if (Dot(a, b) < 0f) b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
 			float s = 1f - t;
@@ -345,7 +345,7 @@ namespace UnityEngine {
 		}
 
 		// Angle in degrees between two rotations.
-		public static float Angle(Quaternion a, Quaternion b) {
+		internal static float Angle(Quaternion a, Quaternion b) {
 			// Half-angle of a^-1 * b via atan2 (accurate for small angles too).
 			double na = Math.Sqrt((double)a.x * a.x + (double)a.y * a.y + (double)a.z * a.z + (double)a.w * a.w);
 			double nb = Math.Sqrt((double)b.x * b.x + (double)b.y * b.y + (double)b.z * b.z + (double)b.w * b.w);
@@ -379,14 +379,14 @@ namespace UnityEngine {
 		public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
 		public static Color cyan { get { return new Color(0f, 1f, 1f, 1f); } }
 		public static Color green { get { return new Color(0f, 1f, 0f, 1f); } }
-		public static Color grey { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
+		internal static Color grey { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
 		public static Color magenta { get { return new Color(1f, 0f, 1f, 1f); } }
 		public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
 		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
 		public static Color yellow { get { return new Color(1f, 0.92156863f, 0.015686275f, 1f); } }
 
 		// t clamped to 0..1.
-		public static Color Lerp(Color a, Color b, float t) {
+		internal static Color Lerp(Color a, Color b, float t) {
 			t = Mathf.Clamp01(t);
 			return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
 		}
@@ -420,7 +420,7 @@ namespace UnityEngine {
 		public const float PI = 3.14159274f;
 		public const float Deg2Rad = PI / 180f;
 		public const float Rad2Deg = 57.29578f;
-		public const float Epsilon = float.Epsilon;
+		internal const float Epsilon = float.Epsilon;
 
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static int Abs(int i) { return Math.Abs(i); }
@@ -428,18 +428,18 @@ namespace UnityEngine {
 		public static float Cos(float f) { return (float)Math.Cos(f); }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		internal static float Tan(float f) { return (float)Math.Tan(f); }
-		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
-		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
-		public static float Exp(float p) { return (float)Math.Exp(p); }
+		internal static float Sqrt(float f) { return (float)Math.Sqrt(f); }
+		internal static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
+		internal static float Exp(float p) { return (float)Math.Exp(p); }
 
-		public static float Floor(float f) { return (float)Math.Floor(f); }
+		internal static float Floor(float f) { return (float)Math.Floor(f); }
 		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
 		// Halves round to even, as in Unity.
-		public static float Round(float f) { return (float)Math.Round(f); }
+		internal static float Round(float f) { return (float)Math.Round(f); }
 		public static int RoundToInt(float f) { return (int)Math.Round(f); }
 
-		public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
+		internal static float Sign(float f) { return f >= 0f ? 1f : -1f; }
 
 		public static float Clamp(float value, float min, float max) {
 			if (value < min) return min;
@@ -453,11 +453,11 @@ namespace UnityEngine {
 			return value;
 		}
 
-		public static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
+		internal static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
 
-		public static float Min(float a, float b) { return a < b ? a : b; }
+		internal static float Min(float a, float b) { return a < b ? a : b; }
 		public static float Max(float a, float b) { return a > b ? a : b; }
-		public static int Min(int a, int b) { return a < b ? a : b; }
+		internal static int Min(int a, int b) { return a < b ? a : b; }
 		public static int Max(int a, int b) { return a > b ? a : b; }
 
 		// 0 for an empty list.
@@ -471,24 +471,24 @@ namespace UnityEngine {
 		}
 
 		// t clamped to 0..1.
-		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
+		internal static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 
 		// Lerp along the shortest way round, in degrees.
-		public static float LerpAngle(float a, float b, float t) {
+		internal static float LerpAngle(float a, float b, float t) {
 			return a + DeltaAngle(a, b) * Clamp01(t);
 		}
 
-		public static float MoveTowards(float current, float target, float maxDelta) {
+		internal static float MoveTowards(float current, float target, float maxDelta) {
 			if (Math.Abs(target - current) <= maxDelta) return target;
 			return current + Sign(target - current) * maxDelta;
 		}
 
 		// Wraps t into [0, length].
-		public static float Repeat(float t, float length) {
+		internal static float Repeat(float t, float length) {
 			return Clamp(t - (float)Math.Floor(t / length) * length, 0f, length);
 		}
 
-		public static float PingPong(float t, float length) {
+		internal static float PingPong(float t, float length) {
 			t = Repeat(t, length * 2f);
 			return length - Math.Abs(t - length);
 		}
@@ -500,7 +500,7 @@ namespace UnityEngine {
 			return d;
 		}
 
-		public static bool Approximately(float a, float b) {
+		internal static bool Approximately(float a, float b) {
 			return Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), Epsilon * 8f);
 		}
 	}
@@ -559,7 +559,7 @@ namespace UnityEngine {
 		}
 
 		// Affine transform of a point (bottom row ignored).
-		public Vector3 MultiplyPoint3x4(Vector3 p) {
+		internal Vector3 MultiplyPoint3x4(Vector3 p) {
 			return new Vector3(
 				m00 * p.x + m01 * p.y + m02 * p.z + m03,
 				m10 * p.x + m11 * p.y + m12 * p.z + m13,
@@ -581,10 +581,10 @@ namespace UnityEngine {
 		public float y { get { return m_y; } set { m_y = value; } }
 		public float width { get { return m_width; } set { m_width = value; } }
 		public float height { get { return m_height; } set { m_height = value; } }
-		public float xMin { get { return m_x; } }
-		public float yMin { get { return m_y; } }
-		public float xMax { get { return m_x + m_width; } }
-		public float yMax { get { return m_y + m_height; } }
+		internal float xMin { get { return m_x; } }
+		internal float yMin { get { return m_y; } }
+		internal float xMax { get { return m_x + m_width; } }
+		internal float yMax { get { return m_y + m_height; } }
 
 		// Min edges inclusive, max edges exclusive.
 		public bool Contains(Vector2 point) {
@@ -608,7 +608,7 @@ namespace UnityEngine {
 		public Vector3 origin { get { return m_origin; } set { m_origin = value; } }
 		public Vector3 direction { get { return m_direction; } set { m_direction = value.normalized; } }
 
-		public Vector3 GetPoint(float distance) { return m_origin + m_direction * distance; }
+		internal Vector3 GetPoint(float distance) { return m_origin + m_direction * distance; }
 	}
 
 	// One shared generator, seeded from the clock unless seeded explicitly.
@@ -624,7 +624,7 @@ namespace UnityEngine {
 			}
 		}
 
-		public static void InitState(int seed) { Random.seed = seed; }
+		internal static void InitState(int seed) { Random.seed = seed; }
 
 		// Uniform in [0,1], both ends included.
 		public static float value {
