@@ -327,7 +327,7 @@ namespace UnityEngine {
 		public float speed { get; set; } = 1f;
 
 		/// <summary>The state last played on each layer.</summary>
-		public readonly Dictionary<int, string> playing = new Dictionary<int, string>();
+		internal readonly Dictionary<int, string> playing = new Dictionary<int, string>();
 
 		T Get<T>(string name) {
 			object v;
