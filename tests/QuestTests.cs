@@ -23,20 +23,8 @@ public class QuestTests {
 		public Dictionary<string, GameObject> buttons = new Dictionary<string, GameObject>();
 	}
 
-	static GameObject Obj(string name, GameObject parent) {
-		GameObject go = Scene.Blank(name);
-		if (parent != null) go.transform.parent = parent.transform;
-		return go;
-	}
-
-	static GameObject[] Objs(string name, int n, GameObject parent) {
-		GameObject[] all = new GameObject[n];
-		for (int i = 0; i < n; i++) all[i] = Obj(name + i, parent);
-		return all;
-	}
-
 	static Camera Cam(string name, GameObject parent, float x) {
-		GameObject go = Obj(name, parent);
+		GameObject go = Scene.Child(parent, name);
 		go.transform.position = new Vector3(x, 0, -10);
 		Camera c = go.AddComponent<Camera>();
 		c.orthographic = true;
@@ -44,7 +32,7 @@ public class QuestTests {
 	}
 
 	static GameObject Collider(string name, GameObject parent, Vector3 localPos) {
-		GameObject go = Obj(name, parent);
+		GameObject go = Scene.Child(parent, name);
 		go.transform.localPosition = localPos;
 		go.AddComponent<BoxCollider>();
 		return go;
@@ -61,81 +49,81 @@ public class QuestTests {
 		GameObject root = run.root = new GameObject("gameRoot");
 		root.SetActive(false);
 
-		GameObject mainCam = Obj("Main Camera", root);
+		GameObject mainCam = Scene.Child(root, "Main Camera");
 		mainCam.tag = "MainCamera";
 		mainCam.AddComponent<Camera>();
 		mainCam.AddComponent<AudioLowPassFilter>();
 		mainCam.AddComponent<AudioListener>();
 		mainCam.AddComponent<AudioChorusFilter>();
 		CameraManager cams = mainCam.AddComponent<CameraManager>();
-		cams.cage = Obj("cage", Obj("cageRoot", root));
-		run.sceneMissingText = cams.sceneMissingText = Obj("sceneMissingText", root);
+		cams.cage = Scene.Child(Scene.Child(root, "cageRoot"), "cage");
+		run.sceneMissingText = cams.sceneMissingText = Scene.Child(root, "sceneMissingText");
 
-		GameObject playerGo = Obj("player", root);
+		GameObject playerGo = Scene.Child(root, "player");
 		PlayerMove player = run.player = playerGo.AddComponent<PlayerMove>();
 		player.enabled = false;
 		player.bgCam = Cam("bgCam", root, 2000).gameObject;
-		run.resultsScreen = player.resultsScreen = Obj("results", root);
+		run.resultsScreen = player.resultsScreen = Scene.Child(root, "results");
 		run.resultsScreen.SetActive(false);
-		player.grafix = Obj("grafix", Obj("model", playerGo));
-		player.jakesuitMeter = Obj("jakesuitMeter", root);
+		player.grafix = Scene.Child(Scene.Child(playerGo, "model"), "grafix");
+		player.jakesuitMeter = Scene.Child(root, "jakesuitMeter");
 		player.jakesuitMeter.SetActive(false);
-		player.juggleFeedback = Obj("juggleFeedback", root);
+		player.juggleFeedback = Scene.Child(root, "juggleFeedback");
 		player.juggleFeedback.AddComponent<JuggleFeedback>();
 		cams.player = playerGo;
 
-		GameObject ground = Obj("ground", root);
+		GameObject ground = Scene.Child(root, "ground");
 		EnvironmentTransition env = ground.AddComponent<EnvironmentTransition>();
 		env.enabled = false;
-		env.bosses = Objs("boss", 3, root);
-		env.indoorTransitionObjects = Objs("indoorTransition", 3, root);
+		env.bosses = Scene.Children(root, "boss", 3);
+		env.indoorTransitionObjects = Scene.Children(root, "indoorTransition", 3);
 		SpawnBaddies spawn = ground.AddComponent<SpawnBaddies>();
 		spawn.enabled = false;
 		DifficultyColorChanger difficulty = ground.AddComponent<DifficultyColorChanger>();
 		difficulty.enabled = false;
-		difficulty.finnCam = Obj("finnCam", root);
+		difficulty.finnCam = Scene.Child(root, "finnCam");
 		difficulty.finnCam.AddComponent<SimplePixelizer>();
-		difficulty.musicManager = Obj("musicManager", root);
-		difficulty.musicManager.AddComponent<MusicManager>().channels = Objs("channel", 2, difficulty.musicManager);
+		difficulty.musicManager = Scene.Child(root, "musicManager");
+		difficulty.musicManager.AddComponent<MusicManager>().channels = Scene.Children(difficulty.musicManager, "channel", 2);
 
 		// The HUD.
-		GameObject hud = Obj("guiJunk", root);
+		GameObject hud = Scene.Child(root, "guiJunk");
 		GUIManager gui = run.gui = hud.AddComponent<GUIManager>();
 		gui.player = playerGo;
 		gui.ground = ground;
 		gui.gameRoot = root;
-		gui.fadeManager = Obj("fadeManager", root);
+		gui.fadeManager = Scene.Child(root, "fadeManager");
 		gui.fadeManager.AddComponent<FadeManager>();
-		gui.ffButton = Obj("ffButton", hud);
+		gui.ffButton = Scene.Child(hud, "ffButton");
 		gui.ffButton.SetActive(false);
 		run.guiCam = Cam("guiCam", root, 0);
 		gui.guiCam = run.guiCam.gameObject;
-		gui.hearts = Objs("heart", 5, Obj("hearts", hud));
-		gui.mtHearts = Objs("mtHeart", 5, hud);
-		GameObject pauseRoot = Obj("pauseRoot", hud);
+		gui.hearts = Scene.Children(Scene.Child(hud, "hearts"), "heart", 5);
+		gui.mtHearts = Scene.Children(hud, "mtHeart", 5);
+		GameObject pauseRoot = Scene.Child(hud, "pauseRoot");
 		pauseRoot.transform.localPosition = new Vector3(0, 3, 0);
-		gui.pause = Obj("pause", pauseRoot);
+		gui.pause = Scene.Child(pauseRoot, "pause");
 		run.pauseCollider = Collider("pauseCollider", gui.pause, Vector3.zero);
-		GameObject questRoot = Obj("questSpecificRoot", hud);
-		gui.distanceMeter = Obj("distanceMeter", questRoot);
-		gui.timer = Obj("timer", questRoot);
-		GameObject controls = Obj("controls", hud);
-		gui.tiltControlsRoot = Obj("tiltControls", controls);
-		gui.touchControlsRoot = Obj("touchControls", controls);
-		GameObject collectables = Obj("collectables", hud);
-		gui.collectableTypes = Objs("collectableType", 5, Obj("rootMarker", collectables));
+		GameObject questRoot = Scene.Child(hud, "questSpecificRoot");
+		gui.distanceMeter = Scene.Child(questRoot, "distanceMeter");
+		gui.timer = Scene.Child(questRoot, "timer");
+		GameObject controls = Scene.Child(hud, "controls");
+		gui.tiltControlsRoot = Scene.Child(controls, "tiltControls");
+		gui.touchControlsRoot = Scene.Child(controls, "touchControls");
+		GameObject collectables = Scene.Child(hud, "collectables");
+		gui.collectableTypes = Scene.Children(Scene.Child(collectables, "rootMarker"), "collectableType", 5);
 		run.counter = collectables.AddComponent<CollectableCounter>();
 		run.counter.collectableIcons = gui.collectableTypes;
 		collectables.SetActive(false);
-		GameObject friendsRoot = Obj("friendsRoot", hud);
+		GameObject friendsRoot = Scene.Child(hud, "friendsRoot");
 		run.friends = friendsRoot.AddComponent<FriendAttackManager>();
 		run.friends.guiJunk = hud;
 		run.friends.player = playerGo;
-		gui.friendFrames = Objs("friendFrame", 3, friendsRoot);
-		gui.friends = Objs("friend", 9, hud);
-		gui.arabicFix = Obj("arabicFix", root);
+		gui.friendFrames = Scene.Children(friendsRoot, "friendFrame", 3);
+		gui.friends = Scene.Children(hud, "friend", 9);
+		gui.arabicFix = Scene.Child(root, "arabicFix");
 		gui.arabicFix.AddComponent<ArabicFix>().root = root;
-		gui.cheevos = Obj("cheevos", root);
+		gui.cheevos = Scene.Child(root, "cheevos");
 		gui.cheevos.AddComponent<CheevosManager>();
 		spawn.friendsManager = friendsRoot;
 		player.guiJunk = hud;
@@ -143,14 +131,14 @@ public class QuestTests {
 		cams.guiManager = hud;
 
 		// The pause menu: its buttons are "Button"-tagged colliders under objects named after them.
-		GameObject pauseMenu = gui.pauseMenu = Obj("pauseMenu", root);
+		GameObject pauseMenu = gui.pauseMenu = Scene.Child(root, "pauseMenu");
 		run.pauseCam = Cam("pauseCam", pauseMenu, 1000);
 		gui.pauseCam = run.pauseCam.gameObject;
-		gui.pauseMenuNormal = Obj("pauseMenuNormal", pauseMenu);
-		gui.pauseMenuConfirmation = Obj("pauseMenuConfirmation", pauseMenu);
+		gui.pauseMenuNormal = Scene.Child(pauseMenu, "pauseMenuNormal");
+		gui.pauseMenuConfirmation = Scene.Child(pauseMenu, "pauseMenuConfirmation");
 		string[] names = { "buttonPauseResume", "buttonPauseQuit", "buttonPauseSuspend", "buttonPauseYes", "buttonPauseNo" };
 		for (int i = 0; i < names.Length; i++) {
-			GameObject holder = Obj(names[i], i < 3 ? gui.pauseMenuNormal : gui.pauseMenuConfirmation);
+			GameObject holder = Scene.Child(i < 3 ? gui.pauseMenuNormal : gui.pauseMenuConfirmation, names[i]);
 			holder.transform.position = new Vector3(1000 - 4 + i * 2, 0, 0);
 			GameObject button = Collider("collider", holder, Vector3.zero);
 			button.tag = "Button";
@@ -158,17 +146,17 @@ public class QuestTests {
 			run.buttons[names[i]] = button;
 		}
 		// Finn on the pause menu: his health skin, his gear and his weapon.
-		FinnPauseAnim finn = run.finnPause = Obj("finnPause", pauseMenu).AddComponent<FinnPauseAnim>();
+		FinnPauseAnim finn = run.finnPause = Scene.Child(pauseMenu, "finnPause").AddComponent<FinnPauseAnim>();
 		finn.guiJunk = hud;
 		finn.player = playerGo;
 		finn.finnTextures = new Texture[] { new Texture2D(), new Texture2D(), new Texture2D() };
-		finn.weapons = Objs("weapon", 9, Obj("weapons", finn.gameObject));
-		ButtonManager buttonManager = Obj("buttonManager", pauseMenu).AddComponent<ButtonManager>();
+		finn.weapons = Scene.Children(Scene.Child(finn.gameObject, "weapons"), "weapon", 9);
+		ButtonManager buttonManager = Scene.Child(pauseMenu, "buttonManager").AddComponent<ButtonManager>();
 		buttonManager.buttonCam = gui.pauseCam;
 		pauseMenu.SetActive(false);
 
 		// The quest generator and its monitor.
-		GameObject questGo = Obj("questGenerator", root);
+		GameObject questGo = Scene.Child(root, "questGenerator");
 		questGo.SetActive(false);
 		QuestGenerator quest = run.quest = questGo.AddComponent<QuestGenerator>();
 		gui.questGenerator = questGo;
@@ -177,37 +165,37 @@ public class QuestTests {
 		quest.hudGui = hud;
 		quest.friendManager = friendsRoot;
 		quest.arabicFix = gui.arabicFix;
-		quest.monitorCam = Obj("monitorCam", Obj("monitor", questGo));
+		quest.monitorCam = Scene.Child(Scene.Child(questGo, "monitor"), "monitorCam");
 		quest.monitorCam.AddComponent<NoiseEffect>();
-		quest.spinnyBoards = Objs("spinnyBoard", 5, Obj("spinnyBoards", questGo));
+		quest.spinnyBoards = Scene.Children(Scene.Child(questGo, "spinnyBoards"), "spinnyBoard", 5);
 		// The five quest names, each on its board: chase, collect, deliver, rescue, showdown.
 		int[] questTypes = { 2, 1, 3, 4, 5 };
 		quest.questTexts = new GameObject[5];
 		for (int i = 0; i < 5; i++) {
-			GameObject text = quest.questTexts[i] = Obj("questText" + i, quest.spinnyBoards[i]);
+			GameObject text = quest.questTexts[i] = Scene.Child(quest.spinnyBoards[i], "questText" + i);
 			OneOffString s = text.AddComponent<OneOffString>();
 			s.category = OneOffString.categories.QUESTTYPES;
 			s.index = questTypes[i];
 		}
-		quest.fireBacker = Objs("fireBacker", 2, questGo);
-		quest.collectCount = Obj("collectCount", questGo);
-		quest.weapons = Objs("weapon", 9, Obj("weapons", questGo));
-		quest.showdownBosses = Objs("showdownBoss", 3, Obj("showdownBosses", questGo));
-		quest.collectables = Objs("collectable", 5, Obj("collectables", questGo));
-		quest.chaseMobs = Objs("chaseMob", 6, Obj("chaseMobs", questGo));
-		quest.chaseFriends = Objs("chaseFriend", 5, Obj("chaseFriends", questGo));
-		quest.deliveryFriends = Objs("deliveryFriend", 5, Obj("deliveryFriends", questGo));
-		quest.capturedFriends = Objs("capturedFriend", 5, Obj("capturedFriends", questGo));
-		quest.mobileBosses = Objs("mobileBoss", 3, Obj("mobileBosses", questGo));
-		quest.dots = Objs("dot", 3, Obj("dots", questGo));
-		quest.environmentsLeft = Objs("envLeft", 6, questGo);
-		quest.environmentsRight = Objs("envRight", 6, questGo);
-		quest.questCounterTxt = Obj("questCounterTxt", questGo);
+		quest.fireBacker = Scene.Children(questGo, "fireBacker", 2);
+		quest.collectCount = Scene.Child(questGo, "collectCount");
+		quest.weapons = Scene.Children(Scene.Child(questGo, "weapons"), "weapon", 9);
+		quest.showdownBosses = Scene.Children(Scene.Child(questGo, "showdownBosses"), "showdownBoss", 3);
+		quest.collectables = Scene.Children(Scene.Child(questGo, "collectables"), "collectable", 5);
+		quest.chaseMobs = Scene.Children(Scene.Child(questGo, "chaseMobs"), "chaseMob", 6);
+		quest.chaseFriends = Scene.Children(Scene.Child(questGo, "chaseFriends"), "chaseFriend", 5);
+		quest.deliveryFriends = Scene.Children(Scene.Child(questGo, "deliveryFriends"), "deliveryFriend", 5);
+		quest.capturedFriends = Scene.Children(Scene.Child(questGo, "capturedFriends"), "capturedFriend", 5);
+		quest.mobileBosses = Scene.Children(Scene.Child(questGo, "mobileBosses"), "mobileBoss", 3);
+		quest.dots = Scene.Children(Scene.Child(questGo, "dots"), "dot", 3);
+		quest.environmentsLeft = Scene.Children(questGo, "envLeft", 6);
+		quest.environmentsRight = Scene.Children(questGo, "envRight", 6);
+		quest.questCounterTxt = Scene.Child(questGo, "questCounterTxt");
 
-		GameObject speedGo = Obj("speedUp", root);
+		GameObject speedGo = Scene.Child(root, "speedUp");
 		speedGo.SetActive(false);
 		SpeedUp speedUp = run.speedUp = speedGo.AddComponent<SpeedUp>();
-		speedUp.speedTxt = Obj("speedTxt", speedGo);
+		speedUp.speedTxt = Scene.Child(speedGo, "speedTxt");
 		speedUp.questGenerator = questGo;
 		quest.speedUpObj = speedGo;
 
@@ -233,9 +221,9 @@ public class QuestTests {
 
 	/// <summary>A chase as the ground starts it: its timer sits in the chase and counts from the enable.</summary>
 	static Timer Chase(GameObject parent, float seconds) {
-		GameObject chase = Obj("chaseMob", parent);
+		GameObject chase = Scene.Child(parent, "chaseMob");
 		chase.SetActive(false);
-		Timer timer = Obj("timer", chase).AddComponent<Timer>();
+		Timer timer = Scene.Child(chase, "timer").AddComponent<Timer>();
 		timer.startSeconds = seconds;
 		timer.dangerzone = 2;
 		Scene.Fill(timer).secondObj.transform.localScale = Vector3.one * 2;

@@ -46,6 +46,42 @@ static class Scene {
 		return go;
 	}
 
+	/// <summary>A blank object under the parent (no parent when null).</summary>
+	public static GameObject Child(GameObject parent, string name) {
+		GameObject go = Blank(name);
+		if (parent != null) go.transform.parent = parent.transform;
+		return go;
+	}
+
+	/// <summary>n blank objects under the parent, named name0, name1 and so on.</summary>
+	public static GameObject[] Children(GameObject parent, string name, int n) {
+		GameObject[] all = new GameObject[n];
+		for (int i = 0; i < n; i++) all[i] = Child(parent, name + i);
+		return all;
+	}
+
+	/// <summary>A blank object under a blank parent of its own, as the HUD's roots hold their parts.</summary>
+	public static GameObject Parented(string name) {
+		GameObject go = Blank(name);
+		go.transform.parent = Blank(name + "Root").transform;
+		return go;
+	}
+
+	/// <summary>A blank object, switched off.</summary>
+	public static GameObject Inactive(string name) {
+		GameObject go = Blank(name);
+		go.SetActive(false);
+		return go;
+	}
+
+	/// <summary>The main camera: a blank object tagged "MainCamera" with a Camera.</summary>
+	public static GameObject MainCamera() {
+		GameObject cam = Blank("Main Camera");
+		cam.tag = "MainCamera";
+		cam.AddComponent<Camera>();
+		return cam;
+	}
+
 	/// <summary>Adds T to a new inactive object; Fill and Activate follow once the test has set its fields.</summary>
 	public static T Add<T>(string name) where T : MonoBehaviour {
 		GameObject go = Blank(name);
@@ -91,6 +127,24 @@ static class Scene {
 		return script;
 	}
 
+	/// <summary>T added to the object and filled, set run on it, the object's activity kept.</summary>
+	public static T Comp<T>(GameObject go, Action<T> set = null) where T : MonoBehaviour {
+		bool active = go.activeSelf;
+		go.SetActive(false);
+		T t = Fill(go.AddComponent<T>());
+		if (set != null) set(t);
+		go.SetActive(active);
+		return t;
+	}
+
+	/// <summary>T on a blank object of its own, filled; the object stays inactive unless asked.</summary>
+	public static T Part<T>(string name, bool active = false, Action<T> set = null) where T : MonoBehaviour {
+		GameObject go = Inactive(name);
+		T t = Comp(go, set);
+		go.SetActive(active);
+		return t;
+	}
+
 	/// <summary>Runs frames until the condition holds (at most the given seconds of frames).</summary>
 	public static bool RunUntil(Func<bool> done, float seconds = 10f) {
 		for (int i = 0; i < Mathf.CeilToInt(seconds / Host.frameTime); i++) {
@@ -98,5 +152,38 @@ static class Scene {
 			Host.Frame();
 		}
 		return done();
+	}
+
+	/// <summary>A tap where the pointer is: mouse button 0 down one frame, up the next.</summary>
+	public static void Tap() {
+		Input.SetMouseButton(0, true);
+		Host.Frame();
+		Input.SetMouseButton(0, false);
+		Host.Frame();
+	}
+
+	/// <summary>A tap on the target at its point on the camera's screen.</summary>
+	public static void Tap(Camera cam, GameObject target) {
+		Input.SetMousePosition(cam.WorldToScreenPoint(target.transform.position));
+		Tap();
+	}
+
+	/// <summary>The key held down for one frame, then let go.</summary>
+	public static void Press(KeyCode key) {
+		Input.SetKey(key, true);
+		Host.Frame();
+		Input.SetKey(key, false);
+	}
+
+	/// <summary>Init as the boot level holds it, run until it asks for a level; returns that level's name.</summary>
+	public static string Boot() {
+		string asked = null;
+		Host.LevelLoaded += (index, name) => asked = name;
+		GameObject boot = new GameObject("Init");
+		boot.SetActive(false);
+		Fill(boot.AddComponent<Init>());
+		boot.SetActive(true);
+		RunUntil(() => asked != null, 1f);
+		return asked;
 	}
 }

@@ -1,44 +1,15 @@
-using System;
 using UnityEngine;
 using Xunit;
 
 // The first run: the intro, the tutorial taught by the player's own moves, the time totem and the
 // portal into the map; the story cinematics.
 public class TutorialTests {
-	/// <summary>T added to an object and its fields filled, the object's activity kept.</summary>
-	static T Comp<T>(GameObject go, Action<T> set = null) where T : MonoBehaviour {
-		bool active = go.activeSelf;
-		go.SetActive(false);
-		T t = Scene.Fill(go.AddComponent<T>());
-		if (set != null) set(t);
-		go.SetActive(active);
-		return t;
-	}
-
-	static GameObject Obj(string name, GameObject parent) {
-		GameObject go = Scene.Blank(name);
-		if (parent != null) go.transform.parent = parent.transform;
-		return go;
-	}
-
-	static GameObject Inactive(string name) {
-		GameObject go = Scene.Blank(name);
-		go.SetActive(false);
-		return go;
-	}
-
-	static GameObject[] Objs(string name, int n, GameObject parent) {
-		GameObject[] all = new GameObject[n];
-		for (int i = 0; i < n; i++) all[i] = Obj(name + i, parent);
-		return all;
-	}
-
 	/// <summary>A foe riding the ground; with a collider tagged "Obstacle" when it can be struck.</summary>
 	static Obstacle Foe(GameObject go, Transform motherEarth, int colliders) {
-		return Comp<Obstacle>(go, o => {
+		return Scene.Comp<Obstacle>(go, o => {
 			o.motherEarth = motherEarth;
 			o.breakAnimator = go.GetComponent<Animator>();
-			o.colliders = Objs(go.name + "Collider", colliders, go);
+			o.colliders = Scene.Children(go, go.name + "Collider", colliders);
 			foreach (GameObject c in o.colliders) {
 				c.tag = "Obstacle";
 				c.AddComponent<BoxCollider>();
@@ -63,129 +34,129 @@ public class TutorialTests {
 		run.mapRoot = new GameObject("mapRoot");
 		run.mapRoot.SetActive(false);
 
-		GameObject mainCam = Obj("Main Camera", root);
+		GameObject mainCam = Scene.Child(root, "Main Camera");
 		mainCam.tag = "MainCamera";
 		mainCam.AddComponent<Camera>();
 		mainCam.AddComponent<AudioListener>();
 		mainCam.AddComponent<AudioChorusFilter>();
 		mainCam.AddComponent<AudioLowPassFilter>();
-		GameObject fade = Obj("fadeManager", null);
-		Comp<FadeManager>(fade);
-		GameObject arabic = Obj("arabicFix", null);
-		Comp<ArabicFix>(arabic);
-		GameObject cheevos = Obj("cheevos", null);
-		Comp<CheevosManager>(cheevos);
-		GameObject guiJunk = Obj("guiJunk", root);
-		GameObject ground = Obj("ground", root);
+		GameObject fade = Scene.Child(null, "fadeManager");
+		Scene.Comp<FadeManager>(fade);
+		GameObject arabic = Scene.Child(null, "arabicFix");
+		Scene.Comp<ArabicFix>(arabic);
+		GameObject cheevos = Scene.Child(null, "cheevos");
+		Scene.Comp<CheevosManager>(cheevos);
+		GameObject guiJunk = Scene.Child(root, "guiJunk");
+		GameObject ground = Scene.Child(root, "ground");
 		ground.transform.position = new Vector3(0f, -13.8f, 0f);
-		GameObject playerGo = Obj("player", root);
+		GameObject playerGo = Scene.Child(root, "player");
 		playerGo.AddComponent<BoxCollider>().size = Vector3.one * 0.5f;
-		GameObject tutorialRoot = Obj("tutorialRoot", root);
+		GameObject tutorialRoot = Scene.Child(root, "tutorialRoot");
 		tutorialRoot.SetActive(false);
 
 		// The time totem: an Obstacle on a rotator that TimeTotemInit puts in place.
-		GameObject totemInit = Obj("timeTotemInit", root);
+		GameObject totemInit = Scene.Child(root, "timeTotemInit");
 		totemInit.SetActive(false);
-		GameObject totemGo = Obj("timeTotem", Obj("timeTotemRoot", totemInit));
+		GameObject totemGo = Scene.Child(Scene.Child(totemInit, "timeTotemRoot"), "timeTotem");
 		Obstacle totemBody = Foe(totemGo, totemGo.transform.parent, 1);
 		totemBody.boss = true;
 		totemBody.punchJuggle = true;
 		// The totem hovers a unit ahead of the player: its body is smaller than that.
 		totemBody.colliders[0].GetComponent<BoxCollider>().size = Vector3.one * 0.5f;
-		run.totem = Comp<TimeTotem>(totemGo, tt => {
+		run.totem = Scene.Comp<TimeTotem>(totemGo, tt => {
 			tt.ground = ground;
 			tt.tutorial = tutorialRoot;
 			tt.player = playerGo;
 			tt.animator = totemGo.GetComponent<Animator>();
 		});
-		Comp<TimeTotemInit>(totemInit, i => i.timeTotem = totemGo);
+		Scene.Comp<TimeTotemInit>(totemInit, i => i.timeTotem = totemGo);
 
-		run.cams = Comp<CameraManager>(mainCam, c => {
-			c.cage = Obj("cage", Obj("cageRoot", root));
+		run.cams = Scene.Comp<CameraManager>(mainCam, c => {
+			c.cage = Scene.Child(Scene.Child(root, "cageRoot"), "cage");
 			c.player = playerGo;
 			c.ground = ground;
 			c.guiManager = guiJunk;
 			c.gameRoot = root;
 			c.mapRoot = run.mapRoot;
 			c.fadeManager = fade;
-			c.TTcam = Obj("TTcam", Obj("TTcamRoot", root));
+			c.TTcam = Scene.Child(Scene.Child(root, "TTcamRoot"), "TTcam");
 		});
 
-		run.player = Comp<PlayerMove>(playerGo, p => {
+		run.player = Scene.Comp<PlayerMove>(playerGo, p => {
 			p.ground = ground;
 			p.guiJunk = guiJunk;
 			p.tutorialJunk = tutorialRoot;
 			p.cheevos = cheevos;
 			p.totemRoot = totemInit;
 			p.bgCam.AddComponent<Camera>();
-			p.grafix.transform.parent = Obj("finnModel", playerGo).transform;
+			p.grafix.transform.parent = Scene.Child(playerGo, "finnModel").transform;
 			p.battleDamage = new Texture[] { new Texture2D(), new Texture2D(), new Texture2D() };
 			p.faceTextures = new Texture[] { new Texture2D(), new Texture2D(), new Texture2D(), new Texture2D() };
-			Comp<JuggleFeedback>(p.juggleFeedback);
-			Comp<FinnVoice>(p.voice, f => {
+			Scene.Comp<JuggleFeedback>(p.juggleFeedback);
+			Scene.Comp<FinnVoice>(p.voice, f => {
 				f.sfxManager.SetActive(false);
-				Comp<SFXManager>(f.sfxManager);
+				Scene.Comp<SFXManager>(f.sfxManager);
 			});
 		});
 
-		GUIManager gui = Comp<GUIManager>(guiJunk, g => {
+		GUIManager gui = Scene.Comp<GUIManager>(guiJunk, g => {
 			g.player = playerGo;
 			g.ground = ground;
-			g.hearts = Objs("heart", 3, Obj("hearts", guiJunk));
-			g.mtHearts = Objs("mtHeart", 3, guiJunk);
-			g.pause = Obj("pause", Obj("pauseRoot", guiJunk));
-			g.distanceMeter = Obj("distanceMeter", Obj("questSpecificRoot", guiJunk));
-			GameObject controls = Obj("controls", guiJunk);
-			g.tiltControlsRoot = Obj("tiltControls", controls);
-			g.touchControlsRoot = Obj("touchControls", controls);
-			g.collectableTypes = Objs("collectableType", 5, Obj("rootMarker", Obj("collectables", guiJunk)));
-			g.friendFrames = Objs("friendFrame", 3, Obj("friendsRoot", guiJunk));
+			g.hearts = Scene.Children(Scene.Child(guiJunk, "hearts"), "heart", 3);
+			g.mtHearts = Scene.Children(guiJunk, "mtHeart", 3);
+			g.pause = Scene.Child(Scene.Child(guiJunk, "pauseRoot"), "pause");
+			g.distanceMeter = Scene.Child(Scene.Child(guiJunk, "questSpecificRoot"), "distanceMeter");
+			GameObject controls = Scene.Child(guiJunk, "controls");
+			g.tiltControlsRoot = Scene.Child(controls, "tiltControls");
+			g.touchControlsRoot = Scene.Child(controls, "touchControls");
+			g.collectableTypes = Scene.Children(Scene.Child(Scene.Child(guiJunk, "collectables"), "rootMarker"), "collectableType", 5);
+			g.friendFrames = Scene.Children(Scene.Child(guiJunk, "friendsRoot"), "friendFrame", 3);
 			g.guiCam.AddComponent<Camera>();
 			g.tutorialRoot = tutorialRoot;
 			g.arabicFix = arabic;
 			g.cheevos = cheevos;
 		});
 
-		Comp<GroundRotate>(ground);
-		Comp<DifficultyColorChanger>(ground, d => {
+		Scene.Comp<GroundRotate>(ground);
+		Scene.Comp<DifficultyColorChanger>(ground, d => {
 			d.finnCam.AddComponent<SimplePixelizer>();
-			Comp<MusicManager>(d.musicManager, m => m.channels = Objs("channel", 2, root));
+			Scene.Comp<MusicManager>(d.musicManager, m => m.channels = Scene.Children(root, "channel", 2));
 		});
-		Comp<SpawnBaddies>(ground, b => {
+		Scene.Comp<SpawnBaddies>(ground, b => {
 			b.ground = ground;
-			Comp<ObstaclePool>(b.forestPool, pool => {
+			Scene.Comp<ObstaclePool>(b.forestPool, pool => {
 				pool.ground = ground;
-				pool.obstaclesStandard = new GameObject[] { Foe(Inactive("stump"), ground.transform, 0).gameObject };
+				pool.obstaclesStandard = new GameObject[] { Foe(Scene.Inactive("stump"), ground.transform, 0).gameObject };
 			});
 		});
-		Comp<EnvironmentTransition>(ground, e => {
+		Scene.Comp<EnvironmentTransition>(ground, e => {
 			e.player = playerGo;
 			e.tutorialRoot = tutorialRoot;
-			e.bosses = Objs("boss", 3, root);
-			e.tombParts = Objs("tombPart", 5, Obj("tombParts", root));
-			e.forestParts = Objs("forestPart", 5, Obj("forestParts", root));
-			e.candyParts = Objs("candyPart", 5, Obj("candyParts", root));
-			e.gutsParts = Objs("gutsPart", 5, Obj("gutsParts", root));
-			e.dungeonParts = Objs("dungeonPart", 5, Obj("dungeonParts", root));
-			e.swampParts = Objs("swampPart", 5, Obj("swampParts", root));
-			e.indoorTransitionObjects = Objs("indoorTransition", 3, root);
+			e.bosses = Scene.Children(root, "boss", 3);
+			e.tombParts = Scene.Children(Scene.Child(root, "tombParts"), "tombPart", 5);
+			e.forestParts = Scene.Children(Scene.Child(root, "forestParts"), "forestPart", 5);
+			e.candyParts = Scene.Children(Scene.Child(root, "candyParts"), "candyPart", 5);
+			e.gutsParts = Scene.Children(Scene.Child(root, "gutsParts"), "gutsPart", 5);
+			e.dungeonParts = Scene.Children(Scene.Child(root, "dungeonParts"), "dungeonPart", 5);
+			e.swampParts = Scene.Children(Scene.Child(root, "swampParts"), "swampPart", 5);
+			e.indoorTransitionObjects = Scene.Children(root, "indoorTransition", 3);
 			e.skyTextures = new Texture[9];
 		});
 
-		run.tutorial = Comp<Tutorial>(tutorialRoot, t => {
+		run.tutorial = Scene.Comp<Tutorial>(tutorialRoot, t => {
 			t.ground = ground;
 			t.guiJunk = guiJunk;
 			t.player = playerGo;
 			t.arabicFix = arabic;
 			t.guiCam.AddComponent<Camera>();
 			t.tutorialInstructions.SetActive(false);
-			Comp<TutorialInstructions>(t.tutorialInstructions, i => {
-				i.checks = Objs("check", 3, Obj("checks", Obj("checksPanel", t.tutorialInstructions)));
-				i.checks2 = Objs("checkB", 2, Obj("checks2", Obj("checksPanel2", t.tutorialInstructions)));
-				i.checks3 = Objs("checkC", 3, Obj("checks3", Obj("checksPanel3", t.tutorialInstructions)));
+			Scene.Comp<TutorialInstructions>(t.tutorialInstructions, i => {
+				i.checks = Scene.Children(Scene.Child(Scene.Child(t.tutorialInstructions, "checksPanel"), "checks"), "check", 3);
+				i.checks2 = Scene.Children(Scene.Child(Scene.Child(t.tutorialInstructions, "checksPanel2"), "checks2"), "checkB", 2);
+				i.checks3 = Scene.Children(Scene.Child(Scene.Child(t.tutorialInstructions, "checksPanel3"), "checks3"), "checkC", 3);
 			});
-			Comp<ObstaclePool>(t.tutorialObstaclePool);
-			Comp<FinnVoice>(t.finnVoice);
+			Scene.Comp<ObstaclePool>(t.tutorialObstaclePool);
+			Scene.Comp<FinnVoice>(t.finnVoice);
 			t.timeTotem = run.totem.gameObject;
 		});
 		run.cams.timeTotem = run.totem.gameObject;
@@ -194,9 +165,9 @@ public class TutorialTests {
 		// The intro: Finn wakes in the woods, says his line, and the run starts.
 		run.introRoot = new GameObject("introRoot");
 		run.introRoot.SetActive(false);
-		GameObject introCam = Obj("introCam", run.introRoot);
+		GameObject introCam = Scene.Child(run.introRoot, "introCam");
 		introCam.AddComponent<Camera>();
-		run.intro = Comp<Intro>(introCam, i => {
+		run.intro = Scene.Comp<Intro>(introCam, i => {
 			i.gameRoot = root;
 			i.fadeManager = fade;
 			i.arabicFix = arabic;
@@ -210,19 +181,6 @@ public class TutorialTests {
 		Host.Frame();
 		trigger.transform.position = new Vector3(0f, y, 40f);
 		Host.Frame();
-	}
-
-	static void Tap() {
-		Input.SetMouseButton(0, true);
-		Host.Frame();
-		Input.SetMouseButton(0, false);
-		Host.Frame();
-	}
-
-	static void Press(KeyCode key) {
-		Input.SetKey(key, true);
-		Host.Frame();
-		Input.SetKey(key, false);
 	}
 
 	static int Checks(Run run) {
@@ -248,7 +206,7 @@ public class TutorialTests {
 		run.introRoot.SetActive(true);
 		Assert.True(Scene.RunUntil(() => run.intro.dialogTxt.GetComponent<TextMesh>().text == StringsFR.cinematicText[0], 10f));
 		Host.Run(0.6f);
-		Tap();
+		Scene.Tap();
 		Assert.True(Scene.RunUntil(() => run.gameRoot.activeSelf, 1f));
 		Assert.False(run.introRoot.activeSelf);
 		Assert.True(Scene.RunUntil(() => run.tutorial.gameObject.activeSelf, 3f));
@@ -267,7 +225,7 @@ public class TutorialTests {
 		Assert.Equal(0, Checks(run));
 		for (int i = 1; i <= 2; i++) {
 			Host.Run(1f);
-			Press(KeyCode.Space);
+			Scene.Press(KeyCode.Space);
 			Host.Run(0.3f);
 			Pass(trigger, 1f);
 			Assert.Equal(i, Checks(run));
@@ -277,11 +235,11 @@ public class TutorialTests {
 		Assert.True(Scene.RunUntil(() => Globals.tutorialTriggers == 3, 15f));
 		Assert.Equal(StringsFR.tutorialText[5], run.tutorial.speechText.GetComponent<EasyFontTextMesh>().Text);
 		for (int i = 1; i <= 3; i++) {
-			Obstacle foe = Foe(Inactive("jugglebot" + i), run.player.ground.transform, 1);
+			Obstacle foe = Foe(Scene.Inactive("jugglebot" + i), run.player.ground.transform, 1);
 			foe.punchJuggle = true;
 			foe.juggleBreak = 1;
 			Host.Run(1f);
-			Press(KeyCode.LeftControl);
+			Scene.Press(KeyCode.LeftControl);
 			foe.gameObject.SetActive(true);
 			foe.transform.position = new Vector3(0f, 0f, 0.3f);
 			Host.Frame();
@@ -294,7 +252,7 @@ public class TutorialTests {
 		for (int i = 0; i < 2; i++) {
 			Assert.True(Scene.RunUntil(() => run.player.state == PlayerMove.states.RUNNING && run.totem.transform.parent.parent == run.player.ground.transform, 15f));
 			Host.Run(1f);
-			Press(KeyCode.LeftControl);
+			Scene.Press(KeyCode.LeftControl);
 			run.totem.transform.position = run.player.transform.position + Vector3.forward * 0.3f;
 			Host.Frame();
 		}
@@ -311,9 +269,9 @@ public class TutorialTests {
 		Scene.Reset();
 		Globals.language = Globals.languages.SPANISH;
 		Run run = Layout();
-		GameObject cutscenes = Obj("cutsceneManager", run.gameRoot);
+		GameObject cutscenes = Scene.Child(run.gameRoot, "cutsceneManager");
 		cutscenes.SetActive(false);
-		MilestoneCinematics cinematics = Comp<MilestoneCinematics>(cutscenes, m => {
+		MilestoneCinematics cinematics = Scene.Comp<MilestoneCinematics>(cutscenes, m => {
 			m.player = run.player.gameObject;
 			m.ground = run.player.ground;
 			m.guiManager = run.player.guiJunk;
@@ -321,9 +279,9 @@ public class TutorialTests {
 			m.gameRoot = run.gameRoot;
 			m.fadeManager = run.cams.fadeManager;
 			m.arabicFixer = run.tutorial.arabicFix;
-			Comp<Talk>(m.finn, t => t.faceOffsets = new Vector2[2]);
-			m.totemPieces = Objs("totemPiece", 3, cutscenes);
-			m.localTotemPieces = Objs("localTotemPiece", 3, cutscenes);
+			Scene.Comp<Talk>(m.finn, t => t.faceOffsets = new Vector2[2]);
+			m.totemPieces = Scene.Children(cutscenes, "totemPiece", 3);
+			m.localTotemPieces = Scene.Children(cutscenes, "localTotemPiece", 3);
 			m.finnFaces = new Texture[] { new Texture2D(), new Texture2D(), new Texture2D(), new Texture2D() };
 		});
 
@@ -339,11 +297,11 @@ public class TutorialTests {
 		foreach (int line in lines) {
 			Assert.True(Scene.RunUntil(() => cinematics.textRoot.activeSelf && cinematics.dialogText.GetComponent<TextMesh>().text == StringsSP.cinematicText[line], 10f));
 			// A tap before the line may be skipped is ignored; the next one moves on.
-			Tap();
+			Scene.Tap();
 			Host.Run(0.6f);
 			Assert.True(cinematics.textRoot.activeSelf);
 			Assert.Equal(StringsSP.cinematicText[line], cinematics.dialogText.GetComponent<TextMesh>().text);
-			Tap();
+			Scene.Tap();
 		}
 		Assert.True(Scene.RunUntil(() => run.mapRoot.activeSelf, 3f));
 		Assert.False(run.gameRoot.activeSelf);
