@@ -24,7 +24,7 @@ public class CoinTests {
 	static CoinManager3D Coins(PlayerMove player, out CoinPool pool) {
 		GUIManager gui = player.guiJunk.GetComponent<GUIManager>();
 		pool = Scene.Add<CoinPool>("coinPool");
-		foreach (GameObject c in Children(pool.gameObject, "hudCoin", 8)) {
+		foreach (GameObject c in Scene.Children(pool.gameObject, "hudCoin", 8)) {
 			c.SetActive(false);
 			c.AddComponent<Coin>();
 		}
@@ -51,12 +51,12 @@ public class CoinTests {
 			coin.coinManager = manager.gameObject;
 			coin.guiJunk = gui.gameObject;
 			coin.player = player.gameObject;
-			coin.coin = Child(coin.gameObject, "coinGrafx");
+			coin.coin = Scene.Child(coin.gameObject, "coinGrafx");
 			coin.grafx = coin.coin;
-			coin.heart = Child(coin.gameObject, "heart");
-			coin.collectableRoot = Child(coin.gameObject, "collectables");
-			coin.timeshardRoot = Child(coin.gameObject, "timeshard");
-			GameObject trigger = Child(coin.gameObject, "coinTrigger");
+			coin.heart = Scene.Child(coin.gameObject, "heart");
+			coin.collectableRoot = Scene.Child(coin.gameObject, "collectables");
+			coin.timeshardRoot = Scene.Child(coin.gameObject, "timeshard");
+			GameObject trigger = Scene.Child(coin.gameObject, "coinTrigger");
 			trigger.AddComponent<BoxCollider>().size = Vector3.one * 0.4f;
 			coin.colliders = new GameObject[] { trigger };
 			Scene.Fill(coin);
@@ -79,17 +79,17 @@ public class CoinTests {
 		cam.orthographicSize = 3f;
 		get.transform.position = new Vector3(0f, 1000f, 0f);
 		get.cam.transform.position = new Vector3(0f, 1000f, -10f);
-		get.descriptionTxt = Child(Child(get.gameObject, "descriptionRoot"), "description");
-		get.chest = Child(Child(get.gameObject, "chestRoot"), "chest");
-		get.powerups = Children(get.gameObject, "powerup", 3);
+		get.descriptionTxt = Scene.Child(Scene.Child(get.gameObject, "descriptionRoot"), "description");
+		get.chest = Scene.Child(Scene.Child(get.gameObject, "chestRoot"), "chest");
+		get.powerups = Scene.Children(get.gameObject, "powerup", 3);
 		foreach (GameObject button in get.powerups) {
-			GameObject hit = Child(button, "buttonCollider");
+			GameObject hit = Scene.Child(button, "buttonCollider");
 			hit.tag = "Button";
 			hit.AddComponent<BoxCollider>().size = new Vector3(2f, 2f, 1f);
 		}
-		get.powerupGrafxRoot = Child(get.gameObject, "grafxRoot");
-		get.powerupGrafxs = Children(get.powerupGrafxRoot, "powerupGrafx", 18);
-		get.powerupNames = Children(get.gameObject, "powerupName", 3);
+		get.powerupGrafxRoot = Scene.Child(get.gameObject, "grafxRoot");
+		get.powerupGrafxs = Scene.Children(get.powerupGrafxRoot, "powerupGrafx", 18);
+		get.powerupNames = Scene.Children(get.gameObject, "powerupName", 3);
 		Scene.Fill(get);
 		return get;
 	}

@@ -6,46 +6,22 @@ using Xunit;
 // The run: the player steers, jumps and punches on the turning ground; foes break and burst coins,
 // unpunched obstacles cost hearts, and the last heart lost ends the run.
 public class RunTests {
-	internal static T Part<T>(string name) where T : MonoBehaviour {
-		return Scene.Start(Scene.Add<T>(name));
-	}
-
-	internal static GameObject Child(GameObject parent, string name) {
-		GameObject go = Scene.Blank(name);
-		go.transform.parent = parent.transform;
-		return go;
-	}
-
-	internal static GameObject[] Children(GameObject parent, string name, int n) {
-		GameObject[] list = new GameObject[n];
-		for (int i = 0; i < n; i++) list[i] = Child(parent, name + i);
-		return list;
-	}
-
 	// The HUD: hearts and their outlines under one root, the other groups under theirs.
 	internal static GUIManager Hud() {
 		GUIManager gui = Scene.Add<GUIManager>("guiJunk");
 		GameObject root = gui.gameObject;
-		gui.hearts = Children(Child(root, "hearts"), "heart", 3);
-		gui.mtHearts = Children(root, "mtHeart", 3);
+		gui.hearts = Scene.Children(Scene.Child(root, "hearts"), "heart", 3);
+		gui.mtHearts = Scene.Children(root, "mtHeart", 3);
 		foreach (GameObject mt in gui.mtHearts) mt.SetActive(false);
-		gui.collectableTypes = Children(Child(Child(root, "collectables"), "rootMarker"), "collectable", 1);
-		gui.friendFrames = Children(Child(root, "friendsRoot"), "friendFrame", 3);
-		gui.friends = Children(root, "friend", 3);
-		gui.pause = Child(Child(root, "pauseRoot"), "pause");
-		gui.distanceMeter = Child(Child(root, "questSpecific"), "distanceMeter");
-		gui.tiltControlsRoot = Child(Child(root, "controls"), "tiltControls");
+		gui.collectableTypes = Scene.Children(Scene.Child(Scene.Child(root, "collectables"), "rootMarker"), "collectable", 1);
+		gui.friendFrames = Scene.Children(Scene.Child(root, "friendsRoot"), "friendFrame", 3);
+		gui.friends = Scene.Children(root, "friend", 3);
+		gui.pause = Scene.Child(Scene.Child(root, "pauseRoot"), "pause");
+		gui.distanceMeter = Scene.Child(Scene.Child(root, "questSpecific"), "distanceMeter");
+		gui.tiltControlsRoot = Scene.Child(Scene.Child(root, "controls"), "tiltControls");
 		gui.guiCam = Scene.Blank("guiCam");
 		gui.guiCam.AddComponent<Camera>();
 		return Scene.Start(gui);
-	}
-
-	internal static GameObject MainCamera() {
-		GameObject cam = new GameObject("Main Camera");
-		cam.tag = "MainCamera";
-		cam.AddComponent<Camera>();
-		cam.AddComponent<AudioListener>();
-		return cam;
 	}
 
 	// The run as the scene holds it: the camera, the turning ground under the player, the HUD, the
@@ -58,7 +34,7 @@ public class RunTests {
 	// With foes, the ground also holds the environment, which starts the run (the player, then the
 	// portal) and sets its pool spawning: every environment's pool holds the same foes.
 	static PlayerMove Run(int foeCount, out Obstacle[] foes) {
-		MainCamera();
+		Scene.MainCamera().AddComponent<AudioListener>();
 		GameObject ground = Scene.Blank("ground");
 		ground.transform.position = new Vector3(0f, -13.8f, 0f);
 		ground.SetActive(false);
@@ -75,12 +51,12 @@ public class RunTests {
 		body.layer = 8;
 		BoxCollider box = body.AddComponent<BoxCollider>();
 		box.size = new Vector3(0.3f, 0.6f, 0.3f);
-		GameObject finnRoot = Child(body, "finnRoot");
-		player.grafix = Child(finnRoot, "grafix");
+		GameObject finnRoot = Scene.Child(body, "finnRoot");
+		player.grafix = Scene.Child(finnRoot, "grafix");
 		player.ground = ground;
 		player.guiJunk = gui.gameObject;
 		player.voice = voice.gameObject;
-		player.friendManager = Part<FriendAttackManager>("friendManager").gameObject;
+		player.friendManager = Scene.Part<FriendAttackManager>("friendManager", true).gameObject;
 		JuggleFeedback juggle = Scene.Add<JuggleFeedback>("juggleFeedback");
 		player.juggleFeedback = Scene.Start(juggle).gameObject;
 		player.bgCam = Scene.Blank("bgCam");
@@ -129,7 +105,7 @@ public class RunTests {
 	static GameObject[] Parts(GameObject ground, string set) {
 		GameObject root = Scene.Blank(set);
 		root.transform.position = ground.transform.position;
-		GameObject[] parts = Children(root, set, 5);
+		GameObject[] parts = Scene.Children(root, set, 5);
 		for (int i = 0; i < 4; i++) parts[i].transform.localEulerAngles = new Vector3(i * 90f, 0f, 0f);
 		parts[4] = Scene.Fill(Scene.Add<BossRoom>(set + "BossChunk")).gameObject;
 		return parts;
@@ -148,7 +124,7 @@ public class RunTests {
 		foe.chaseRoot = null;
 		foe.altRotationParent = null;
 		foe.motherEarth = ground.transform;
-		GameObject col = Child(foe.gameObject, name + "Collider");
+		GameObject col = Scene.Child(foe.gameObject, name + "Collider");
 		col.tag = "Obstacle";
 		col.AddComponent<BoxCollider>().size = new Vector3(0.6f, 0.6f, 0.3f);
 		col.transform.localPosition = Vector3.up * 0.3f;
@@ -163,12 +139,6 @@ public class RunTests {
 		return o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 	}
 
-	internal static void Tap(KeyCode key) {
-		Input.SetKey(key, true);
-		Host.Frame();
-		Input.SetKey(key, false);
-	}
-
 	internal static PlayerMove Running() {
 		PlayerMove player = Run();
 		Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING, 5f));
@@ -178,7 +148,7 @@ public class RunTests {
 	// Punches a foe as it comes within reach.
 	internal static void PunchWhenNear(Obstacle foe) {
 		Assert.True(Scene.RunUntil(() => foe.colliders[0].transform.position.z < 0.5f, 5f));
-		Tap(KeyCode.LeftControl);
+		Scene.Press(KeyCode.LeftControl);
 	}
 
 	static float Height(Obstacle foe) {
@@ -221,7 +191,7 @@ public class RunTests {
 
 		// Space jumps: the player rises and lands again.
 		float top = 0f;
-		Tap(KeyCode.Space);
+		Scene.Press(KeyCode.Space);
 		Assert.True(Scene.RunUntil(() => {
 			top = System.Math.Max(top, player.transform.position.y);
 			return top > 0f && player.transform.position.y == 0f;
@@ -260,7 +230,7 @@ public class RunTests {
 		GameObject cube = Scene.Blank("jellycube");
 		cube.AddComponent<JellyCube>();
 		cube.transform.position = new Vector3(0.35f, 0f, 0.2f);
-		GameObject trap = Child(cube, "trapCollider");
+		GameObject trap = Scene.Child(cube, "trapCollider");
 		trap.tag = "Trap";
 		trap.AddComponent<BoxCollider>().size = new Vector3(0.6f, 0.6f, 0.6f);
 		Host.Run(1f);
@@ -365,10 +335,10 @@ public class RunTests {
 		foe.spikey = spikey;
 		foe.gameObject.SetActive(true);
 		Assert.True(Scene.RunUntil(() => foe.colliders[0].transform.position.z < 1.6f, 5f));
-		Tap(KeyCode.Space);
+		Scene.Press(KeyCode.Space);
 		Assert.True(Scene.RunUntil(() => foe.colliders[0].transform.position.z < 0.55f, 1f));
 		Assert.True(player.transform.position.y > 0.4f);
-		Tap(KeyCode.Space);
+		Scene.Press(KeyCode.Space);
 		bool bounced = false;
 		float last = player.transform.position.y;
 		Scene.RunUntil(() => {
