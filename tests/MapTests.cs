@@ -7,14 +7,8 @@ public class MapTests {
 	static readonly float[] PortalPos = { 0f, 4f, 8f, 12f, 16f, 20f, 24f };
 	static readonly float[] Rot = { 0f, 30f, 60f, 90f, 120f, 150f, 180f };
 
-	static GameObject[] Row(string name, int n) {
-		GameObject[] row = new GameObject[n];
-		for (int i = 0; i < n; i++) row[i] = Scene.Blank(name + i);
-		return row;
-	}
-
 	static GameObject[] Portals(string name) {
-		GameObject[] row = Row(name, 7);
+		GameObject[] row = Scene.Children(null, name, 7);
 		foreach (GameObject go in row) go.AddComponent<LookAt>();
 		return row;
 	}
@@ -59,46 +53,11 @@ public class MapTests {
 		return go;
 	}
 
-	static GameObject Inactive(string name) {
-		GameObject go = Scene.Blank(name);
-		go.SetActive(false);
-		return go;
-	}
-
-	static GameObject Parented(string name) {
-		GameObject go = Scene.Blank(name);
-		go.transform.parent = Scene.Blank(name + "Root").transform;
-		return go;
-	}
-
 	static GameObject Child(GameObject parent, string name) {
 		for (int i = 0; i < parent.transform.childCount; i++) {
 			if (parent.transform.GetChild(i).gameObject.name == name) return parent.transform.GetChild(i).gameObject;
 		}
 		return null;
-	}
-
-	static void Tap(Camera cam, GameObject target) {
-		Input.SetMousePosition(cam.WorldToScreenPoint(target.transform.position));
-		Input.SetMouseButton(0, true);
-		Host.Frame();
-		Input.SetMouseButton(0, false);
-		Host.Frame();
-	}
-
-	// A tap where the pointer already is (the dialog takes any tap).
-	static void Tap() {
-		Input.SetMouseButton(0, true);
-		Host.Frame();
-		Input.SetMouseButton(0, false);
-		Host.Frame();
-	}
-
-	static void Press(KeyCode key) {
-		Input.SetKey(key, true);
-		Host.Frame();
-		Input.SetKey(key, false);
-		Host.Run(1f);
 	}
 
 	static string Text(GameObject go) {
@@ -120,20 +79,20 @@ public class MapTests {
 		helix.guiCam = gui.gameObject;
 		helix.portalPos = PortalPos;
 		helix.normalRot = helix.hardRot = helix.crazyRot = Rot;
-		helix.tubes = Row("tube", 3);
-		helix.normalShards = Row("normalShards", 3);
-		helix.hardShards = Row("hardShards", 3);
-		helix.crazyShards = Row("crazyShards", 3);
+		helix.tubes = Scene.Children(null, "tube", 3);
+		helix.normalShards = Scene.Children(null, "normalShards", 3);
+		helix.hardShards = Scene.Children(null, "hardShards", 3);
+		helix.crazyShards = Scene.Children(null, "crazyShards", 3);
 		helix.normalPortals = Portals("normalPortal");
 		helix.hardPortals = Portals("hardPortal");
 		helix.crazyPortals = Portals("crazyPortal");
-		helix.levelText = Row("levelText", 9);
-		helix.bossIcons = Row("bossIcon", 9);
-		helix.environmentsOutside = Row("outside", 3);
-		helix.environmentsInside = Row("inside", 3);
-		helix.bossPreviews = Row("bossPreview", 3);
-		helix.mashupLockShards = Row("mashupLockShard", 3);
-		helix.mashupPadlocks = Row("mashupPadlock", 3);
+		helix.levelText = Scene.Children(null, "levelText", 9);
+		helix.bossIcons = Scene.Children(null, "bossIcon", 9);
+		helix.environmentsOutside = Scene.Children(null, "outside", 3);
+		helix.environmentsInside = Scene.Children(null, "inside", 3);
+		helix.bossPreviews = Scene.Children(null, "bossPreview", 3);
+		helix.mashupLockShards = Scene.Children(null, "mashupLockShard", 3);
+		helix.mashupPadlocks = Scene.Children(null, "mashupPadlock", 3);
 		helix.arrowLeft = Arrow("left", -6f, 0f);
 		helix.arrowRight = Arrow("right", 6f, 0f);
 		helix.arrowTop = Arrow("top", 0f, 4f);
@@ -150,7 +109,7 @@ public class MapTests {
 		map.music = Scene.Blank("Music");
 		map.music.audio.clip = (AudioClip)Resources.Load("music/map", typeof(AudioClip));
 		map.music.audio.loop = true;
-		map.normalBossIcons = Row("normalBossIcon", 3);
+		map.normalBossIcons = Scene.Children(null, "normalBossIcon", 3);
 		map.quitButton = MakeButton("buttonQuit", null, 7f, 4f);
 		map.quitPrompt = new GameObject("QuitPrompt");
 		map.quitPrompt.SetActive(false);
@@ -158,8 +117,8 @@ public class MapTests {
 		map.quitPromptButtons.transform.parent = map.quitPrompt.transform;
 		MakeButton("buttonYes", map.quitPromptButtons.transform, -1.5f, 0f);
 		MakeButton("buttonNo", map.quitPromptButtons.transform, 1.5f, 0f);
-		map.gameRoot = Inactive("GameRoot");
-		map.introRoot = Inactive("IntroRoot");
+		map.gameRoot = Scene.Inactive("GameRoot");
+		map.introRoot = Scene.Inactive("IntroRoot");
 		return map;
 	}
 
@@ -188,14 +147,16 @@ public class MapTests {
 		Assert.False(helix.arrowRight.activeSelf);
 
 		// Past the last unlocked portal nothing moves.
-		Press(KeyCode.RightArrow);
+		Scene.Press(KeyCode.RightArrow);
+		Host.Run(1f);
 		Assert.Equal(PortalPos[3], map.mapCam.transform.localPosition.x, 3);
 		Assert.Equal(Strings.GetMapDescriptions(3), Text(helix.levelDescriptionTxt));
 
 		// Left past boss 1 to portal 1: its description and shards show.
-		Tap(gui, helix.arrowLeft);
+		Scene.Tap(gui, helix.arrowLeft);
 		Host.Run(1f);
-		Press(KeyCode.LeftArrow);
+		Scene.Press(KeyCode.LeftArrow);
+		Host.Run(1f);
 		Assert.Equal(PortalPos[1], map.mapCam.transform.localPosition.x, 3);
 		Assert.Equal(Strings.GetMapMenu(0) + " 1", Text(helix.levelHeaderTxt));
 		Assert.Equal(Strings.GetMapDescriptions(1), Text(helix.levelDescriptionTxt));
@@ -203,23 +164,24 @@ public class MapTests {
 		Assert.True(helix.levelShardCountTxt.activeSelf);
 
 		// Down to the hard tier: its first portal.
-		Press(KeyCode.DownArrow);
+		Scene.Press(KeyCode.DownArrow);
+		Host.Run(1f);
 		Assert.Equal(Strings.GetMapMenu(2), helix.difficultyTxt.GetComponent<EasyFontTextMesh>().Text);
 		Assert.Equal(Strings.GetMapDescriptions(7), Text(helix.levelDescriptionTxt));
 		Assert.Equal("4/25", Text(helix.levelShardCountTxt));
 
 		// Quit asks first; No keeps the map.
-		Tap(gui, Child(map.quitButton, "hit"));
+		Scene.Tap(gui, Child(map.quitButton, "hit"));
 		Assert.True(map.quitPrompt.activeSelf);
 		Assert.False(map.quitButton.activeSelf);
-		Tap(gui, Child(Child(map.quitPromptButtons, "buttonNo"), "hit"));
+		Scene.Tap(gui, Child(Child(map.quitPromptButtons, "buttonNo"), "hit"));
 		Host.Run(2f);
 		Assert.False(map.quitPrompt.activeSelf);
 		Assert.True(map.quitButton.activeSelf);
 		Assert.True(map.gameObject.activeSelf);
 		Assert.Equal(0, Application.loadedLevel);
 
-		Tap(gui, Child(helix.goButton, "hit"));
+		Scene.Tap(gui, Child(helix.goButton, "hit"));
 		Host.Run(2f);
 		Assert.True(reset);
 		Assert.True(map.gameRoot.activeSelf);
@@ -238,8 +200,8 @@ public class MapTests {
 		Scene.Start(map);
 		Host.Run(1f);
 
-		Tap(gui, Child(map.quitButton, "hit"));
-		Tap(gui, Child(Child(map.quitPromptButtons, "buttonYes"), "hit"));
+		Scene.Tap(gui, Child(map.quitButton, "hit"));
+		Scene.Tap(gui, Child(Child(map.quitPromptButtons, "buttonYes"), "hit"));
 		Host.Run(2f);
 		Assert.Equal("InstantLoad", Application.loadedLevelName);
 		Assert.Equal("Title", Globals.instantLoadLevelName);
@@ -304,7 +266,8 @@ public class MapTests {
 		Host.Run(1f);
 
 		// The map opens on hard portal 1; up goes to the finished normal tier's end, boss 3.
-		Press(KeyCode.UpArrow);
+		Scene.Press(KeyCode.UpArrow);
+		Host.Run(1f);
 		Assert.Equal(PortalPos[6], map.mapCam.transform.localPosition.x, 3);
 		Assert.True(helix.arrowLeft.activeSelf);
 		Assert.False(helix.arrowRight.activeSelf);
@@ -319,28 +282,28 @@ public class MapTests {
 		map.mapCam = Scene.Blank("MapCam");
 		map.mapCam.AddComponent<Camera>().orthographic = true;
 		map.mapCam.transform.position = new Vector3(0f, 0f, -10f);
-		map.normalPortals = Row("normalPortal", 1);
-		map.hardPortals = Row("hardPortal", 1);
-		map.crazyPortals = Row("crazyPortal", 1);
-		map.normalSections = Row("normalSection", 1);
-		map.hardSections = Row("hardSection", 1);
+		map.normalPortals = Scene.Children(null, "normalPortal", 1);
+		map.hardPortals = Scene.Children(null, "hardPortal", 1);
+		map.crazyPortals = Scene.Children(null, "crazyPortal", 1);
+		map.normalSections = Scene.Children(null, "normalSection", 1);
+		map.hardSections = Scene.Children(null, "hardSection", 1);
 		map.hardPortals[0].transform.position = new Vector3(1f, -0.5f, 0f);
 		GameObject trap = new GameObject("portal4");
 		trap.tag = "Trap";
 		trap.transform.parent = map.hardPortals[0].transform;
 		trap.transform.localPosition = Vector3.zero;
 		trap.AddComponent<BoxCollider>();
-		map.infoTexts = Row("infoText", 5);
-		map.levelText = Row("levelText", 9);
-		map.bossIcons = Row("bossIcon", 9);
-		map.environmentsOutside = Row("outside", 3);
-		map.environmentsInside = Row("inside", 3);
-		map.bossPreviews = Row("bossPreview", 3);
-		map.timeTotemPieces = Row("totemPiece", 3);
+		map.infoTexts = Scene.Children(null, "infoText", 5);
+		map.levelText = Scene.Children(null, "levelText", 9);
+		map.bossIcons = Scene.Children(null, "bossIcon", 9);
+		map.environmentsOutside = Scene.Children(null, "outside", 3);
+		map.environmentsInside = Scene.Children(null, "inside", 3);
+		map.bossPreviews = Scene.Children(null, "bossPreview", 3);
+		map.timeTotemPieces = Scene.Children(null, "totemPiece", 3);
 		map.fadeManager = Fader();
 		map.buttonGo = MakeButton("buttonGo", null, 0f, -3.5f);
-		map.gameRoot = Inactive("GameRoot");
-		map.introRoot = Inactive("IntroRoot");
+		map.gameRoot = Scene.Inactive("GameRoot");
+		map.introRoot = Scene.Inactive("IntroRoot");
 		return map;
 	}
 
@@ -350,16 +313,16 @@ public class MapTests {
 		GameObject gui = Scene.Blank("GUIManager");
 		gui.transform.parent = gameRoot.transform;
 		GUIManager manager = gui.AddComponent<GUIManager>();
-		manager.pause = Parented("pause");
-		manager.distanceMeter = Parented("distanceMeter");
-		manager.tiltControlsRoot = Parented("tiltControls");
-		manager.hearts = new GameObject[] { Parented("heart") };
-		manager.friendFrames = new GameObject[] { Parented("friendFrame") };
-		GameObject collectable = Parented("collectable");
+		manager.pause = Scene.Parented("pause");
+		manager.distanceMeter = Scene.Parented("distanceMeter");
+		manager.tiltControlsRoot = Scene.Parented("tiltControls");
+		manager.hearts = new GameObject[] { Scene.Parented("heart") };
+		manager.friendFrames = new GameObject[] { Scene.Parented("friendFrame") };
+		GameObject collectable = Scene.Parented("collectable");
 		collectable.transform.parent.parent = Scene.Blank("collectables").transform;
 		manager.collectableTypes = new GameObject[] { collectable };
 		Scene.Fill(manager);
-		GameObject ground = Inactive("Ground");
+		GameObject ground = Scene.Inactive("Ground");
 		ground.AddComponent<GroundRotate>();
 		ground.AddComponent<EnvironmentTransition>();
 		MilestoneCinematics cinematics = Scene.Add<MilestoneCinematics>("Cutscenes");
@@ -379,7 +342,7 @@ public class MapTests {
 		Host.Run(0.5f);
 		Assert.True(map.hardPortals[0].activeSelf);
 
-		Tap(map.mapCam.camera, map.hardPortals[0]);
+		Scene.Tap(map.mapCam.camera, map.hardPortals[0]);
 		Host.Run(1.5f);
 		Assert.Equal(0.5f, map.mapCam.camera.orthographicSize, 3);
 		Assert.Equal(1.4f, map.mapCam.transform.position.x, 3);
@@ -387,7 +350,7 @@ public class MapTests {
 		Assert.Equal("--", Text(map.infoTexts[3]));
 		Assert.True(map.buttonGo.activeSelf);
 
-		Tap(gui, Child(map.buttonGo, "hit"));
+		Scene.Tap(gui, Child(map.buttonGo, "hit"));
 		Host.Run(2f);
 		Assert.True(map.gameRoot.activeSelf);
 		Assert.False(map.gameObject.activeSelf);
@@ -434,29 +397,29 @@ public class MapTests {
 		Camera gui = GuiCam();
 		MapscreenTrim map = LayOutMap(gui);
 		TripleHelixMap helix = map.mapCam.GetComponent<TripleHelixMap>();
-		map.dialogCharacters = Row("dialogCharacter", 4);
+		map.dialogCharacters = Scene.Children(null, "dialogCharacter", 4);
 		foreach (GameObject c in map.dialogCharacters) {
 			Talk talk = c.AddComponent<Talk>();
 			talk.face = Scene.Blank("face");
 			talk.faceOffsets = new Vector2[] { Vector2.zero, new Vector2(0.5f, 0f) };
 		}
-		map.timeTotemPieces = Row("totemPiece", 3);
-		map.hardPortals = Row("hardPortal", 3);
-		map.hardRoot = Inactive("HardRoot");
+		map.timeTotemPieces = Scene.Children(null, "totemPiece", 3);
+		map.hardPortals = Scene.Children(null, "hardPortal", 3);
+		map.hardRoot = Scene.Inactive("HardRoot");
 		Scene.Start(map);
 		Host.Run(2.5f);
 		Assert.Equal(Strings.GetMapDialog(8), Text(map.dialogText));
 		Assert.False(map.quitButton.activeSelf);
 		Host.Run(2f);
 		for (int line = 9; line <= 11; line++) {
-			Tap();
+			Scene.Tap();
 			Host.Run(2f);
 			Assert.Equal(Strings.GetMapDialog(line), Text(map.dialogText));
 		}
 		Assert.True(map.hardRoot.activeSelf);
 		Assert.True(map.hardPortals[0].activeSelf);
 		Assert.Equal(1, Globals.unlockProgressHard);
-		Tap();
+		Scene.Tap();
 		Host.Run(2f);
 		Assert.True(map.quitButton.activeSelf);
 		Assert.Equal(Globals.musicVolume, map.music.audio.volume);
@@ -475,7 +438,7 @@ public class MapTests {
 		Host.Run(1f);
 		Assert.Equal(Strings.GetMapMenu(6), Text(helix.levelHeaderTxt));
 
-		Tap(gui, Child(helix.goButton, "hit"));
+		Scene.Tap(gui, Child(helix.goButton, "hit"));
 		Host.Run(2f);
 		Assert.True(map.introRoot.activeSelf);
 		Assert.False(map.gameRoot.activeSelf);

@@ -5,15 +5,6 @@ using Xunit;
 // Pause, suspend and resume: the pause button stops time and its menu resumes or suspends; the run is
 // saved when the game goes to the background and comes back at the next boot.
 public class PauseTests {
-	/// <summary>A tap on a collider seen by the camera: pressed one frame, released the next.</summary>
-	static void Tap(Camera cam, GameObject target) {
-		Input.SetMousePosition(cam.WorldToScreenPoint(target.transform.position));
-		Input.SetMouseButton(0, true);
-		Host.Frame();
-		Input.SetMouseButton(0, false);
-		Host.Frame();
-	}
-
 	/// <summary>A run on the fourth level of the first tier's portals, four quests cleared, with a power-up, a friend, a lost heart and two shards.</summary>
 	static QuestTests.Run StartRun() {
 		Globals.levelType = 1;
@@ -70,7 +61,7 @@ public class PauseTests {
 			Assert.Equal(1.1f, Globals.workingTimeScale, 4);
 
 			// The pause button stops scaled time; the menu's resume button brings back the run's speed.
-			Tap(run.guiCam, run.pauseCollider);
+			Scene.Tap(run.guiCam, run.pauseCollider);
 			Assert.True(Globals.paused);
 			Assert.True(run.gui.pauseMenu.activeSelf);
 			Assert.Equal(0f, Time.timeScale);
@@ -83,7 +74,7 @@ public class PauseTests {
 			float time = Time.time;
 			Host.Frames(30);
 			Assert.Equal(time, Time.time);
-			Tap(run.pauseCam, run.buttons["buttonPauseResume"]);
+			Scene.Tap(run.pauseCam, run.buttons["buttonPauseResume"]);
 			Assert.False(Globals.paused);
 			Assert.False(run.gui.pauseMenu.activeSelf);
 			Assert.Equal(1.1f, Time.timeScale, 4);
@@ -96,13 +87,13 @@ public class PauseTests {
 			Assert.Equal(4, PlayerPrefs.GetInt("suspendPlayingPortal"));
 			Host.Pause(false);
 			Assert.True(Globals.paused);
-			Tap(run.pauseCam, run.buttons["buttonPauseResume"]);
+			Scene.Tap(run.pauseCam, run.buttons["buttonPauseResume"]);
 
 			// Another hit, then the pause menu's suspend button saves that and closes the game.
 			run.gui.BustaHeart();
-			Tap(run.guiCam, run.pauseCollider);
+			Scene.Tap(run.guiCam, run.pauseCollider);
 			Assert.False(Application.quitRequested);
-			Tap(run.pauseCam, run.buttons["buttonPauseSuspend"]);
+			Scene.Tap(run.pauseCam, run.buttons["buttonPauseSuspend"]);
 			Assert.True(Application.quitRequested);
 			Assert.Equal(1, PlayerPrefs.GetInt("suspendQuestHearts"));
 			Assert.Empty(Host.errors);
@@ -152,16 +143,16 @@ public class PauseTests {
 		Assert.Equal(1.1f, Time.timeScale, 4);
 
 		// Quit asks first; no goes back to the menu, yes drops the save and goes back to the map.
-		Tap(run.guiCam, run.pauseCollider);
-		Tap(run.pauseCam, run.buttons["buttonPauseQuit"]);
+		Scene.Tap(run.guiCam, run.pauseCollider);
+		Scene.Tap(run.pauseCam, run.buttons["buttonPauseQuit"]);
 		Assert.False(run.gui.pauseMenuNormal.activeSelf);
 		Assert.True(run.gui.pauseMenuConfirmation.activeSelf);
-		Tap(run.pauseCam, run.buttons["buttonPauseNo"]);
+		Scene.Tap(run.pauseCam, run.buttons["buttonPauseNo"]);
 		Assert.True(run.gui.pauseMenuNormal.activeSelf);
 		Assert.False(run.gui.pauseMenuConfirmation.activeSelf);
-		Tap(run.guiCam, run.pauseCollider);
-		Tap(run.pauseCam, run.buttons["buttonPauseQuit"]);
-		Tap(run.pauseCam, run.buttons["buttonPauseYes"]);
+		Scene.Tap(run.guiCam, run.pauseCollider);
+		Scene.Tap(run.pauseCam, run.buttons["buttonPauseQuit"]);
+		Scene.Tap(run.pauseCam, run.buttons["buttonPauseYes"]);
 		Assert.Equal(0, PlayerPrefs.GetInt("suspendQuest"));
 		Assert.Equal(0, Globals.questsCleared);
 		Assert.False(run.gui.pauseMenu.activeSelf);
@@ -193,7 +184,7 @@ public class PauseTests {
 		for (int i = 0; i < 3; i++) run.gui.BustaHeart();
 		Host.Pause(true);
 		Assert.Equal(0, PlayerPrefs.GetInt("suspendQuest"));
-		Tap(run.guiCam, run.pauseCollider);
+		Scene.Tap(run.guiCam, run.pauseCollider);
 		Assert.False(Globals.paused);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Empty(Host.errors);
