@@ -11,19 +11,6 @@ public class BehaviourTests {
 		return frames;
 	}
 
-	static GameObject Child(GameObject parent, string name, bool active) {
-		GameObject child = Scene.Blank(name);
-		child.transform.parent = parent.transform;
-		child.SetActive(active);
-		return child;
-	}
-
-	static Camera MainCamera() {
-		GameObject cam = Scene.Blank("Main Camera");
-		cam.tag = "MainCamera";
-		return cam.AddComponent<Camera>();
-	}
-
 	[Fact]
 	public void RotatePulsateFreezeAndTrailRunFromTheirOwnMessages() {
 		Scene.Reset();
@@ -78,7 +65,7 @@ public class BehaviourTests {
 	[Fact]
 	public void EveryBehaviourRunsItsMessagesWithoutAScriptError() {
 		Scene.Reset();
-		Camera main = MainCamera();
+		GameObject main = Scene.MainCamera();
 		List<Action> calls = new List<Action>();
 
 		MegaShapeLine path = Scene.Add<AddToPath>("Path").gameObject.AddComponent<MegaShapeLine>();
@@ -92,7 +79,7 @@ public class BehaviourTests {
 		Scene.Start(Scene.Add<AnimationFreeze>("AnimationFreeze"));
 		AnimationOffsetter bats = Scene.Add<AnimationOffsetter>("Bats");
 		bats.creatureType = AnimationOffsetter.creatureTypes.BATS;
-		GameObject bat = Child(Child(Child(bats.gameObject, "BatRoot", true), "BatBody", true), "Bat", true);
+		GameObject bat = Scene.Child(Scene.Child(Scene.Child(bats.gameObject, "BatRoot"), "BatBody"), "Bat");
 		bats.animators = new[] { bat.GetComponent<Animator>() };
 		Scene.Start(bats);
 		Scene.Start(Scene.Add<AspectRatioSnapper>("AspectRatioSnapper"));
@@ -105,8 +92,8 @@ public class BehaviourTests {
 		blob.target.transform.position = new Vector3(5f, 3f, 7f);
 		Scene.Start(blob);
 		ShadowManager shadows = Scene.Add<ShadowManager>("ShadowPool");
-		Child(shadows.gameObject, "shadow0", false);
-		Child(shadows.gameObject, "shadow1", false);
+		Scene.Child(shadows.gameObject, "shadow0").SetActive(false);
+		Scene.Child(shadows.gameObject, "shadow1").SetActive(false);
 		Scene.Start(shadows);
 		Shadow shadow = Scene.Add<Shadow>("Shadow");
 		shadow.shadowPool = shadows.gameObject;
@@ -122,7 +109,7 @@ public class BehaviourTests {
 		MusicManager music = Scene.Add<MusicManager>("MusicManager");
 		music.channels = new[] { Scene.Blank("music0"), Scene.Blank("music1") };
 		colors.musicManager = Scene.Start(music).gameObject;
-		main.gameObject.AddComponent<AudioChorusFilter>();
+		main.AddComponent<AudioChorusFilter>();
 		Scene.Start(colors);
 		calls.Add(() => colors.SetCrazy());
 		Scene.Start(Scene.Add<GenericBounce>("GenericBounce"));
@@ -132,7 +119,7 @@ public class BehaviourTests {
 		Scene.Start(Scene.Add<HeartFlash>("HeartFlash"));
 		Scene.Start(Scene.Add<HueShift>("HueShift"));
 		ItemReturnToPool pool = Scene.Add<ItemReturnToPool>("ItemPool");
-		GameObject item = Child(pool.gameObject, "item", true);
+		GameObject item = Scene.Child(pool.gameObject, "item");
 		Scene.Start(pool);
 		calls.Add(() => item.transform.parent = null);
 		calls.Add(() => EventRouter.Publish(Globals.eventTypes.QUESTCOMPLETED, null));
@@ -140,7 +127,7 @@ public class BehaviourTests {
 		calls.Add(() => look.LookAway());
 		MatchCamOrthoSize ortho = Scene.Add<MatchCamOrthoSize>("MatchCamOrthoSize");
 		ortho.gameObject.AddComponent<Camera>();
-		ortho.targetCam = main.gameObject;
+		ortho.targetCam = main;
 		Scene.Start(ortho);
 		Scene.Start(Scene.Add<ParticleFreeze>("ParticleFreeze"));
 		calls.Add(() => Globals.timeFrozen = true);
@@ -149,7 +136,7 @@ public class BehaviourTests {
 		down.transform.parent = look.transform;
 		Scene.Start(down);
 		PoofParticles poofs = Scene.Add<PoofParticles>("Poofs");
-		Child(poofs.gameObject, "poof", false);
+		Scene.Child(poofs.gameObject, "poof").SetActive(false);
 		Scene.Start(poofs);
 		calls.Add(() => poofs.Poof().SetActive(true));
 		PrettyStars stars = Scene.Add<PrettyStars>("PrettyStars");
@@ -182,7 +169,8 @@ public class BehaviourTests {
 		WeaponPedestal pedestal = Scene.Add<WeaponPedestal>("WeaponPedestal");
 		pedestal.weapons = new GameObject[3];
 		for (int i = 0; i < 3; i++) {
-			pedestal.weapons[i] = Child(pedestal.gameObject, "weapon" + i, false);
+			pedestal.weapons[i] = Scene.Child(pedestal.gameObject, "weapon" + i);
+			pedestal.weapons[i].SetActive(false);
 			Scene.Fill(pedestal.weapons[i].AddComponent<Weapon>());
 		}
 		Scene.Start(pedestal);
@@ -212,8 +200,10 @@ public class BehaviourTests {
 	public void ReusedObjectsStartOverWhenEnabledAgain() {
 		Scene.Reset();
 		ShadowManager shadows = Scene.Add<ShadowManager>("ShadowPool");
-		GameObject first = Child(shadows.gameObject, "shadow0", false);
-		GameObject second = Child(shadows.gameObject, "shadow1", false);
+		GameObject first = Scene.Child(shadows.gameObject, "shadow0");
+		first.SetActive(false);
+		GameObject second = Scene.Child(shadows.gameObject, "shadow1");
+		second.SetActive(false);
 		Scene.Start(shadows);
 		Shadow a = Scene.Add<Shadow>("A"), b = Scene.Add<Shadow>("B");
 		a.shadowPool = b.shadowPool = shadows.gameObject;

@@ -4,17 +4,6 @@ using Xunit;
 
 // The boot: Init loads the saved settings and progress, picks the language and asks for the next level.
 public class BootTests {
-	static string Boot() {
-		string asked = null;
-		Host.LevelLoaded += (index, name) => asked = name;
-		GameObject boot = new GameObject("Init");
-		boot.SetActive(false);
-		Scene.Fill(boot.AddComponent<Init>());
-		boot.SetActive(true);
-		Scene.RunUntil(() => asked != null, 1f);
-		return asked;
-	}
-
 	[Fact]
 	public void SavedSettingsLoadAndTheNextLevelIsAskedFor() {
 		Scene.Reset();
@@ -29,7 +18,7 @@ public class BootTests {
 		PlayerPrefs.SetInt("galleryUnlocked5", 1);
 		PlayerPrefs.SetInt("hintContextViewed2", 1);
 
-		Assert.Equal("CNLogo", Boot());
+		Assert.Equal("CNLogo", Scene.Boot());
 		Assert.Equal(1, Globals.controlType);
 		Assert.Equal(0.25f, Globals.musicVolume);
 		Assert.Equal(0.5f, Globals.sfxVolume);
@@ -51,7 +40,7 @@ public class BootTests {
 		CultureInfo.CurrentUICulture = new CultureInfo("ja-JP");
 		try {
 			PlayerPrefs.SetInt("language", (int)Globals.languages.FRENCH);
-			Boot();
+			Scene.Boot();
 		}
 		finally {
 			CultureInfo.CurrentUICulture = before;
@@ -68,7 +57,7 @@ public class BootTests {
 			if (name == "InstantLoad") Scene.Start(Scene.Add<InstantLoad>("InstantLoad"));
 		};
 
-		Assert.Equal("InstantLoad", Boot());
+		Assert.Equal("InstantLoad", Scene.Boot());
 		Assert.True(Globals.resumeSuspended);
 		Assert.Equal("AdventureTime", Globals.instantLoadLevelName);
 		Assert.Equal(0, PlayerPrefs.GetInt("language"));

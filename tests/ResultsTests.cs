@@ -5,46 +5,21 @@ using Xunit;
 
 // Quest complete and results: shards, unlock progress, the endless best, gallery unlocks and achievements.
 public class ResultsTests {
-	/// <summary>T on an object of its own, its fields filled; the object stays inactive unless asked.</summary>
-	static T Part<T>(string name, bool active = false, Action<T> set = null) where T : MonoBehaviour {
-		GameObject go = Scene.Blank(name);
-		go.SetActive(false);
-		T t = Scene.Fill(go.AddComponent<T>());
-		if (set != null) set(t);
-		go.SetActive(active);
-		return t;
-	}
-
-	/// <summary>A blank object under a blank parent, as the HUD's roots hold their parts.</summary>
-	static GameObject Child(string name) {
-		GameObject child = Scene.Blank(name);
-		child.transform.parent = Scene.Blank(name + "Root").transform;
-		return child;
-	}
-
-	static void MainCamera() {
-		GameObject cam = Scene.Blank("Main Camera");
-		cam.tag = "MainCamera";
-		cam.AddComponent<Camera>();
-		cam.AddComponent<AudioChorusFilter>();
-		cam.AddComponent<AudioLowPassFilter>();
-	}
-
 	static QuestComplete LayQuestComplete() {
 		QuestComplete q = Scene.Add<QuestComplete>("questComplete");
-		q.ground = Part<GroundRotate>("ground").gameObject;
-		q.guiJunk = Part<GUIManager>("guiJunk", true, g => {
-			g.hearts = new GameObject[] { Child("heart") };
+		q.ground = Scene.Part<GroundRotate>("ground").gameObject;
+		q.guiJunk = Scene.Part<GUIManager>("guiJunk", true, g => {
+			g.hearts = new GameObject[] { Scene.Parented("heart") };
 			g.mtHearts = new GameObject[] { Scene.Blank("mtHeart") };
-			g.pause = Child("pause");
-			g.distanceMeter = Child("distanceMeter");
-			g.tiltControlsRoot = Child("tiltControls");
-			g.collectableTypes = new GameObject[] { Child("collectable") };
+			g.pause = Scene.Parented("pause");
+			g.distanceMeter = Scene.Parented("distanceMeter");
+			g.tiltControlsRoot = Scene.Parented("tiltControls");
+			g.collectableTypes = new GameObject[] { Scene.Parented("collectable") };
 			g.collectableTypes[0].transform.parent.parent = Scene.Blank("collectablesRoot").transform;
-			g.friendFrames = new GameObject[] { Child("friendFrame") };
+			g.friendFrames = new GameObject[] { Scene.Parented("friendFrame") };
 			g.guiCam.AddComponent<Camera>();
 		}).gameObject;
-		q.fadeManager = Part<FadeManager>("fadeManager", true).gameObject;
+		q.fadeManager = Scene.Part<FadeManager>("fadeManager", true).gameObject;
 		q.mapScreen = Scene.Blank("mapScreen");
 		q.mapScreen.SetActive(false);
 		return Scene.Fill(q);
@@ -56,30 +31,20 @@ public class ResultsTests {
 		for (int i = 0; i < 4; i++) r.buttons[i] = Scene.Blank("button" + i);
 		r.cam = Scene.Blank("resultsCam");
 		r.cam.AddComponent<Camera>();
-		MusicManager music = Part<MusicManager>("musicManager", false, m => m.channels = new GameObject[] { Scene.Blank("channel0"), Scene.Blank("channel1") });
-		r.ground = Part<DifficultyColorChanger>("ground", true, c => {
+		MusicManager music = Scene.Part<MusicManager>("musicManager", false, m => m.channels = new GameObject[] { Scene.Blank("channel0"), Scene.Blank("channel1") });
+		r.ground = Scene.Part<DifficultyColorChanger>("ground", true, c => {
 			c.finnCam.AddComponent<SimplePixelizer>();
 			c.musicManager = music.gameObject;
 		}).gameObject;
-		r.cheevos = Part<CheevosManager>("cheevos", true).gameObject;
-		Talk talk = Part<Talk>("jake");
+		r.cheevos = Scene.Part<CheevosManager>("cheevos", true).gameObject;
+		Talk talk = Scene.Part<Talk>("jake");
 		talk.faceOffsets = new Vector2[] { Vector2.zero };
 		r.jake = talk.gameObject;
-		r.upsight = Part<UpsightTimeTangle>("upsight", true).gameObject;
-		r.gameRoot = Part<ScoreSaver>("gameRoot", true).gameObject;
-		r.fadeManager = Part<FadeManager>("fadeManager", true).gameObject;
-		r.player = Part<PlayerMove>("player").gameObject;
+		r.upsight = Scene.Part<UpsightTimeTangle>("upsight", true).gameObject;
+		r.gameRoot = Scene.Part<ScoreSaver>("gameRoot", true).gameObject;
+		r.fadeManager = Scene.Part<FadeManager>("fadeManager", true).gameObject;
+		r.player = Scene.Part<PlayerMove>("player").gameObject;
 		return Scene.Fill(r);
-	}
-
-	static void Boot() {
-		bool asked = false;
-		Host.LevelLoaded += (index, name) => asked = true;
-		GameObject boot = new GameObject("Init");
-		boot.SetActive(false);
-		Scene.Fill(boot.AddComponent<Init>());
-		boot.SetActive(true);
-		Scene.RunUntil(() => asked, 1f);
 	}
 
 	/// <summary>Ends the showing through the map button, then opens the results again, as the next run's end does.</summary>
@@ -92,8 +57,10 @@ public class ResultsTests {
 	[Fact]
 	public void AWonPortalRunSavesShardsProgressAndUnlocksThatTheNextBootLoads() {
 		Scene.Reset();
-		MainCamera();
-		Part<GalleryUnlockManager>("galleryUnlockManager", true);
+		GameObject cam = Scene.MainCamera();
+		cam.AddComponent<AudioChorusFilter>();
+		cam.AddComponent<AudioLowPassFilter>();
+		Scene.Part<GalleryUnlockManager>("galleryUnlockManager", true);
 		Globals.playingPortal = 3;
 		Globals.levelType = 1;
 		Globals.gameMode = Globals.gameModes.COLLECT;
@@ -148,7 +115,7 @@ public class ResultsTests {
 		Globals.sawMilestone = 0;
 		Globals.totalQuestsComplete = 0;
 		Globals.galleryUnlocked[53] = 0;
-		Boot();
+		Scene.Boot();
 		Assert.Equal(30, Globals.timeShardsNormal[2]);
 		Assert.Equal(7, Globals.unlockProgressNormal);
 		Assert.Equal(2, Globals.sawMilestone);
