@@ -4,21 +4,15 @@ using Xunit;
 // Music, sound effects and voices: everything audible goes through EventRouter to the music
 // manager's two channels and the effect pool.
 public class AudioTests {
-	static GameObject[] Channels(string name, int count) {
-		GameObject[] channels = new GameObject[count];
-		for (int i = 0; i < count; i++) channels[i] = Scene.Blank(name + i);
-		return channels;
-	}
-
 	static MusicManager Music() {
 		MusicManager music = Scene.Add<MusicManager>("MusicManager");
-		music.channels = Channels("musicChannel", 2);
+		music.channels = Scene.Children(null, "musicChannel", 2);
 		return Scene.Start(music);
 	}
 
 	static SFXManager Sfx(int count) {
 		SFXManager sfx = Scene.Add<SFXManager>("SFXManager");
-		sfx.channels = Channels("sfxChannel", count);
+		sfx.channels = Scene.Children(null, "sfxChannel", count);
 		return Scene.Start(sfx);
 	}
 

@@ -7,12 +7,6 @@ using Xunit;
 // The bosses: showdown bosses in their boss rooms, punched through their weak points, and the
 // mobile bosses that chase the player with a bag of attacks.
 public class BossTests {
-	static GameObject[] Blanks(string name, int n) {
-		GameObject[] gos = new GameObject[n];
-		for (int i = 0; i < n; i++) gos[i] = Scene.Blank(name + i);
-		return gos;
-	}
-
 	static T Private<T>(object script, string field) {
 		return (T)script.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(script);
 	}
@@ -24,10 +18,10 @@ public class BossTests {
 		boss.transform.parent = room.transform;
 		room.boss = boss.gameObject;
 		boss.animator = boss.GetComponent<Animator>();
-		boss.attackColliders = Blanks("attackCollider", 4);
-		boss.attackEffects = Blanks("attackEffect", 4);
-		boss.attackCues = Blanks("attackCue", 8);
-		boss.gumballs = Blanks("gumball", 3);
+		boss.attackColliders = Scene.Children(null, "attackCollider", 4);
+		boss.attackEffects = Scene.Children(null, "attackEffect", 4);
+		boss.attackCues = Scene.Children(null, "attackCue", 8);
+		boss.gumballs = Scene.Children(null, "gumball", 3);
 		foreach (GameObject g in boss.gumballs) {
 			g.AddComponent<BossProjectile>();
 			g.AddComponent<CrazyEffect>();
@@ -99,7 +93,7 @@ public class BossTests {
 		ground.transform.position = new Vector3(0, -14f, 0);
 		GameObject cueRoot = new GameObject("groundcues");
 		cueRoot.transform.parent = ground.transform;
-		GameObject[] cues = Blanks("groundcue", 3);
+		GameObject[] cues = Scene.Children(null, "groundcue", 3);
 		for (int i = 0; i < 3; i++) {
 			cues[i].transform.parent = cueRoot.transform;
 			cues[i].transform.localPosition = new Vector3(i - 1, 0, 0);
@@ -123,9 +117,9 @@ public class BossTests {
 		ForestWizard boss = Mobile<ForestWizard>("forest wizard");
 		boss.animator = boss.GetComponent<Animator>();
 		boss.groundcues = Cues(out boss.ground);
-		boss.groundObstacles = Blanks("groundObstacle", 2);
-		boss.burrs = Blanks("burr", 3);
-		boss.projectiles = Blanks("chicken", 1);
+		boss.groundObstacles = Scene.Children(null, "groundObstacle", 2);
+		boss.burrs = Scene.Children(null, "burr", 3);
+		boss.projectiles = Scene.Children(null, "chicken", 1);
 		boss.projectiles[0].AddComponent<BossProjectile>();
 		boss.bossMeter = Meter();
 		return Scene.Start(boss);
@@ -136,12 +130,12 @@ public class BossTests {
 		Lemongrab boss = Mobile<Lemongrab>("lemongrab");
 		boss.animator = boss.GetComponent<Animator>();
 		boss.groundcues = Cues(out boss.ground);
-		boss.squirtObstacles = Blanks("squirt", 2);
+		boss.squirtObstacles = Scene.Children(null, "squirt", 2);
 		foreach (GameObject g in boss.squirtObstacles) {
 			g.SetActive(false);
 			Scene.Fill(g.AddComponent<LemonRain>());
 		}
-		boss.lemonMob = Blanks("lemonPerson", 6);
+		boss.lemonMob = Scene.Children(null, "lemonPerson", 6);
 		foreach (GameObject g in boss.lemonMob) {
 			g.SetActive(false);
 			LemonPerson p = g.AddComponent<LemonPerson>();
@@ -204,9 +198,9 @@ public class BossTests {
 		Globals.portalDifficulty = 0;
 		Beast beast = Scene.Add<Beast>("beast");
 		beast.animator = beast.GetComponent<Animator>();
-		beast.attackColliders = Blanks("attackCollider", 4);
-		beast.burrs = Blanks("burr", 6);
-		beast.suckingParticles = Blanks("sucking", 2);
+		beast.attackColliders = Scene.Children(null, "attackCollider", 4);
+		beast.burrs = Scene.Children(null, "burr", 6);
+		beast.suckingParticles = Scene.Children(null, "sucking", 2);
 		beast.bossMeter = Meter();
 		Scene.Start(beast);
 
@@ -277,9 +271,9 @@ public class BossTests {
 		crab.buffAnimator = Scene.Blank("buff").GetComponent<Animator>();
 		crab.buffVersion = crab.buffAnimator.gameObject;
 		GameObject cues = new GameObject("groundcues");
-		crab.groundcues = Blanks("groundcue", 3);
+		crab.groundcues = Scene.Children(null, "groundcue", 3);
 		foreach (GameObject g in crab.groundcues) g.transform.parent = cues.transform;
-		crab.shockwaveBits = Blanks("shockwaveBit", 2);
+		crab.shockwaveBits = Scene.Children(null, "shockwaveBit", 2);
 		crab.slamGroundParticles = Scene.Blank("slamGroundParticles");
 		crab.slamGroundParticles.SetActive(false);
 		// The player stands well away from the shockwave.

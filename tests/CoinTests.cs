@@ -104,11 +104,7 @@ public class CoinTests {
 	}
 
 	static void Click(PowerupGet get, GameObject button) {
-		Input.SetMousePosition(get.cam.camera.WorldToScreenPoint(button.transform.position));
-		Input.SetMouseButton(0, true);
-		Host.Frame();
-		Input.SetMouseButton(0, false);
-		Host.Frame();
+		Scene.Tap(get.cam.camera, button);
 	}
 
 	[Fact]

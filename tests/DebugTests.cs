@@ -49,10 +49,7 @@ public class DebugTests {
 	static void Click(string button) {
 		Vector3 at = new Vector3(System.Array.IndexOf(Buttons, button) * 2f - 4f, 0f, 0f);
 		Input.SetMousePosition(Camera.main.WorldToScreenPoint(at));
-		Input.SetMouseButton(0, true);
-		Host.Frame();
-		Input.SetMouseButton(0, false);
-		Host.Frame();
+		Scene.Tap();
 	}
 
 	[Fact]

@@ -119,15 +119,6 @@ public class FriendTests {
 		return g;
 	}
 
-	static GameObject[] Blanks(string name, int n, Transform parent) {
-		GameObject[] gos = new GameObject[n];
-		for (int i = 0; i < n; i++) {
-			gos[i] = Scene.Blank(name + i);
-			gos[i].transform.parent = parent;
-		}
-		return gos;
-	}
-
 	/// <summary>The chase as the quest lays it out: the friends to rescue and the mobs, each a row of monsters.</summary>
 	static ChasedFriend Chase(Game g, int mobGuys) {
 		ChasedFriend chase = Scene.Add<ChasedFriend>("chaseVictim");
@@ -137,8 +128,8 @@ public class FriendTests {
 		chase.timer = g.gui.timer;
 		GameObject victimRoot = new GameObject("victimRoot");
 		victimRoot.transform.parent = chase.transform;
-		chase.victims = Blanks("victim", 6, victimRoot.transform);
-		chase.mobs = Blanks("mob", 2, chase.transform);
+		chase.victims = Scene.Children(victimRoot, "victim", 6);
+		chase.mobs = Scene.Children(chase.gameObject, "mob", 2);
 		foreach (GameObject mob in chase.mobs) {
 			for (int i = 0; i < mobGuys; i++) {
 				GameObject guy = Scene.Blank(mob.name + "guy" + i);
@@ -232,9 +223,9 @@ public class FriendTests {
 	static Beast Beast(out BossHealthMeter meter) {
 		Beast beast = Scene.Add<Beast>("beast");
 		beast.animator = beast.GetComponent<Animator>();
-		beast.attackColliders = Blanks("attackCollider", 4, null);
-		beast.burrs = Blanks("burr", 6, null);
-		beast.suckingParticles = Blanks("sucking", 2, null);
+		beast.attackColliders = Scene.Children(null, "attackCollider", 4);
+		beast.burrs = Scene.Children(null, "burr", 6);
+		beast.suckingParticles = Scene.Children(null, "sucking", 2);
 		meter = Scene.Add<BossHealthMeter>("bossMeter");
 		beast.bossMeter = meter.gameObject;
 		Scene.Start(meter);

@@ -73,11 +73,7 @@ public class GalleryTests {
 		for (int i = 0; i < title.transform.childCount; i++) {
 			if (title.transform.GetChild(i).name == name) button = title.transform.GetChild(i);
 		}
-		Input.SetMousePosition(Camera.main.WorldToScreenPoint(button.position));
-		Input.SetMouseButton(0, true);
-		Host.Frame();
-		Input.SetMouseButton(0, false);
-		Host.Frame();
+		Scene.Tap(Camera.main, button.gameObject);
 	}
 
 	[Fact]
