@@ -15,8 +15,7 @@ public class TitleTests {
 	}
 
 	static GameObject Child(string name, GameObject parent, Vector3 local) {
-		GameObject go = Scene.Blank(name);
-		if (parent != null) go.transform.parent = parent.transform;
+		GameObject go = Scene.Child(parent, name);
 		go.transform.localPosition = local;
 		go.transform.localRotation = Quaternion.identity;
 		return go;
