@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-// The debug and test tools: the Debug level's buttons, the debug overlay's toggles, fast forward
-// and the kiosk demo's timer.
+// The debug and test tools: the Debug level's buttons, the debug overlay's toggles, fast forward,
+// the kiosk demo's timer, the stress test scene and ForceError.
 public class DebugTests {
 	static readonly string[] Buttons = { "buttonShow2", "buttonGoo", "buttonMap3", "buttonFull", "buttonFast" };
 
@@ -245,6 +245,80 @@ public class DebugTests {
 		Host.Run(3.1f);
 		Assert.True(gui.demoRoot.activeSelf);
 		Assert.Equal(Globals.gameModes.NOTHING, Globals.gameMode);
+		Assert.Empty(Host.errors);
+	}
+
+	/// <summary>The ground as the stress test scene holds it: turning, spawning from a pool of one
+	/// foe and changing environment, each set of parts under a root of its own.</summary>
+	static GameObject Ground() {
+		GameObject ground = Scene.Inactive("ground");
+		Scene.Comp<GroundRotate>(ground);
+		GameObject pool = Scene.Part<ObstaclePool>("pool", true, p => {
+			p.ground = ground;
+			p.obstaclesStandard = new[] { RunTests.Foe(ground, "stumpy", 90f).gameObject };
+		}).gameObject;
+		Scene.Comp<SpawnBaddies>(ground, s => s.forestPool = s.tombPool = s.candyPool = s.gutsPool = s.dungeonPool = s.swampPool = pool);
+		Scene.Comp<EnvironmentTransition>(ground, env => {
+			env.tombParts = Scene.Children(Scene.Blank("tomb"), "tomb", 4);
+			env.forestParts = Scene.Children(Scene.Blank("forest"), "forest", 4);
+			env.candyParts = Scene.Children(Scene.Blank("candy"), "candy", 4);
+			env.gutsParts = Scene.Children(Scene.Blank("guts"), "guts", 4);
+			env.dungeonParts = Scene.Children(Scene.Blank("dungeon"), "dungeon", 4);
+			env.swampParts = Scene.Children(Scene.Blank("swamp"), "swamp", 4);
+			env.bosses = Scene.Children(null, "boss", 3);
+			env.indoorTransitionObjects = Scene.Children(null, "indoorTransition", 3);
+			env.skyTextures = new Texture[9];
+		});
+		ground.SetActive(true);
+		return ground;
+	}
+
+	[Fact]
+	public void TheStressTestPinsTheTombShowsTheMachineAndClicksCycleCamerasAndObjects() {
+		Scene.Reset();
+		StressTestScene stress = Scene.Add<StressTestScene>("StressTest");
+		stress.guiJunk = RunTests.Hud().gameObject;
+		stress.guicams = new[] { Scene.Blank("guiCam0"), Scene.Blank("guiCam1") };
+		foreach (GameObject cam in stress.guicams) cam.AddComponent<Camera>();
+		stress.deactivateThese = Scene.Children(null, "heavy", 2);
+		Scene.Start(stress);
+		GameObject ground = stress.ground = Ground();
+		EnvironmentTransition env = ground.GetComponent<EnvironmentTransition>();
+		Assert.Equal(Globals.gameModes.INTRO, Globals.gameMode);
+		Assert.Equal(Globals.environments.FOREST, Globals.environment);
+
+		Host.Run(3f);
+		Assert.Equal(Globals.environments.TOMB, Globals.environment);
+		Assert.Same(ground.transform, env.tombParts[0].transform.parent.parent);
+		Assert.True(env.tombParts[0].activeInHierarchy);
+		Assert.False(env.forestParts[0].activeInHierarchy);
+		Assert.Equal(180f, ground.transform.localEulerAngles.y);
+		Assert.Equal(0f, ground.transform.localEulerAngles.x);
+		Assert.True(Globals.disableFootsteps);
+		Assert.Equal("cpus: " + SystemInfo.processorCount, stress.cpusTxt.GetComponent<TextMesh>().text);
+		Assert.Equal("vram: " + SystemInfo.graphicsMemorySize, stress.vramTxt.GetComponent<TextMesh>().text);
+
+		// Each click moves on: GUI cameras off, then the listed objects off instead, then both,
+		// then everything back.
+		bool[][] states = { new[] { false, true }, new[] { true, false }, new[] { false, false }, new[] { true, true } };
+		foreach (bool[] state in states) {
+			Scene.Tap();
+			Assert.All(stress.guicams, cam => Assert.Equal(state[0], cam.camera.enabled));
+			Assert.All(stress.deactivateThese, item => Assert.Equal(state[1], item.activeSelf));
+		}
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void ForceErrorStopsEveryTweenOnThePlayerAtOnce() {
+		Scene.Reset();
+		PlayerMove player = RunTests.Running();
+		player.gameObject.AddComponent<ForceError>();
+		Vector3 at = player.transform.position;
+		iTween.MoveBy(player.gameObject, iTween.Hash("y", 2f, "time", 1f));
+		Host.Run(0.5f);
+		Assert.Equal(0, iTween.Count(player.gameObject));
+		Assert.Equal(at, player.transform.position);
 		Assert.Empty(Host.errors);
 	}
 }
