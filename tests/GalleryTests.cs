@@ -1,7 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-// The gallery book: opened from the title screen, its entries, their viewed marks and the stats page.
+// The gallery book: opened from the title screen, its entries, their viewed marks and the stats page;
+// the item's turning model and the page-flip test scene.
 public class GalleryTests {
 	/// <summary>n blank objects, each under a parent of its own (icons sit on their frames).</summary>
 	static GameObject[] Blanks(string name, int n) {
@@ -153,6 +154,51 @@ public class GalleryTests {
 		Assert.Equal("AdventureTime", Globals.instantLoadLevelName);
 		Assert.Equal(1, Globals.showMilestoneCinematic);
 		Assert.True(Globals.cinematicReturnsToTitle);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void TheModelSwingsAboutItsAngleAndThePageFlipTestTurnsBackAndLeaves() {
+		Scene.Reset();
+		// The item's model as the book shows it: switched on, later off and on again.
+		GameObject mesh = Scene.Inactive("mesh");
+		mesh.transform.localEulerAngles = new Vector3(0f, 30f, 0f);
+		mesh.AddComponent<RotatePreview>();
+		mesh.SetActive(true);
+		float least = 360f, most = 0f;
+		for (int i = 0; i < 150; i++) {
+			Host.Frame();
+			least = System.Math.Min(least, mesh.transform.localEulerAngles.y);
+			most = System.Math.Max(most, mesh.transform.localEulerAngles.y);
+		}
+		Assert.InRange(least, 10f, 10.5f);
+		Assert.InRange(most, 49.5f, 50f);
+		mesh.SetActive(false);
+		mesh.SetActive(true);
+		Host.Frame();
+		Assert.InRange(mesh.transform.localEulerAngles.y, 10f, 10.1f);
+
+		// A click turns the page over, the next turns it back; Escape drops the listeners and loads level 1.
+		string asked = null;
+		Host.LevelLoaded += (index, name) => asked = name;
+		bool heard = false;
+		EventRouter.Subscribe(Globals.eventTypes.BUTTONPRESSED, e => heard = true);
+		GameObject page = Scene.Inactive("page");
+		MegaPageFlip flip = page.AddComponent<MegaPageFlip>();
+		Scene.Comp<PageFlipTest>(page);
+		page.SetActive(true);
+		Scene.Tap();
+		Host.Run(1f);
+		Assert.Equal(100f, flip.turn);
+		Scene.Tap();
+		Host.Run(0.5f);
+		Assert.InRange(flip.turn, 1f, 99f);
+		Host.Run(0.5f);
+		Assert.Equal(0f, flip.turn);
+		Scene.Press(KeyCode.Escape);
+		Assert.Equal("CNLogo", asked);
+		EventRouter.Publish(Globals.eventTypes.BUTTONPRESSED, null, "any");
+		Assert.False(heard);
 		Assert.Empty(Host.errors);
 	}
 }
