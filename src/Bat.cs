@@ -98,7 +98,8 @@ public class Bat : MonoBehaviour
 				float selfX = transform.position.x;
 				
 				// The swoop moves the bat sideways to line up with the camera, down 0.4 and
-				// forward 1.5 in world space.
+				// forward 1.5 in its own axes (MoveBy's default); spawned facing the player, its x
+				// runs against the world's.
 				float moveX = selfX - camX;
 				
 				float moveY = -0.4f;
