@@ -379,4 +379,127 @@ public class RunTests {
 		pool.obstaclesBig = new GameObject[0];
 		return Scene.Start(pool).gameObject;
 	}
+
+	// Foes that walk, punch or swoop do so as the ground brings them near; a time freeze holds
+	// them, and they go on at their own pace when it runs out.
+	[Fact]
+	public void FoesWalkPunchAndSwoopTillTimeIsFrozen() {
+		Scene.Reset();
+		PlayerMove player = Running();
+		Camera.main.gameObject.AddComponent<AudioEchoFilter>();
+		GameObject ground = player.ground;
+		GUIManager gui = player.guiJunk.GetComponent<GUIManager>();
+
+		// Within 10 units a banana guard walks toward the player, gaining on a post beside it.
+		Obstacle post = Spawned<Treasurechest>(ground, "post", 1.1f, 40f, (t, a) => t.animator = a);
+		Obstacle guard = Spawned<BananaGuard>(ground, "guard", -1.1f, 40f, (g, a) => {
+			g.animator = a;
+			g.ground = ground;
+		});
+		Animator guardAnim = guard.breakAnimator;
+		float speed = guardAnim.speed;
+		Host.Run(0.5f);
+		float gap = Ahead(post) - Ahead(guard);
+		Assert.True(gap > 2f);
+
+		// Frozen, it stands still; when the freeze runs out it walks on as fast as before.
+		player.TimeFreezeInit(1f);
+		Host.Run(0.5f);
+		Assert.Equal(0f, guardAnim.speed);
+		Assert.True(Mathf.Abs(Ahead(post) - Ahead(guard) - gap) < 0.1f);
+		Assert.True(Scene.RunUntil(() => !Globals.timeFrozen, 1f));
+		Assert.Equal(speed, guardAnim.speed);
+		Host.Run(0.2f);
+		Assert.True(Ahead(post) - Ahead(guard) > gap + 0.5f);
+
+		// Smudge walks into the player's lane and punches: a heart lost.
+		Assert.True(Scene.RunUntil(() => !guard.gameObject.activeSelf && !post.gameObject.activeSelf, 5f));
+		Obstacle smudge = Spawned<Smudge>(ground, "smudge", 0.8f, 60f, (s, a) => {
+			s.animator = a;
+			s.ground = ground;
+			s.player = player.gameObject;
+		});
+		Assert.True(Scene.RunUntil(() => smudge.breakAnimator.GetBool("Attack"), 5f));
+		Assert.True(Mathf.Abs(smudge.transform.position.x) < 0.5f);
+		Assert.True(Scene.RunUntil(() => gui.heartsCount == 2, 3f));
+
+		// A bat in another lane swoops down into the camera's lane, onto the player.
+		Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING && (float)Get(player, "damageBuffer") <= 0f && !smudge.gameObject.activeSelf, 6f));
+		Obstacle bat = Spawned<Bat>(ground, "bat", 1.1f, 40f, (b, a) => b.animator = a);
+		Assert.True(Scene.RunUntil(() => Mathf.Abs(bat.transform.position.x - Camera.main.transform.position.x) < 0.2f, 3f));
+		Assert.True(Height(bat) < 0.5f);
+		Assert.True(Scene.RunUntil(() => gui.heartsCount == 1, 2f));
+		Assert.Empty(Host.errors);
+	}
+
+	// Degrees of ground between the foe and the player.
+	static float Ahead(Obstacle foe) {
+		Vector3 d = foe.transform.position - foe.motherEarth.position;
+		return Mathf.Atan2(d.z, d.y) * Mathf.Rad2Deg;
+	}
+
+	// A foe with its script and an animator for its art, placed as SpawnBaddies places one, then
+	// brought round to the given degrees of ground ahead.
+	static Obstacle Spawned<T>(GameObject ground, string name, float lane, float degrees, System.Action<T, Animator> set) where T : MonoBehaviour {
+		Obstacle foe = Foe(ground, name, 90f);
+		Animator anim = Scene.Child(foe.gameObject, name + "Grafx").GetComponent<Animator>();
+		foe.breakAnimator = anim;
+		Scene.Comp<T>(foe.gameObject, t => set(t, anim));
+		return Placed(foe, lane, degrees);
+	}
+
+	static Obstacle Placed(Obstacle foe, float lane, float degrees) {
+		foe.transform.eulerAngles = new Vector3(270f, 180f, 0f);
+		foe.transform.position = new Vector3(lane, -13.8f, 13.8f);
+		foe.transform.RotateAround(foe.motherEarth.position, Vector3.right, degrees - 90f);
+		foe.gameObject.SetActive(true);
+		return foe;
+	}
+
+	// A friend's blow and fireballs break the foes they meet, bursting their coins, but not one
+	// friends may not break (wreckingBallPriority -1).
+	[Fact]
+	public void FriendsBlowsAndFireballsBreakAllButTheUnbreakable() {
+		Scene.Reset();
+		PlayerMove player = Running();
+		GameObject ground = player.ground;
+		List<Component> bursts = new List<Component>();
+		EventRouter.Subscribe(Globals.eventTypes.COINSPLOSION, e => bursts.Add(e.Sender));
+
+		// A blow across the lanes in front of the player.
+		GameObject blow = Scene.Inactive("blow");
+		blow.AddComponent<BoxCollider>().size = new Vector3(3f, 1f, 0.5f);
+		blow.transform.position = new Vector3(0f, 0.3f, 1.5f);
+		Scene.Comp<FriendDestroyObstacle>(blow, f => f.player = player.gameObject);
+		blow.SetActive(true);
+		Obstacle weak = Placed(Foe(ground, "weak", 90f), 0f, 20f);
+		Obstacle tough = Foe(ground, "tough", 90f);
+		tough.wreckingBallPriority = -1;
+		Placed(tough, 1.1f, 20f);
+		Assert.True(Scene.RunUntil(() => !tough.gameObject.activeSelf, 3f));
+		Assert.Equal(new Component[] { weak }, bursts);
+		blow.SetActive(false);
+
+		// The fire friend's fireballs down rows of foes, the middle one of each row unbreakable.
+		GameObject[] fires = new GameObject[3];
+		for (int i = 0; i < fires.Length; i++) {
+			fires[i] = Scene.Part<FriendlyFire>("fire" + i).gameObject;
+			fires[i].AddComponent<SphereCollider>().radius = 0.3f;
+		}
+		Obstacle[] rows = new Obstacle[12];
+		for (int i = 0; i < rows.Length; i++) {
+			rows[i] = Foe(ground, "row" + i, 90f);
+			rows[i].wreckingBallPriority = i % 3 == 1 ? -1 : 0;
+			Placed(rows[i], (i % 3 - 1) * 1.1f, 40f + i / 3 * 5f);
+		}
+		bursts.Clear();
+		Scene.Part<FlamePrincess>("flamePrincess", true, f => {
+			f.player = player.gameObject;
+			f.fireProjectiles = fires;
+		});
+		Host.Run(4f);
+		Assert.True(bursts.Count >= 3);
+		Assert.DoesNotContain(bursts, b => ((Obstacle)b).wreckingBallPriority == -1);
+		Assert.Empty(Host.errors);
+	}
 }
