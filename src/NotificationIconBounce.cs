@@ -18,6 +18,7 @@ public class NotificationIconBounce : MonoBehaviour {
 	{
 		// Re-enabling restarts the sequence, which prevents two bounce chains running at once.
 		StopAllCoroutines();
+		CancelInvoke();
 		StartCoroutine(InitBounce());
 	}
 

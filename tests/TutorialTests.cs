@@ -307,4 +307,102 @@ public class TutorialTests {
 		Assert.False(run.gameRoot.activeSelf);
 		Assert.Empty(Host.errors);
 	}
+
+	/// <summary>
+	/// The tutorial's foes as the scene holds them: five stumps in the forest pool, each taking a
+	/// trigger from the trigger pool: a wide one on the ground for passing it by, a raised one for
+	/// jumping it (both colliders named "avoidTrigger").
+	/// </summary>
+	static GameObject[] TriggeredFoes(Run run, out TutorialTriggerPool triggers) {
+		triggers = Scene.Part<TutorialTriggerPool>("tutorialTriggerPool", true, p => {
+			p.avoidTriggers = Scene.Children(p.gameObject, "avoidTrigger", 5);
+			p.jumpoverTriggers = Scene.Children(p.gameObject, "avoidTrigger", 5);
+			foreach (GameObject g in p.avoidTriggers) g.AddComponent<BoxCollider>().size = new Vector3(5f, 0.4f, 0.2f);
+			foreach (GameObject g in p.jumpoverTriggers) {
+				BoxCollider b = g.AddComponent<BoxCollider>();
+				b.size = new Vector3(1f, 0.4f, 0.2f);
+				b.center = Vector3.up;
+			}
+			foreach (GameObject g in p.avoidTriggers) g.name = "avoidTrigger";
+			foreach (GameObject g in p.jumpoverTriggers) g.name = "avoidTrigger";
+		});
+		GameObject[] foes = new GameObject[5];
+		for (int i = 0; i < foes.Length; i++) {
+			GameObject go = Scene.Inactive("stump" + i);
+			go.transform.parent = new GameObject("stumpPool" + i).transform;
+			TutorialTriggerPool pool = triggers;
+			foes[i] = Scene.Comp<Obstacle>(go, o => {
+				o.motherEarth = run.player.ground.transform;
+				o.colliders = new GameObject[] { Scene.Child(go, "stumpCollider") };
+				o.colliders[0].tag = "Obstacle";
+				o.colliders[0].AddComponent<BoxCollider>().size = new Vector3(0.6f, 0.6f, 0.3f);
+				o.tutorialTriggerType = Obstacle.tutorialTriggerTypes.AVOIDANDJUMP;
+				o.tutorialTriggerPool = pool.gameObject;
+			}).gameObject;
+		}
+		run.player.ground.GetComponent<SpawnBaddies>().forestPool.GetComponent<ObstaclePool>().obstaclesStandard = foes;
+		return foes;
+	}
+
+	/// <summary>The player steers out of the lane of the next foe coming.</summary>
+	static void Dodge(GameObject[] foes) {
+		GameObject next = null;
+		foreach (GameObject g in foes) {
+			float z = g.transform.position.z;
+			if (g.activeSelf && z > 0.3f && (next == null || z < next.transform.position.z)) next = g;
+		}
+		if (next != null && next.transform.position.z < 4f) Input.SetAxis("Horizontal", next.transform.position.x > 0.5f ? -0.4f : 0.4f);
+	}
+
+	// The stumps take the pool's triggers as they come: passing three by completes the first
+	// phase; the triggers go back with the cleared foes, so in the jumping phase stumps only
+	// passed by count for nothing.
+	[Fact]
+	public void PassingFoesByCountsOnlyInThePhaseThatTeachesIt() {
+		Scene.Reset();
+		Globals.gameMode = Globals.gameModes.INTRO;
+		Run run = Layout();
+		TutorialTriggerPool triggers;
+		GameObject[] foes = TriggeredFoes(run, out triggers);
+		run.introRoot.SetActive(true);
+		Assert.True(Scene.RunUntil(() => run.intro.dialogTxt.GetComponent<TextMesh>().text == StringsEN.cinematicText[0], 10f));
+		Host.Run(0.6f);
+		Scene.Tap();
+		Assert.True(Scene.RunUntil(() => Globals.tutorialTriggers == 1, 25f));
+
+		Assert.True(Scene.RunUntil(() => {
+			Dodge(foes);
+			return Globals.tutorialTriggers == 2;
+		}, 30f));
+		Assert.All(triggers.avoidTriggers, t => Assert.False(t.activeSelf));
+		Scene.RunUntil(() => {
+			Dodge(foes);
+			return Checks(run) > 0;
+		}, 20f);
+		Assert.Equal(0, Checks(run));
+		Assert.Equal(2, Globals.tutorialTriggers);
+		Assert.Empty(Host.errors);
+	}
+
+	// A notification icon bounces twice, rests, and bounces again; hidden while it rests and shown
+	// again, it starts over with one bounce at a time (the rest's pending bounce is called off).
+	[Fact]
+	public void AReshownNotificationIconBouncesOnceAtATime() {
+		Scene.Reset();
+		GameObject icon = Scene.Child(Scene.Blank("mapButton"), "notification");
+		icon.transform.localPosition = new Vector3(1f, 1f, 0f);
+		Scene.Comp<NotificationIconBounce>(icon);
+		Assert.True(Scene.RunUntil(() => Time.time > 0.1f && iTween.Count(icon) == 0, 2f));
+		Assert.Equal(1f, icon.transform.localPosition.y);
+		icon.SetActive(false);
+		Host.Frames(5);
+		icon.SetActive(true);
+		float top = 0f;
+		for (int i = 0; i < 90; i++) {
+			Host.Frame();
+			top = Mathf.Max(top, icon.transform.localPosition.y);
+		}
+		Assert.Equal(1.1f, top, 3);
+		Assert.Empty(Host.errors);
+	}
 }
