@@ -289,6 +289,50 @@ public class CoinTests {
 		Assert.Empty(Host.errors);
 	}
 
+	// A quest pickup as the scene holds one: pooled like a foe, riding the ground from the spawn
+	// point in the given lane, with a face per kind and a "Collectable"-tagged trigger.
+	static Collectable Pickup(PlayerMove player, string name, float x) {
+		Obstacle rider = RunTests.Foe(player.ground, name, 0f);
+		rider.colliders = new GameObject[0];
+		rider.transform.position = new Vector3(x, -13.8f, 13.8f);
+		rider.transform.eulerAngles = new Vector3(270f, 180f, 0f);
+		GameObject trigger = rider.transform.GetChild(0).gameObject;
+		trigger.tag = "Collectable";
+		trigger.transform.localPosition = Vector3.zero;
+		return Scene.Comp<Collectable>(rider.gameObject, c => {
+			c.player = player.gameObject;
+			c.collectables = Scene.Children(rider.gameObject, "kind", 5);
+		});
+	}
+
+	// With the vacuum on, a pickup coming in the player's lane is pulled down to the player and
+	// counted (the kind of the quest shows and is unlocked); one in another lane is left to pass.
+	[Fact]
+	public void TheVacuumPullsInOnlyThePickupsInThePlayersLane() {
+		Scene.Reset();
+		Globals.gameMode = Globals.gameModes.COLLECT;
+		Globals.collectType = 2;
+		List<int> unlocked = new List<int>();
+		EventRouter.Subscribe(Globals.eventTypes.GALLERYUNLOCK, e => unlocked.Add((int)e.Data[0]));
+		PlayerMove player = Running();
+		CollectableCounter counter = Scene.Comp<CollectableCounter>(player.collectableCounter, c => c.collectableIcons = new GameObject[0]);
+		player.EnablePowerup(4);
+		Collectable near = Pickup(player, "gunterBread", 0.5f);
+		Collectable far = Pickup(player, "gunterBread2", -1.2f);
+		near.gameObject.SetActive(true);
+		far.gameObject.SetActive(true);
+		Assert.True(near.collectables[2].activeSelf);
+		Assert.False(near.collectables[0].activeSelf);
+		Assert.True(near.transform.position.z > 14f);
+
+		Assert.True(Scene.RunUntil(() => !near.gameObject.activeSelf, 8f));
+		Assert.Equal(new[] { 59, 50 }, unlocked);
+		Assert.Equal("1", counter.numberatorText.GetComponent<EasyFontTextMesh>().Text);
+		Assert.True(Scene.RunUntil(() => !far.gameObject.activeSelf, 3f));
+		Assert.Equal(new[] { 59, 50 }, unlocked);
+		Assert.Empty(Host.errors);
+	}
+
 	// How many of an event's handlers belong to the object's scripts (the router keeps them private).
 	static int Listeners(Globals.eventTypes evt, GameObject owner) {
 		IDictionary handlers = (IDictionary)typeof(EventRouter).GetField("handlers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
