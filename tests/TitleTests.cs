@@ -432,6 +432,100 @@ public class TitleTests {
 		Assert.Empty(Host.errors);
 	}
 
+	// A text object as the scene holds one: a renderer and one kind of text, its scripts added by set.
+	static GameObject Text<T>(string name, GameObject parent, System.Action<GameObject> set) where T : Component {
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		go.SetActive(false);
+		go.AddComponent<Renderer>();
+		go.AddComponent<T>();
+		set(go);
+		go.SetActive(true);
+		return go;
+	}
+
+	// The control radio buttons: each a "radio" collider under its own root, with its checkbox.
+	static RadioButton[] Radios(GameObject parent) {
+		GameObject[] hits = new GameObject[2];
+		for (int i = 0; i < 2; i++) {
+			GameObject root = Child("radioRoot" + i, parent, Vector3.zero);
+			root.transform.position = new Vector3(47f + 6f * i, 1f, 0f);
+			hits[i] = Named("radio", root, root.transform.position);
+			Child("checkbox", root, Vector3.zero);
+		}
+		RadioButton[] radios = new RadioButton[2];
+		for (int i = 0; i < 2; i++) {
+			int value = i;
+			radios[i] = Scene.Comp<RadioButton>(hits[i], r => {
+				r.radioValue = value;
+				r.otherButton = hits[1 - value];
+				r.checkbox = hits[value].transform.parent.GetChild(1).gameObject;
+			});
+		}
+		return radios;
+	}
+
+	// A radio button ticks itself, unticks its partner and keeps the controls at once. The texts
+	// follow the language: a label fitted to its button shrinks by how much longer its string is
+	// (Russian counting 30% longer), a squeezed row narrows for Russian, and a text ArabicFix gave
+	// its font gets its own font and material back for any other language.
+	[Fact]
+	public void RadioButtonsKeepTheControlsAndTextsFollowTheLanguage() {
+		Scene.Reset();
+		Title t = Lay();
+		GameObject ui = t.buttons["buttonPlay"].transform.parent.gameObject;
+		Button(t, "buttonLanguageRU", t.languages, new Vector3(50f, -3f, 0f));
+		GameObject label = Text<EasyFontTextMesh>("optionsLabel", t.buttons["buttonOptions"], go => {
+			go.GetComponent<EasyFontTextMesh>().Text = "OPTIONS";
+			go.transform.localScale = Vector3.one * 2f;
+			go.AddComponent<FitToButton>();
+			go.AddComponent<OneOffString>().index = 2;
+		});
+		GameObject row = Text<EasyFontTextMesh>("menuRow", ui, go => {
+			go.transform.localScale = new Vector3(2f, 3f, 1f);
+			go.AddComponent<SqueezeAltLanguage>();
+		});
+		Font latin = new Font();
+		GameObject fineprint = Text<TextMesh>("fineprint", ui, go => {
+			go.GetComponent<TextMesh>().font = latin;
+			go.AddComponent<FontRestore>();
+		});
+		Material material = fineprint.renderer.material;
+		RadioButton[] radios = Radios(ui);
+		Host.Frame();
+		Assert.True(Scene.RunUntil(() => !t.screen.buttonDisable, 6f));
+		TapAndPan(t, "buttonOptions", t.optionsCam);
+		Assert.True(radios[0].checkbox.activeSelf);
+
+		Tap(radios[1].gameObject);
+		Assert.Equal(1, Globals.controlType);
+		Assert.Equal(1, PlayerPrefs.GetInt("controlType"));
+		Assert.True(radios[1].checkbox.activeSelf);
+		Assert.False(radios[0].checkbox.activeSelf);
+
+		Tap(t.buttons["buttonLanguage"]);
+		Tap(t.buttons["buttonLanguageRU"]);
+		Host.Run(0.2f);
+		Assert.Equal(StringsRU.miscMenu[2], label.GetComponent<EasyFontTextMesh>().Text);
+		Assert.Equal(2f * 7f / 12f, label.transform.localScale.x, 4);
+		Assert.Equal(new Vector3(1.6f, 3f, 1f), row.transform.localScale);
+
+		Tap(t.buttons["buttonLanguage"]);
+		Tap(t.buttons["buttonLanguageAR"]);
+		Host.Run(0.2f);
+		Assert.Equal(Vector3.one * 2f, label.transform.localScale);
+		Assert.Equal(new Vector3(2f, 3f, 1f), row.transform.localScale);
+		Assert.NotSame(latin, fineprint.GetComponent<TextMesh>().font);
+
+		Tap(t.buttons["buttonLanguage"]);
+		Tap(t.buttons["buttonLanguageEN"]);
+		Host.Run(0.2f);
+		Assert.Equal("OPTIONS", label.GetComponent<EasyFontTextMesh>().Text);
+		Assert.Same(latin, fineprint.GetComponent<TextMesh>().font);
+		Assert.Same(material, fineprint.renderer.material);
+		Assert.Empty(Host.errors);
+	}
+
 	// One entry per English entry: from index 16 on each line is the one meant for its index.
 	[Fact]
 	public void SpanishMapDialogueFollowsTheEnglishIndices() {
