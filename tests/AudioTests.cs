@@ -161,4 +161,45 @@ public class AudioTests {
 		Assert.StartsWith("finnAttackShout", voice.audio.clip.name);
 		Assert.Empty(Host.errors);
 	}
+
+	// A source that plays along with the music (its shorter loop of the track) takes the music's
+	// volume and place in the track once, when it comes within 10 of the player; a floating
+	// effect plays at its share of the sound volume.
+	[Fact]
+	public void ASourceComingNearJoinsTheMusicWhereItIs() {
+		Scene.Reset();
+		Globals.musicVolume = 0.5f;
+		Globals.sfxVolume = 0.6f;
+		MusicManager music = Music();
+		Host.Frame();
+		PlayMusic(MusicManager.musics.FOREST, 0.5f, true);
+		Host.Run(1.3f);
+
+		SyncWithMusic band = Scene.Add<SyncWithMusic>("band");
+		band.musicManager = music.gameObject;
+		band.audio.clip = new AudioClip();
+		band.audio.clip.length = 0.3f;
+		band.audio.loop = true;
+		band.transform.position = new Vector3(0f, 0f, 12f);
+		Scene.Start(band);
+		FloatingSFX floating = Scene.Add<FloatingSFX>("floating");
+		floating.volumeMultiplier = 0.5f;
+		Scene.Start(floating);
+		band.audio.Play(); // as the scene's source plays on awake
+		Host.Run(0.2f);
+		Assert.Equal(1f, band.audio.volume);
+
+		band.transform.position = new Vector3(0f, 0f, 9f);
+		Host.Frame();
+		AudioSource track = music.channels[1].audio;
+		Assert.Equal(0.2f, band.audio.volume, 4);
+		Assert.Equal(track.time % 0.3f, band.audio.time, 3);
+		Assert.NotEqual(track.time, band.audio.time, 3);
+		EventRouter.Publish(Globals.eventTypes.CHANGEMUSICVOLUMEINSTANT, null, 0.5f);
+		Host.Frame();
+		Assert.Equal(0.1f, track.volume, 4);
+		Assert.Equal(0.2f, band.audio.volume, 4);
+		Assert.Equal(0.3f, floating.audio.volume, 4);
+		Assert.Empty(Host.errors);
+	}
 }
