@@ -317,14 +317,13 @@ public class TutorialTests {
 		triggers = Scene.Part<TutorialTriggerPool>("tutorialTriggerPool", true, p => {
 			p.avoidTriggers = Scene.Children(p.gameObject, "avoidTrigger", 5);
 			p.jumpoverTriggers = Scene.Children(p.gameObject, "avoidTrigger", 5);
-			foreach (GameObject g in p.avoidTriggers) g.AddComponent<BoxCollider>().size = new Vector3(5f, 0.4f, 0.2f);
-			foreach (GameObject g in p.jumpoverTriggers) {
-				BoxCollider b = g.AddComponent<BoxCollider>();
-				b.size = new Vector3(1f, 0.4f, 0.2f);
-				b.center = Vector3.up;
+			for (int i = 0; i < 5; i++) {
+				p.avoidTriggers[i].name = p.jumpoverTriggers[i].name = "avoidTrigger";
+				p.avoidTriggers[i].AddComponent<BoxCollider>().size = new Vector3(5f, 0.4f, 0.2f);
+				BoxCollider jump = p.jumpoverTriggers[i].AddComponent<BoxCollider>();
+				jump.size = new Vector3(1f, 0.4f, 0.2f);
+				jump.center = Vector3.up;
 			}
-			foreach (GameObject g in p.avoidTriggers) g.name = "avoidTrigger";
-			foreach (GameObject g in p.jumpoverTriggers) g.name = "avoidTrigger";
 		});
 		GameObject[] foes = new GameObject[5];
 		for (int i = 0; i < foes.Length; i++) {
