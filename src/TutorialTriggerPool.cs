@@ -10,13 +10,6 @@ public class TutorialTriggerPool : MonoBehaviour {
 	/// Indexes both arrays by avoidTriggers.Length, so jumpoverTriggers must be at least as long.
 	/// </summary>
 	void Awake () {
-		// A cleared phase takes its triggers back, so one left on a reused obstacle cannot count
-		// toward the next phase.
-		EventRouter.Subscribe(Globals.eventTypes.CLEARALLENEMIES, HideTriggers);
-		HideTriggers(null);
-	}
-
-	void HideTriggers(EventRouter.Event evt){
 		for(int i = 0; i < avoidTriggers.Length; i++){
 			avoidTriggers[i].SetActive(false);
 			jumpoverTriggers[i].SetActive(false);
