@@ -345,4 +345,215 @@ public class FriendTests {
 		Assert.True(firstNotLast);
 		Assert.Empty(Host.errors);
 	}
+
+	/// <summary>The attack the scene holds in the friend's slot, with blank objects in the others.</summary>
+	static void Slot(Game g, int friend, GameObject attack) {
+		g.friends.friendAttacks = new GameObject[9];
+		for (int i = 0; i < 9; i++) g.friends.friendAttacks[i] = Scene.Inactive("friendAttack" + i);
+		g.friends.friendAttacks[friend] = attack;
+	}
+
+	/// <summary>The friend is added to the HUD and called in with the friend button.</summary>
+	static void Call(Game g, int friend) {
+		g.gui.AddFriendAbility(friend);
+		Host.Run(1f);
+		Scene.Press(KeyCode.LeftAlt);
+	}
+
+	static FlamePrincess Flame(Game g) {
+		FlamePrincess fp = Scene.Add<FlamePrincess>("flamePrincess");
+		fp.player = g.player.gameObject;
+		fp.fireProjectiles = Scene.Children(null, "fireball", 4);
+		foreach (GameObject f in fp.fireProjectiles) {
+			f.SetActive(false);
+			Scene.Fill(f.AddComponent<FriendlyFire>());
+		}
+		return Scene.Fill(fp);
+	}
+
+	static LadyRainicorn Lady(Game g) {
+		LadyRainicorn lady = Scene.Add<LadyRainicorn>("ladyRainicorn");
+		lady.player = g.player.gameObject;
+		lady.bodyBits = Scene.Children(lady.gameObject, "body", 6);
+		lady.localFinn = Scene.Child(lady.bodyBits[0], "localFinn");
+		g.player.rainicorn = lady.gameObject;
+		return Scene.Fill(lady);
+	}
+
+	/// <summary>Stretchy Jake under its root: the script and its collider ride the head bone, the other bones follow.</summary>
+	static StretchyJake Stretchy(Game g) {
+		GameObject root = Scene.Inactive("stretchyJake");
+		StretchyJake jake = Scene.Add<StretchyJake>("stretchyHead");
+		jake.transform.parent = root.transform;
+		jake.root = root;
+		jake.player = g.player.gameObject;
+		jake.bones = new GameObject[5];
+		jake.bones[0] = jake.gameObject;
+		for (int i = 1; i < 5; i++) jake.bones[i] = Scene.Child(root, "bone" + i);
+		jake.gameObject.AddComponent<BoxCollider>();
+		Scene.Start(jake);
+		g.friends.jakeVariations = new GameObject[] { root, Scene.Inactive("hammerJake") };
+		return jake;
+	}
+
+	[Fact]
+	public void EachFriendAttackDealsItsPartAndHandsTheButtonBack() {
+		Scene.Reset();
+		Game g = Run();
+		Host.Frame();
+		int damage = 0, finished = 0;
+		EventRouter.Subscribe(Globals.eventTypes.FRIENDATTACK, e => damage += (int)e.Data[0]);
+		EventRouter.Subscribe(Globals.eventTypes.FRIENDATTACKFINISHED, e => finished++);
+
+		// In a showdown, Flame Princess blasts the boss and Lady Rainicorn swoops past it.
+		Globals.gameMode = Globals.gameModes.SHOWDOWN;
+		Globals.questPhase = 3;
+		BossHealthMeter meter;
+		Beast(out meter);
+		FlamePrincess fp = Flame(g);
+		Slot(g, 1, fp.gameObject);
+		Call(g, 1);
+		Assert.True(Scene.RunUntil(() => finished > 0, 5f));
+		Assert.Equal(3, damage);
+		Assert.False(fp.gameObject.activeSelf);
+		Assert.Equal(Vector3.zero, g.friends.transform.localPosition);
+		LadyRainicorn lady = Lady(g);
+		Slot(g, 4, lady.gameObject);
+		Call(g, 4);
+		Assert.True(Scene.RunUntil(() => finished > 1, 2f));
+		Assert.Equal(6, damage);
+		Assert.False(lady.gameObject.activeSelf);
+		Host.Run(1f);
+		Assert.Equal(1.65f * 6 / 12, meter.juiceHolder.transform.localScale.y, 3);
+
+		// On a run, she carries the player for ten seconds and sets it down again.
+		Globals.gameMode = Globals.gameModes.HERO;
+		Globals.questPhase = 1;
+		Transform finn = g.player.grafix.transform.parent;
+		Call(g, 4);
+		Assert.True(Scene.RunUntil(() => finn.parent == lady.localFinn.transform.parent, 1f));
+		Host.Run(10f);
+		Assert.Equal(2, finished);
+		Assert.True(Scene.RunUntil(() => finished > 2, 1.5f));
+		Assert.Equal(g.player.transform, finn.parent);
+		Assert.Equal(PlayerMove.states.RUNNING, g.player.state);
+
+		// Stretchy Jake breaks a monster in his path; the time totem stops time for ten seconds.
+		StretchyJake jake = Stretchy(g);
+		Obstacle monster = Monster("monster", new Vector3(0, 0.25f, 2.85f), false);
+		Call(g, 0);
+		Assert.True(Scene.RunUntil(() => finished > 3, 3.5f));
+		Assert.False(monster.colliders[0].activeSelf);
+		Assert.False(jake.root.activeSelf);
+		g.cam.gameObject.AddComponent<AudioEchoFilter>();
+		TimeTotemFriendAttack totem = Scene.Fill(Scene.Add<TimeTotemFriendAttack>("timeTotemAttack"));
+		totem.player = g.player.gameObject;
+		totem.animator = totem.GetComponent<Animator>();
+		totem.fadeManager = Scene.Part<FadeManager>("fadeManager", true).gameObject;
+		Slot(g, 7, totem.gameObject);
+		Call(g, 7);
+		Assert.True(Scene.RunUntil(() => Globals.timeFrozen, 2.1f));
+		Assert.True(Scene.RunUntil(() => !totem.gameObject.activeSelf, 1.1f));
+		Host.Run(8.5f);
+		Assert.True(Globals.timeFrozen);
+		Assert.True(Scene.RunUntil(() => finished > 4, 1f));
+		Assert.False(Globals.timeFrozen);
+		Assert.Equal(1f, Globals.monsterMoveScalar);
+		Assert.Equal(6, damage);
+		Assert.Equal(Vector3.zero, g.friends.transform.localPosition);
+		Assert.Empty(Host.errors);
+	}
+
+	/// <summary>The chest's power-up screen as the scene holds it: three buttons its camera sees, and the power-ups' graphics.</summary>
+	static PowerupGet Chest(Game g, GameObject goose) {
+		PowerupGet get = Scene.Add<PowerupGet>("powerupGet");
+		get.player = g.player.gameObject;
+		get.guiJunk = g.gui.gameObject;
+		get.ground = g.ground;
+		get.chooseGoose = goose;
+		get.cam = Scene.Blank("chestCam");
+		get.cam.AddComponent<Camera>().orthographic = true;
+		get.cam.camera.orthographicSize = 3f;
+		get.transform.position = new Vector3(0f, 1000f, 0f);
+		get.cam.transform.position = new Vector3(0f, 1000f, -10f);
+		get.descriptionTxt = Scene.Child(Scene.Child(get.gameObject, "descriptionRoot"), "description");
+		get.chest = Scene.Child(Scene.Child(get.gameObject, "chestRoot"), "chest");
+		get.powerups = Scene.Children(get.gameObject, "powerup", 3);
+		foreach (GameObject button in get.powerups) {
+			GameObject hit = Scene.Child(button, "buttonCollider");
+			hit.tag = "Button";
+			hit.AddComponent<BoxCollider>().size = new Vector3(2f, 2f, 1f);
+		}
+		get.powerupGrafxRoot = Scene.Child(get.gameObject, "grafxRoot");
+		get.powerupGrafxs = Scene.Children(get.powerupGrafxRoot, "powerupGrafx", 18);
+		get.powerupNames = Scene.Children(get.gameObject, "powerupName", 3);
+		return Scene.Fill(get);
+	}
+
+	[Fact]
+	public void JamesBaxterAndChooseGoosePlayTheirScenesAndHandBack() {
+		Scene.Reset();
+		Game g = Run();
+		g.gui.guiCam.AddComponent<Camera>();
+		g.gui.player = g.player.gameObject;
+		Host.Frame();
+		int finished = 0;
+		float juice = 0f;
+		EventRouter.Subscribe(Globals.eventTypes.FRIENDATTACKFINISHED, e => finished++);
+		EventRouter.Subscribe(Globals.eventTypes.ADDTREASUREJUICE, e => juice += (float)e.Data[0]);
+
+		// James Baxter: the scene's cameras are off while his own two play, then he leaves the
+		// player sparkling.
+		JamesBaxter baxter = Scene.Add<JamesBaxter>("jamesBaxter");
+		baxter.playerGrafx = g.player.grafix.transform.parent.gameObject;
+		baxter.ground = g.ground;
+		baxter.cam1 = Scene.Inactive("baxterCam1");
+		baxter.cam2 = Scene.Inactive("baxterCam2");
+		foreach (GameObject cam in new[] { baxter.cam1, baxter.cam2 }) {
+			cam.tag = "MainCamera";
+			cam.AddComponent<Camera>();
+		}
+		baxter.deactivateCams = new[] { g.cam.gameObject, g.player.bgCam };
+		baxter.finnVoice = g.player.voice;
+		baxter.rainbow = Scene.Inactive("rainbow");
+		baxter.skydome = Scene.Inactive("skydome");
+		Scene.Fill(baxter);
+		Slot(g, 2, baxter.gameObject);
+		Call(g, 2);
+		Assert.False(g.cam.camera.enabled);
+		Assert.Equal(0f, Globals.monsterMoveScalar);
+		Assert.True(Scene.RunUntil(() => baxter.cam2.activeSelf, 1.6f));
+		Assert.True(Scene.RunUntil(() => baxter.rainbow.activeSelf, 1.3f));
+		Assert.Equal(50f, baxter.cam2.camera.fieldOfView, 1);
+		Assert.True(Scene.RunUntil(() => finished > 0, 1.6f));
+		Assert.False(baxter.gameObject.activeSelf);
+		Assert.False(baxter.cam2.activeSelf);
+		Assert.True(g.cam.camera.enabled && g.player.bgCam.camera.enabled);
+		Assert.True(g.player.invincibilitySparkleParticle.particleSystem.isPlaying);
+		Assert.Equal(1f, Globals.monsterMoveScalar);
+		Assert.Equal(PlayerMove.states.RUNNING, g.player.state);
+
+		// Choose Goose fills the treasure meter and opens the chest; the power-up taken, the run
+		// goes on.
+		ChooseGoose goose = Scene.Add<ChooseGoose>("chooseGoose");
+		goose.player = g.player.gameObject;
+		goose.ground = g.ground;
+		PowerupGet chest = Chest(g, goose.gameObject);
+		goose.powerups = chest.gameObject;
+		Scene.Fill(goose);
+		Slot(g, 5, goose.gameObject);
+		Call(g, 5);
+		Assert.Equal(9999999f, juice);
+		Assert.Equal(PlayerMove.states.CINEMATIC, g.player.state);
+		Assert.True(Scene.RunUntil(() => chest.gameObject.activeSelf, 2.6f));
+		Host.Run(3.5f);
+		Scene.Tap(chest.cam.camera, chest.powerups[1]);
+		Scene.Tap(chest.cam.camera, chest.powerups[1]);
+		Assert.True(Scene.RunUntil(() => finished > 1, 4f));
+		Assert.False(goose.gameObject.activeSelf);
+		Assert.False(chest.gameObject.activeSelf);
+		Assert.Equal(PlayerMove.states.RUNNING, g.player.state);
+		Assert.Equal(Vector3.zero, g.friends.transform.localPosition);
+		Assert.Empty(Host.errors);
+	}
 }
