@@ -311,4 +311,90 @@ public class BossTests {
 		Assert.Equal(1.25f, crab.transform.position.y, 2);
 		Assert.Empty(Host.errors);
 	}
+
+	/// <summary>Maja's rig as the mobile boss level holds it: Maja (her model with its animator on a child) and
+	/// Crabbit under one root, over the player's ground, with the lane cues riding it.</summary>
+	static Maja MajaRig(PlayerMove player, out Crabbit crab) {
+		GameObject rig = new GameObject("majaRig");
+		Maja maja = Mobile<Maja>("maja");
+		maja.transform.parent = rig.transform;
+		maja.ground = player.ground;
+		maja.player = player.gameObject;
+		maja.animator = Scene.Child(maja.gameObject, "majaModel").GetComponent<Animator>();
+		maja.GetComponent<Obstacle>().breakAnimator = maja.animator;
+		maja.lightningBalls = Scene.Children(null, "lightningBall", 4);
+		foreach (GameObject b in maja.lightningBalls) b.SetActive(false);
+		maja.attackObjectCues = Scene.Children(null, "beamCue", 1);
+		maja.attackObjects = Scene.Children(null, "beam", 1);
+		maja.attackObjectColliders = Scene.Children(null, "beamCollider", 1);
+		maja.bossMeter = Meter();
+
+		crab = Scene.Add<Crabbit>("crabbit");
+		crab.transform.parent = rig.transform;
+		crab.transform.position = new Vector3(0, 0.8f, 3.5f);
+		crab.maja = maja.gameObject;
+		crab.player = player.gameObject;
+		crab.fluffyAnimator = Scene.Blank("fluffy").GetComponent<Animator>();
+		crab.fluffyVersion = crab.fluffyAnimator.gameObject;
+		crab.buffAnimator = Scene.Blank("buff").GetComponent<Animator>();
+		crab.buffVersion = crab.buffAnimator.gameObject;
+		GameObject cues = Scene.Child(player.ground, "groundcues");
+		crab.groundcues = Scene.Children(cues, "groundcue", 3);
+		crab.shockwaveBits = Scene.Children(null, "shockwaveBit", 2);
+		Scene.Fill(crab);
+		maja.crabbit = crab.gameObject;
+		Scene.Fill(maja);
+		crab.gameObject.SetActive(true);
+		maja.gameObject.SetActive(true);
+		return maja;
+	}
+
+	[Fact]
+	public void MajaCallsCrabbitAndIsBeatenByAFriendAndPunches() {
+		Scene.Reset();
+		Globals.portalDifficulty = 1;
+		PlayerMove player = RunTests.Running();
+		Scene.Comp<CheevosManager>(player.cheevos);
+		Crabbit crab;
+		Maja maja = MajaRig(player, out crab);
+		BossHealthMeter meter = maja.bossMeter.GetComponent<BossHealthMeter>();
+		int punched = 0;
+		EventRouter.Subscribe(Globals.eventTypes.PUNCHMOBILEBOSS, e => punched++);
+		Host.Run(4f);
+		EventRouter.Publish(Globals.eventTypes.STARTMOBILEBOSSFIGHT, null);
+
+		// Called in, Crabbit turns buff, slams and swoops while Maja keeps out of reach, then lies
+		// weak for three seconds before she comes back.
+		Assert.True(Scene.RunUntil(() => crab.buffVersion.activeSelf, 20f));
+		bool slam = false, swoop = false;
+		Assert.True(Scene.RunUntil(() => {
+			slam |= crab.shockwave.activeSelf;
+			swoop |= crab.swoopCollider.activeSelf;
+			return crab.fluffyVersion.activeSelf;
+		}, 15f));
+		Assert.True(slam && swoop);
+		Assert.True(maja.transform.position.z > 3.5f);
+		Host.Run(2.5f);
+		Assert.Equal("CONJURE", Private<object>(maja, "state").ToString());
+		Assert.True(Scene.RunUntil(() => Mathf.Abs(maja.transform.position.z - 2.5f) < 0.1f, 2f));
+
+		// A friend attack takes its damage from her and knocks Crabbit away.
+		EventRouter.Publish(Globals.eventTypes.FRIENDATTACK, player, 3);
+		Host.Run(1f);
+		Assert.Equal(1.65f / 2, meter.juiceHolder.transform.localScale.y, 3);
+		Assert.True(Vector3.Distance(new Vector3(3, 5, 3.5f), crab.transform.position) < 0.01f);
+
+		// Juggled while she reels, the punch that takes her last point is the finishing punch.
+		for (int i = 0; i < 3; i++) {
+			Globals.hitPointDamage = 1;
+			maja.GetComponent<Obstacle>().PunchJuggle();
+			Host.Run(0.6f);
+		}
+		Assert.Equal(Globals.workingTimeScale * 0.2f, Time.timeScale, 3);
+		Assert.True(Scene.RunUntil(() => punched > 0, 2f));
+		Assert.Equal(0.5f, maja.transform.position.z, 1);
+		Host.Run(0.5f);
+		Assert.True(maja.transform.position.z > 3f);
+		Assert.Empty(Host.errors);
+	}
 }
