@@ -312,12 +312,13 @@ public class BossTests {
 		Assert.Empty(Host.errors);
 	}
 
-	/// <summary>Maja's rig as the mobile boss level holds it: Maja (her model with its animator on a child) and
-	/// Crabbit under one root, over the player's ground, with the lane cues riding it.</summary>
+	/// <summary>Maja's rig as the mobile boss level holds it: Maja facing the player (her model with its animator
+	/// on a child) and Crabbit under one root, over the player's ground, with the lane cues riding it.</summary>
 	static Maja MajaRig(PlayerMove player, out Crabbit crab) {
 		GameObject rig = new GameObject("majaRig");
 		Maja maja = Mobile<Maja>("maja");
 		maja.transform.parent = rig.transform;
+		maja.transform.eulerAngles = new Vector3(0, 180, 0);
 		maja.ground = player.ground;
 		maja.player = player.gameObject;
 		maja.animator = Scene.Child(maja.gameObject, "majaModel").GetComponent<Animator>();
