@@ -68,7 +68,7 @@ public class CoinTests {
 
 	// The chest's power-up screen, up with the HUD: three buttons, each with a "Button" collider the chest camera
 	// sees, and the graphics of every power-up under one root.
-	static PowerupGet Chest(PlayerMove player) {
+	internal static PowerupGet Chest(PlayerMove player) {
 		PowerupGet get = Scene.Add<PowerupGet>("powerupGet");
 		get.player = player.gameObject;
 		get.guiJunk = player.guiJunk;

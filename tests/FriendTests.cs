@@ -464,30 +464,11 @@ public class FriendTests {
 		Assert.Empty(Host.errors);
 	}
 
-	/// <summary>The chest's power-up screen as the scene holds it: three buttons its camera sees, and the power-ups' graphics.</summary>
+	/// <summary>The chest's power-up screen (as CoinTests lays it out), opened by the goose.</summary>
 	static PowerupGet Chest(Game g, GameObject goose) {
-		PowerupGet get = Scene.Add<PowerupGet>("powerupGet");
-		get.player = g.player.gameObject;
-		get.guiJunk = g.gui.gameObject;
-		get.ground = g.ground;
+		PowerupGet get = CoinTests.Chest(g.player);
 		get.chooseGoose = goose;
-		get.cam = Scene.Blank("chestCam");
-		get.cam.AddComponent<Camera>().orthographic = true;
-		get.cam.camera.orthographicSize = 3f;
-		get.transform.position = new Vector3(0f, 1000f, 0f);
-		get.cam.transform.position = new Vector3(0f, 1000f, -10f);
-		get.descriptionTxt = Scene.Child(Scene.Child(get.gameObject, "descriptionRoot"), "description");
-		get.chest = Scene.Child(Scene.Child(get.gameObject, "chestRoot"), "chest");
-		get.powerups = Scene.Children(get.gameObject, "powerup", 3);
-		foreach (GameObject button in get.powerups) {
-			GameObject hit = Scene.Child(button, "buttonCollider");
-			hit.tag = "Button";
-			hit.AddComponent<BoxCollider>().size = new Vector3(2f, 2f, 1f);
-		}
-		get.powerupGrafxRoot = Scene.Child(get.gameObject, "grafxRoot");
-		get.powerupGrafxs = Scene.Children(get.powerupGrafxRoot, "powerupGrafx", 18);
-		get.powerupNames = Scene.Children(get.gameObject, "powerupName", 3);
-		return Scene.Fill(get);
+		return get;
 	}
 
 	[Fact]
