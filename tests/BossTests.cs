@@ -1,16 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 // The bosses: showdown bosses in their boss rooms, punched through their weak points, and the
 // mobile bosses that chase the player with a bag of attacks.
 public class BossTests {
-	static T Private<T>(object script, string field) {
-		return (T)script.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(script);
-	}
-
 	/// <summary>The boss room as the level holds it: the room, the boss inside, its weak point and the health meter.</summary>
 	static GumballGuardian GumballRoom(out BossRoom room, out Weakpoint weak, out BossHealthMeter meter) {
 		room = Scene.Add<BossRoom>("bossChunk");
@@ -149,7 +144,7 @@ public class BossTests {
 
 	/// <summary>Runs the fight and reads which attack each draw took out of the boss's bag.</summary>
 	static List<int> Draws(MonoBehaviour boss, int bag, int count) {
-		List<int> pool = Private<List<int>>(boss, "attackPool");
+		List<int> pool = Scene.Private<List<int>>(boss, "attackPool");
 		Host.Run(4f);
 		EventRouter.Publish(Globals.eventTypes.STARTMOBILEBOSSFIGHT, null);
 		List<int> drawn = new List<int>();
@@ -243,20 +238,20 @@ public class BossTests {
 			boss.animator.SetFloat("cPull", 1);
 			boss.animator.SetFloat("cToss", 1);
 			Host.Frame();
-			string state = Private<object>(boss, "state").ToString();
+			string state = Scene.Private<object>(boss, "state").ToString();
 			if (before == "CONJURE" && state == "FLYING") {
 				// Half a second to move away, unless a wander or the next queued attack cuts in.
 				bool alone = true;
 				for (int i = 0; i < 32; i++) {
 					Host.Frame();
 					t += Host.frameTime;
-					if (iTween.Count(boss.gameObject) > 1 || Private<object>(boss, "state").ToString() != "FLYING") alone = false;
+					if (iTween.Count(boss.gameObject) > 1 || Scene.Private<object>(boss, "state").ToString() != "FLYING") alone = false;
 				}
 				if (alone) {
 					Assert.True(Mathf.Abs(boss.transform.position.x - 1) > 0.5f, "x " + boss.transform.position.x);
 					left++;
 				}
-				state = Private<object>(boss, "state").ToString();
+				state = Scene.Private<object>(boss, "state").ToString();
 			}
 			before = state;
 		}
@@ -376,7 +371,7 @@ public class BossTests {
 		Assert.True(slam && swoop);
 		Assert.True(maja.transform.position.z > 3.5f);
 		Host.Run(2.5f);
-		Assert.Equal("CONJURE", Private<object>(maja, "state").ToString());
+		Assert.Equal("CONJURE", Scene.Private<object>(maja, "state").ToString());
 		Assert.True(Scene.RunUntil(() => Mathf.Abs(maja.transform.position.z - 2.5f) < 0.1f, 2f));
 
 		// A friend attack takes its damage from her and knocks Crabbit away.

@@ -1,6 +1,4 @@
-using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 using static RunTests;
@@ -335,8 +333,7 @@ public class CoinTests {
 
 	// How many of an event's handlers belong to the object's scripts (the router keeps them private).
 	static int Listeners(Globals.eventTypes evt, GameObject owner) {
-		IDictionary handlers = (IDictionary)typeof(EventRouter).GetField("handlers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-		System.Delegate d = (System.Delegate)handlers[evt.ToString()];
+		System.Delegate d = (System.Delegate)Scene.Handlers()[evt.ToString()];
 		int n = 0;
 		if (d == null) return 0;
 		foreach (System.Delegate h in d.GetInvocationList()) {

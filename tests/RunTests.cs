@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -135,10 +134,6 @@ public class RunTests {
 		return foe;
 	}
 
-	static object Get(object o, string field) {
-		return o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-	}
-
 	internal static PlayerMove Running() {
 		PlayerMove player = Run();
 		Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING, 5f));
@@ -235,7 +230,7 @@ public class RunTests {
 		trap.AddComponent<BoxCollider>().size = new Vector3(0.6f, 0.6f, 0.6f);
 		Host.Run(1f);
 		Assert.True(Mathf.Abs(player.transform.position.x - 0.35f) < 0.05f);
-		Assert.Equal(0.3f, (float)Get(player, "jumpHeight"));
+		Assert.Equal(0.3f, Scene.Private<float>(player, "jumpHeight"));
 		Assert.Empty(Host.errors);
 	}
 
@@ -262,7 +257,7 @@ public class RunTests {
 		sturdy.juggleBreak = 1;
 		sturdy.hitPoints = 1;
 		sturdy.gameObject.SetActive(true);
-		Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING && (bool)Get(player, "canAttack"), 3f));
+		Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING && Scene.Private<bool>(player, "canAttack"), 3f));
 		PunchWhenNear(sturdy);
 		Assert.True(Scene.RunUntil(() => sturdy.juggleCount == 1 && !sturdy.punchJuggled, 2f));
 		EventRouter.Publish(Globals.eventTypes.CANCELPUNCHJUGGLE, player);
@@ -282,7 +277,7 @@ public class RunTests {
 		wall.breakStrength = 3;
 		wall.gameObject.SetActive(true);
 		PunchWhenNear(wall);
-		Assert.True(Scene.RunUntil(() => (float)Get(player, "hopBack") > 0f, 0.5f));
+		Assert.True(Scene.RunUntil(() => Scene.Private<float>(player, "hopBack") > 0f, 0.5f));
 		Assert.True(wall.gameObject.activeSelf);
 
 		// The player steers out of its lane and charges while the next one comes.
@@ -294,7 +289,7 @@ public class RunTests {
 		Host.Run(0.5f);
 		Input.SetKey(KeyCode.LeftControl, true);
 		Assert.True(Scene.RunUntil(() => rock.colliders[0].transform.position.z < 1f, 5f));
-		Assert.True((bool)Get(player, "fullyCharged"));
+		Assert.True(Scene.Private<bool>(player, "fullyCharged"));
 		Input.SetKey(KeyCode.LeftControl, false);
 		Assert.True(Scene.RunUntil(() => !rock.gameObject.activeSelf, 1.5f));
 		Assert.Equal(3, gui.heartsCount);
@@ -327,7 +322,7 @@ public class RunTests {
 	// A low foe comes; the player jumps it and dives onto it. Tells whether the player bounced up
 	// again before coming down.
 	static bool Stomped(PlayerMove player, int breakStrength, bool spikey) {
-		Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING && (float)Get(player, "damageBuffer") <= 0f && player.transform.position.y == 0f, 6f));
+		Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING && Scene.Private<float>(player, "damageBuffer") <= 0f && player.transform.position.y == 0f, 6f));
 		Obstacle foe = Foe(player.ground, "low" + breakStrength + spikey, 15f);
 		foe.colliders[0].GetComponent<BoxCollider>().size = new Vector3(0.6f, 0.3f, 0.3f);
 		foe.colliders[0].transform.localPosition = Vector3.up * 0.15f;
@@ -424,7 +419,7 @@ public class RunTests {
 		Assert.True(Scene.RunUntil(() => gui.heartsCount == 2, 3f));
 
 		// A bat in another lane swoops down into the camera's lane, onto the player.
-		Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING && (float)Get(player, "damageBuffer") <= 0f && !smudge.gameObject.activeSelf, 6f));
+		Assert.True(Scene.RunUntil(() => player.state == PlayerMove.states.RUNNING && Scene.Private<float>(player, "damageBuffer") <= 0f && !smudge.gameObject.activeSelf, 6f));
 		Obstacle bat = Spawned<Bat>(ground, "bat", 1.1f, 40f, (b, a) => b.animator = a);
 		Assert.True(Scene.RunUntil(() => Mathf.Abs(bat.transform.position.x - Camera.main.transform.position.x) < 0.2f, 3f));
 		Assert.True(Height(bat) < 0.5f);

@@ -29,8 +29,18 @@ static class Scene {
 		Host.Reset();
 		Host.buildOrder = new List<string>(BuildOrder);
 		foreach (KeyValuePair<FieldInfo, object> g in globals) g.Key.SetValue(null, Copy(g.Value));
-		((IDictionary)typeof(EventRouter).GetField("handlers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+		Handlers().Clear();
 		UnityEngine.Random.seed = 1;
+	}
+
+	/// <summary>EventRouter's table of handlers by event name (the router keeps it private).</summary>
+	public static IDictionary Handlers() {
+		return (IDictionary)typeof(EventRouter).GetField("handlers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+	}
+
+	/// <summary>A private field of a script, for state nothing public shows.</summary>
+	public static T Private<T>(object script, string field) {
+		return (T)script.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(script);
 	}
 
 	/// <summary>An object as art would give it: renderer, sound, animation, particles and text.</summary>
