@@ -228,9 +228,7 @@ namespace UnityEngine {
 			if (m == null) m = Find(target.GetType(), name, 0);
 			if (m == null) return;
 			try {
-				object result = m.Invoke(target, m.GetParameters().Length == 1 ? new object[] { arg } : null);
-				IEnumerator co = result as IEnumerator;
-				if (co != null && target is MonoBehaviour) Start((MonoBehaviour)target, co);
+				m.Invoke(target, m.GetParameters().Length == 1 ? new object[] { arg } : null);
 			}
 			catch (TargetInvocationException e) {
 				Fail(e.InnerException);
