@@ -218,6 +218,7 @@ public class CompileGapsTests {
 	public void AWiggledJellyCubeSpringsBackToItsOwnScale() {
 		Scene.Reset();
 		JellyCube cube = Scene.Add<JellyCube>("jellycube");
+		Scene.Comp<Obstacle>(cube.gameObject, o => o.hitPoints = 3);
 		cube.transform.localScale = new Vector3(1, 2, 1);
 		Scene.Start(cube);
 		cube.Wiggle();

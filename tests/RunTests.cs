@@ -216,21 +216,36 @@ public class RunTests {
 		Assert.Empty(Host.errors);
 	}
 
+	// The jelly cube as the scene holds it: a pooled Obstacle with JellyCube, its collider tagged
+	// "Trap", beside the player's lane.
 	[Fact]
-	public void ATrappedPlayerIsPulledIntoTheJellyCube() {
+	public void ATrappedPlayerPunchesTheJellyCubeApart() {
 		Scene.Reset();
 		Globals.controlType = 1;
 		PlayerMove player = Running();
 		Assert.True(Globals.accelMovement);
-		GameObject cube = Scene.Blank("jellycube");
-		cube.AddComponent<JellyCube>();
+		Obstacle cube = Foe(player.ground, "jellycube", 0f);
+		cube.hitPoints = 3;
+		cube.colliders[0].tag = "Trap";
+		Scene.Comp<JellyCube>(cube.gameObject, j => j.player = player.gameObject);
 		cube.transform.position = new Vector3(0.35f, 0f, 0.2f);
-		GameObject trap = Scene.Child(cube, "trapCollider");
-		trap.tag = "Trap";
-		trap.AddComponent<BoxCollider>().size = new Vector3(0.6f, 0.6f, 0.6f);
+		cube.gameObject.SetActive(true);
 		Host.Run(1f);
 		Assert.True(Mathf.Abs(player.transform.position.x - 0.35f) < 0.05f);
 		Assert.Equal(0.3f, Scene.Private<float>(player, "jumpHeight"));
+		Assert.Equal(0f, Scene.Private<float>(player.ground.GetComponent<GroundRotate>(), "speed"));
+
+		// Punches short of the cube's hit points leave the player caught; the last one breaks it.
+		for (int punch = 1; punch <= 3; punch++) {
+			Assert.True(Scene.Private<bool>(player, "trapped"));
+			Assert.True(Scene.RunUntil(() => Scene.Private<bool>(player, "canAttack"), 3f));
+			Scene.Press(KeyCode.LeftControl);
+			Host.Run(0.5f);
+		}
+		Assert.False(Scene.Private<bool>(player, "trapped"));
+		Assert.True(Scene.Private<bool>(cube, "broked"));
+		Assert.Equal(0.75f, Scene.Private<float>(player, "jumpHeight"));
+		Assert.Equal(1.5f, Scene.Private<float>(player.ground.GetComponent<GroundRotate>(), "speed"));
 		Assert.Empty(Host.errors);
 	}
 
