@@ -305,7 +305,9 @@ public class GUIManager : MonoBehaviour {
 			//set time speed
 			int suspendSpeedCount = PlayerPrefs.GetInt("suspendQuestSpeed");
 			// Speed is rebuilt by repeating the 0.1 step once per saved speedup. A saved count of
-			// 3 adds 0.3 to workingTimeScale and sends three SPEEDMUSIC events.
+			// 3 adds 0.3 to workingTimeScale and sends three SPEEDMUSIC events, which set the
+			// music's pitch from the count put back first.
+			Globals.speedupCount = suspendSpeedCount;
 			for (int j=suspendSpeedCount; j>0; j--) {
 				Globals.workingTimeScale+=0.1f; //need to change workingTimeScale so that stopmusic fade routine doesn't just push music to ludicrous speed
 				EventRouter.Publish(Globals.eventTypes.SPEEDMUSIC, this, 0.1f);

@@ -106,6 +106,10 @@ public class PauseTests {
 			Assert.Equal(new[] { 3 }, run.friends.availableFriendAttacks);
 			Assert.Equal(4, Globals.questsCleared);
 			Assert.Equal(1.1f, Globals.workingTimeScale, 4);
+			Assert.Equal(1, Globals.speedupCount);
+			Host.Run(0.5f);
+			MusicManager music = run.gui.ground.GetComponent<DifficultyColorChanger>().musicManager.GetComponent<MusicManager>();
+			Assert.Equal(1f + 1f / 12f, music.channels[0].audio.pitch, 4);
 			Assert.Equal(2, Globals.shardsCollectedThisSession);
 			Assert.Equal(1, Globals.levelType);
 			Assert.Equal(4, Globals.levelIndex);
