@@ -233,7 +233,8 @@ public class RunTests {
 		Host.Run(1f);
 		Assert.True(Mathf.Abs(player.transform.position.x - 0.35f) < 0.05f);
 		Assert.Equal(0.3f, Scene.Private<float>(player, "jumpHeight"));
-		Assert.Equal(0f, Scene.Private<float>(player.ground.GetComponent<GroundRotate>(), "speed"));
+		GroundRotate ground = player.ground.GetComponent<GroundRotate>();
+		Assert.Equal(0f, Scene.Private<float>(ground, "speed"));
 
 		// Punches short of the cube's hit points leave the player caught; the last one breaks it.
 		for (int punch = 1; punch <= 3; punch++) {
@@ -245,7 +246,7 @@ public class RunTests {
 		Assert.False(Scene.Private<bool>(player, "trapped"));
 		Assert.True(Scene.Private<bool>(cube, "broked"));
 		Assert.Equal(0.75f, Scene.Private<float>(player, "jumpHeight"));
-		Assert.Equal(1.5f, Scene.Private<float>(player.ground.GetComponent<GroundRotate>(), "speed"));
+		Assert.Equal(1.5f, Scene.Private<float>(ground, "speed"));
 		Assert.Empty(Host.errors);
 	}
 
