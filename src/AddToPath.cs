@@ -58,8 +58,8 @@ public class AddToPath : MonoBehaviour
 			tunnelPool.GetComponent<TunnelChunk>().AddChunk(newPercent);
 		}
 
-        // Looks four knots ahead, so the spline must hold at least knotProgression + 5 knots.
-        iTween.LookUpdate(Camera.main.gameObject, p.splines[0].knots[knotProgression+4].points[0], 5.0f);        
+        // Looks four knots ahead, clamped to the last knot of the spline.
+        iTween.LookUpdate(Camera.main.gameObject, p.splines[0].knots[Mathf.Min(knotProgression+4, p.splines[0].knots.Count-1)].points[0], 5.0f);        
     }
 
     void AddChunk()

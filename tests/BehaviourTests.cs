@@ -242,4 +242,21 @@ public class BehaviourTests {
 		Assert.Equal(1.5f, smallest, 2);
 		Assert.Empty(Host.errors);
 	}
+
+	// The tunnel camera rides its path to the last knots, looking four knots ahead.
+	[Fact]
+	public void TheTunnelCameraRidesItsPathToTheEnd() {
+		Scene.Reset();
+		Scene.MainCamera();
+		AddToPath path = Scene.Add<AddToPath>("Path");
+		path.gameObject.AddComponent<MegaShapeLine>();
+		TunnelChunk tunnel = Scene.Add<TunnelChunk>("Tunnel");
+		foreach (GameObject chunk in Scene.Children(tunnel.gameObject, "chunk", 3)) chunk.AddComponent<MegaWorldPathDeform>();
+		path.tunnelPool = tunnel.gameObject;
+		Scene.Start(tunnel);
+		Scene.Start(path);
+		Host.Run(110f);
+		Assert.Equal(33, Scene.Private<int>(path, "knotProgression"));
+		Assert.Empty(Host.errors);
+	}
 }

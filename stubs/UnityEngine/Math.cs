@@ -457,7 +457,7 @@ namespace UnityEngine {
 
 		internal static float Min(float a, float b) { return a < b ? a : b; }
 		public static float Max(float a, float b) { return a > b ? a : b; }
-		internal static int Min(int a, int b) { return a < b ? a : b; }
+		public static int Min(int a, int b) { return a < b ? a : b; }
 		public static int Max(int a, int b) { return a > b ? a : b; }
 
 		// 0 for an empty list.
