@@ -58,6 +58,8 @@ public class Beast : MonoBehaviour
 		angry = false;
 		weakened = false;
 		clearAttack = false;
+		dumb = false;
+		doBigAttack = false;
 		lastBurr = -1;
 		lastBurr2 = -1;
 		burrPhase = 0;
