@@ -45,8 +45,8 @@ public class BossProjectile : MonoBehaviour
 		
 		Vector3[] targets = new Vector3[]
 		{
-			new Vector3(transform.position.x + diffX*0.75f, 0.5f, midZ),
-			new Vector3(transform.position.x + diffX, groundLevel, 0)
+			new Vector3(transform.position.x + diffX*0.25f, 0.5f, midZ),
+			new Vector3(transform.position.x + diffX*0.5f, groundLevel, 0)
 		};
 		iTween.MoveTo(gameObject, iTween.Hash("path", targets, "easetype", iTween.EaseType.linear, "time", fireSpeed, "oncomplete", "Shoot3"));
 	}
@@ -58,8 +58,8 @@ public class BossProjectile : MonoBehaviour
 		// This last hop lands past z = 0, at -1, before the projectile hides itself.
 		Vector3[] targets = new Vector3[]
 		{
-			new Vector3(transform.position.x + diffX*1.25f, 0.5f, -0.55f),
-			new Vector3(transform.position.x + diffX*1.5f, groundLevel, -1.0f)
+			new Vector3(transform.position.x + diffX*0.25f, 0.5f, -0.55f),
+			new Vector3(transform.position.x + diffX*0.5f, groundLevel, -1.0f)
 		};
 		iTween.MoveTo(gameObject, iTween.Hash("path", targets, "easetype", iTween.EaseType.linear, "time", fireSpeed, "oncomplete", "Disable"));
 	}
