@@ -1327,6 +1327,7 @@ public class GUIManager : MonoBehaviour {
 	
 	public void BringAttentionToMoveArrows() {
 		iTween.MoveBy(touchLeft, iTween.Hash("y", 3, "easetype", iTween.EaseType.easeOutBack, "time", 1));
+		iTween.MoveBy(touchRight, iTween.Hash("y", 3, "easetype", iTween.EaseType.easeOutBack, "time", 1));
 	}
 	
 	public void RestoreButtonScaling() {
