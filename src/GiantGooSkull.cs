@@ -93,6 +93,7 @@ public class GiantGooSkull : MonoBehaviour {
         dead = false;
         angry = false;
         weakened = false;
+        dumb = false;
 
         clearAttack = false;
 
