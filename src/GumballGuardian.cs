@@ -165,6 +165,7 @@ public class GumballGuardian : MonoBehaviour {
 		attackTypeList.Clear();
 
 		dumbStars.SetActive(false);
+		dumb = false;
 
 		iTween.RotateTo(neck, 
 			iTween.Hash(
@@ -264,6 +265,7 @@ public class GumballGuardian : MonoBehaviour {
 				{
 					g.SetActive(false);
 				}
+				deactivateColliders.Clear();
 				deactivateColliderCount = 0;
 			}
 		}
