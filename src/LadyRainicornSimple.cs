@@ -16,6 +16,7 @@ public class LadyRainicornSimple : MonoBehaviour
 	float currentSideMove = 0f;
 	List<float> heightHistory;
 	List<float> sideHistory;
+	bool wasFrozen = false;
 
 	void Awake()
 	{
@@ -26,6 +27,7 @@ public class LadyRainicornSimple : MonoBehaviour
 
 	void OnEnable()
 	{
+		wasFrozen = false;
 		StartCoroutine(InitStuff());
 	}
 
@@ -61,10 +63,17 @@ public class LadyRainicornSimple : MonoBehaviour
 		sideHistory.RemoveAt(sideHistory.Count-1);
 
 		// While time is frozen the bob and sway tweens are stopped, so the body holds its last
-		// pose.
+		// pose; they start again once time runs again.
 		if(Globals.timeFrozen)
 		{
 			iTween.Stop(this.gameObject);
+			wasFrozen = true;
+		}
+		else if(wasFrozen)
+		{
+			wasFrozen = false;
+			RainicornUp();
+			RainicornRight();
 		}
 	}
 
