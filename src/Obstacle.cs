@@ -48,6 +48,7 @@ public class Obstacle : MonoBehaviour {
     private float knockbackAmount;
     private float originalCoinValue;
     private int startingHitPoints;
+    private int originalBreakStrength;
     private int originalWreckingBallPriority;
     private bool punchJuggledHigh;
     private bool chaseCallback;
@@ -77,6 +78,7 @@ public class Obstacle : MonoBehaviour {
         EventRouter.Subscribe(Globals.eventTypes.RESET, InstantDisable);
         startingHitPoints = hitPoints;
         originallyDazeable = dazeJuggle;
+        originalBreakStrength = breakStrength;
 
         // Keep track of the monster's original collider size
         if (GetComponent<SphereCollider>()) {
@@ -133,6 +135,7 @@ public class Obstacle : MonoBehaviour {
         juggleCount = 0;
         knockbackAmount = 0;
         hitPoints = startingHitPoints;
+        breakStrength = originalBreakStrength;
         punchJuggledHigh = false;
         punchJuggled = false;
         broked = false;
