@@ -336,9 +336,8 @@ public class ObstaclePool : MonoBehaviour {
 
             // if this chase theme doesn't have charge enemies, create a jump one instead
             if (listCharge.Count == 0) {
-                // When both charge and juggle lists are empty, these two fallbacks call each other
-                // forever.
-                return CreateObstacleOfType(3);
+                // When both charge and juggle lists are empty, a standard one is created instead.
+                return CreateObstacleOfType(listJuggle.Count > 0 ? 3 : 0);
             }
 
             nextObstacle = listCharge[0];

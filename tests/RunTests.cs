@@ -378,6 +378,13 @@ public class RunTests {
 		// The environment starts its pool; foes then come every 7.5 to 20 units of ground turned.
 		spawner.SetActivePool();
 		Assert.True(Scene.RunUntil(() => altJuggler.gameObject.activeSelf, 60f));
+
+		// Handed to a pool with neither charge nor juggle foes, the draw brings its standard foe.
+		Obstacle plain = Foe(ground, "plain", 90f);
+		spawner.forestPool = spawner.candyPool = spawner.tombPool = spawner.gutsPool = spawner.dungeonPool = spawner.swampPool = Pool(ground, "plain", new[] { plain }, new Obstacle[0], new Obstacle[0]);
+		Host.Frame();
+		spawner.CreateAlternateEnemy(2);
+		Assert.True(plain.gameObject.activeSelf);
 		Assert.Empty(Host.errors);
 	}
 
