@@ -2002,7 +2002,7 @@ public class PlayerMove : MonoBehaviour
 
 		// Boost invincibility lasts only for the airborne time of the pad bounce: landing clears
 		// the flag and the counter and ends the sparkle.
-		if(boostBoost == true && invincible == true)
+		if(boostBoost == true && boostInvincibility == true)
 		{
 			boostInvincibility = false;
 			jamesBaxterCounter = 0f;
