@@ -73,6 +73,7 @@ public class SFXManager : MonoBehaviour
 	public AudioClip walkSolid2;
 	public AudioClip walkSolid3;
 	public AudioClip walkSolid4;
+	public AudioClip getCollectable;
 	public AudioClip clothesRip;
 	public AudioClip collectSandwich, collectBacon, collectGunter, collectTart, collectPotion;
 	public AudioClip fireball;
@@ -200,6 +201,7 @@ public class SFXManager : MonoBehaviour
 		sfxToAudio.Add(SFX.walkSolid2, walkSolid2);
 		sfxToAudio.Add(SFX.walkSolid3, walkSolid3);
 		sfxToAudio.Add(SFX.walkSolid4, walkSolid4);
+		sfxToAudio.Add(SFX.getCollectable, getCollectable);
 		sfxToAudio.Add(SFX.clothesRip, clothesRip);
 		sfxToAudio.Add(SFX.collectSandwich, collectSandwich);
 		sfxToAudio.Add(SFX.collectBacon, collectBacon);
