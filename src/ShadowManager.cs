@@ -29,9 +29,12 @@ public class ShadowManager : MonoBehaviour {
 		shadows.Remove(shadow);
 		shadows.Add(shadow);
 		
-		// Recurses until an inactive shadow turns up, so if every child is active this never ends.
-		if(shadow.activeSelf){
-			return Poof();
+		// Tries each shadow once until an inactive one turns up; if every child is active, the
+		// last one tried is reused.
+		for(int i = 1; i < shadows.Count && shadow.activeSelf; i++){
+			shadow = shadows[0];
+			shadows.Remove(shadow);
+			shadows.Add(shadow);
 		}
 		
 		//let obstacle handle shadow matching position

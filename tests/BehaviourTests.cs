@@ -240,6 +240,13 @@ public class BehaviourTests {
 		}
 		Assert.False(poof.gameObject.activeSelf);
 		Assert.Equal(1.5f, smallest, 2);
+
+		// A third owner while both shadows are in use shares one of them.
+		Shadow c = Scene.Add<Shadow>("C");
+		c.shadowPool = shadows.gameObject;
+		Scene.Start(c);
+		Host.Frame();
+		Assert.True(first.activeSelf && second.activeSelf);
 		Assert.Empty(Host.errors);
 	}
 
