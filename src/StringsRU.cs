@@ -438,8 +438,8 @@ public class StringsRU
 		, "Майя", string.Empty
 		, "Зайцеворон", string.Empty
 		, "Жвачный", "Страж"
-		, "Гигантский", string.Empty
-		, "Зверь", "Скелет с жижей"
+		, "Зверь", string.Empty
+		, "Гигантский", "Скелет с жижей"
 		, "Цыпленок", string.Empty
 		, "Мишка", string.Empty
 		, "Банановый", "страж"
