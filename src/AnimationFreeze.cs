@@ -8,7 +8,7 @@ public class AnimationFreeze : MonoBehaviour {
 	// Use this for initialization
 	void Awake () 
 	{
-		EventRouter.Subscribe((System.Enum)Globals.eventTypes.RESTORETIME, Unfreeze);
+		EventRouter.Subscribe(Globals.eventTypes.RESTORETIME, Unfreeze);
 		
 		// Captured once in Awake, so Unfreeze restores the speed from before any freeze.
 		originalAnimSpeed = GetComponent<Animator>().speed;
