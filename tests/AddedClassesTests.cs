@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// The game's own compile gaps: the showdown quest reaches its weapon and its boss, its victory
-// music is the boss's, and a crazy foe turns crazy.
-public class CompileGapsTests {
+// The classes added to the game's own files: the showdown quest reaches its weapon and its boss,
+// its victory music is the boss's, and a crazy foe turns crazy.
+public class AddedClassesTests {
 	static readonly string[] sets = { "tomb", "forest", "candy", "guts", "dungeon", "swamp" };
 	static readonly Vector3 center = new Vector3(0, -13.8f, 0);
 
