@@ -80,9 +80,6 @@ public class ChasedFriend : MonoBehaviour
 		}
 		
 		
-		// Takes targetZDist before SetMaxDistance runs below, so on first enable the PushForward
-		// cap is the field's default value.
-		originalDistance = targetZDist;
 		for (int i = 0; i < mobRoot.transform.childCount; i++) {
 			var tmpGO = mobRoot.transform.GetChild(i).gameObject;
 			mobGuys.Add(tmpGO);
@@ -103,6 +100,8 @@ public class ChasedFriend : MonoBehaviour
 		
 		transform.RotateAround(ground.position, Vector3.right, targetZDist);
 		SetMaxDistance();
+		// PushForward's cap is the distance SetMaxDistance gives for this mob.
+		originalDistance = targetZDist;
 		// Example: three mobs give (3-1)*5+1.5 = 11.5, so the friend stays ahead of the last mob's
 		// slot.
 		minZ = (mobGuys.Count-1)*distBetweenEnemies + 1.5f;

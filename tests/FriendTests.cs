@@ -172,6 +172,10 @@ public class FriendTests {
 			Assert.True(mob[i].gameObject.activeSelf);
 			Assert.True(Ahead(friend) > Ahead(mob[i].gameObject) + 0.5f);
 		}
+		// Pulled back, the friend is pushed forward again, no further than the mob's distance (3*5+5).
+		chase.PullBack(5);
+		chase.PushForward(10);
+		Assert.Equal(20f, Scene.Private<float>(chase, "targetZDist"));
 
 		// Each monster of the mob is punched away; the last one clears the chase.
 		foreach (Obstacle guy in mob) {
