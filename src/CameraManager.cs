@@ -912,10 +912,10 @@ public class CameraManager : MonoBehaviour
 		iTween.ShakePosition(this.gameObject, Vector3.one * 0.15f, 1);
 		bgCam.SetActive(false);
 		highFiveBg.SetActive(true);
-		// Toggling on and off, then Simulate(3), advances the particles three seconds so the burst
+		// Toggling off and on, then Simulate(3), advances the particles three seconds so the burst
 		// appears already spread out when Play starts.
-		highFiveParticle.SetActive(true);
 		highFiveParticle.SetActive(false);
+		highFiveParticle.SetActive(true);
 		highFiveParticle.particleSystem.Simulate(3);
 		highFiveParticle.particleSystem.Play();
 		EventRouter.Publish(Globals.eventTypes.PLAYSFX, this, new PlaySFXEvent(SFXManager.SFX.highFiveExplosion, transform.position + transform.forward, null));

@@ -161,6 +161,9 @@ public class FriendTests {
 		Globals.gameMode = Globals.gameModes.CHASE;
 		Globals.nextFriend = 1;
 		Globals.nextChaseMob = 0;
+		// The high five's backdrop and burst wait switched off till its impact shot.
+		g.cam.highFiveBg.SetActive(false);
+		g.cam.highFiveParticle.SetActive(false);
 		ChasedFriend chase = Chase(g, 3);
 		Host.Run(3f);
 		GameObject friend = chase.victims[1];
@@ -185,6 +188,10 @@ public class FriendTests {
 		Assert.Equal(0, completed);
 		// Three seconds on, the chase is cleared with a high five; three more and the quest completes.
 		Assert.True(Scene.RunUntil(() => g.cam.highfiveFriends[1].activeSelf, 3.1f));
+		// The impact shot shows the burst's particles, played.
+		Assert.True(Scene.RunUntil(() => g.cam.highFiveBg.activeSelf, 2f));
+		Assert.True(g.cam.highFiveParticle.activeSelf);
+		Assert.True(g.cam.highFiveParticle.particleSystem.isPlaying);
 		Assert.False(g.gui.timer.activeSelf);
 		Assert.Equal(0, completed);
 		Assert.True(Scene.RunUntil(() => completed > 0, 3.1f));
